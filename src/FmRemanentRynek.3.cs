@@ -1,0 +1,969 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SelroTro.Dokumenty;
+using SelroTro.Komponenty.TreeList;
+using SelroTro.Ogolne;
+using SelroTro.Ogolne.Dto.Magazyn;
+using SelroTro.Ogolne.Models.Inventory;
+using SelroTro.ObiektyDanych;
+using SelroTro.RemanentRynek.PartialInventory;
+using SelroTro.ModulBazowy;
+using SelroTro.Zwrotnica;
+
+namespace SelroTro.RemanentRynek
+{
+	public partial class FmRemanentRynek : FmModulBazowy
+	{
+		/// <summary>
+		/// Fills one document row, adding a new row when lvi is null. The colour checks run in
+		/// order and later ones win: status "S" greys the row even if it is being edited, and a
+		/// nonzero EdycjaId turns a "Z" or "W" row blue.
+		/// </summary>
+		private void ZbudujWierszDok(CLDokumentBase obj, ContainerListViewItem lvi)
+		{
+			if (lvi is null)
+			{
+				lvi = tvDokumenty.Items.Add("");
+			}
+			lvi.SubItems[0].Text = obj.Numer;
+			lvi.SubItems[1].Text = obj.NrDokPowiazanego;
+			lvi.SubItems[2].Text = obj.DataWystawienia.ToString();
+			lvi.SubItems[3].Text = obj.ZwrocWartoscTekstPLN();
+			lvi.SubItems[4].Text = CLOgolne.ZwrocStatusWydrukowany(obj.StanWydrukowania[0], Teksty);
+			lvi.SubItems[5].Text = obj.Uwagi;
+			// A "Z" document on the list makes the close button visible. Nothing here hides it
+			// again.
+			if (obj.Status == "Z")
+			{
+				lvi.ForeColor = Color.Green;
+				anZamknijRem.Visible = true;
+			}
+
+			if (obj.Status == "W")
+			{
+				lvi.ForeColor = tvDokumenty.ForeColor;
+			}
+
+			if (obj.EdycjaId != 0)
+			{
+				lvi.ForeColor = Color.Blue;
+			}
+
+			if (obj.Status == "S")
+			{
+				lvi.BackColor = Color.LightGray;
+				lvi.ForeColor = Color.Gray;
+			}
+
+			// The document object is kept on the row, and the edit, delete, print and close
+			// handlers read it back from Tag.
+			lvi.Tag = obj;
+		}
+
+		private void rbNadwR_CheckedChanged(object sender, EventArgs e)
+		{
+			WypelnijListeDok();
+			UstawPrzyciski();
+		}
+
+		private void FmRemanent_KeyDown(object sender, KeyEventArgs e)
+		{
+			// Ctrl+B toggles the global net/gross setting and redraws the document values. Ctrl+R
+			// refreshes, and Esc closes the form.
+			if (e.KeyCode == Keys.B && e.Control)
+			{
+				CLOgolne.NettoBrutto = !CLOgolne.NettoBrutto;
+				UstawNettoBrutto();
+				WypelnijListeDok();
+			}
+
+			if (e.KeyCode == Keys.R && e.Control)
+			{
+				Odswiez();
+			}
+
+			if (e.KeyCode == Keys.Escape)
+			{
+				Close();
+			}
+		}
+
+		private void tvDokumenty_DoubleClick(object sender, EventArgs e)
+		{
+			btEdytuj_Click(null, null);
+		}
+
+		private void tvDokumenty_SelectedItemsChanged(object sender, EventArgs e)
+		{
+			UstawPrzyciski();
+		}
+
+		/// <summary>
+		/// A new document is refused while a snapshot exists. A surplus document is first created
+		/// empty on the server and then reloaded by its id. A shortage document is built in memory
+		/// only, with DokId 0.
+		/// </summary>
+		private void btNowyDokRem_Click(object sender, EventArgs e)
+		{
+			ZWRemanent zWRemanent = new ZWRemanent();
+			if (zWRemanent.SprawdzCzyJestMigawka())
+			{
+				Teksty.Uwaga(2126);
+				return;
+			}
+			if (Teksty.Pytanie(1918) != DialogResult.Yes)
+			{
+				return;
+			}
+			CLDokumentBase cLDokumentBase = null;
+			if (rbNadwR.Checked)
+			{
+				string rodzaj = "N";
+				int num = zWRemanent.UtworzPustyDokRem(rodzaj, 0, CLUzytkownik.Uzytkownik.Uzyt_id);
+				// 0 from UtworzPzKRem's sibling UtworzPustyDokRem means no document was created.
+				if (num == 0)
+				{
+					Teksty.Blad(702);
+					return;
+				}
+				cLDokumentBase = CLDokumentSp.ZwrocDokumentSp(num);
+			}
+			else
+			{
+				cLDokumentBase = new CLDokumentMag(CLOgolne.AktualnieWybranaFilia);
+				cLDokumentBase.DokId = 0;
+				cLDokumentBase.Rodzaj = "Y";
+				cLDokumentBase.Status = "Z";
+				cLDokumentBase.KontrId = 0;
+				cLDokumentBase.NrWaluty = CLOgolne.WalutaDomyslna;
+			}
+			FmPozycje fmPozycje = new FmPozycje(cLDokumentBase, FmDokumenty.TrybDokumentow.REMANENT, false, false, true, false);
+			fmPozycje.ShowDialog();
+			OdswiezDok();
+		}
+
+		private void OdswiezDok()
+		{
+			WypelnijListeDok();
+		}
+
+		/// <summary>
+		/// Deletes the first selected document. If it can still be loaded afterwards, only its row
+		/// is rebuilt; otherwise the row is removed.
+		/// </summary>
+		private void btUsun_Click(object sender, EventArgs e)
+		{
+			ContainerListViewItem containerListViewItem = tvDokumenty.SelectedItems[0];
+			CLDokumentBase cLDokumentBase = (CLDokumentBase)containerListViewItem.Tag;
+			ZWSprzedaz zWSprzedaz = new ZWSprzedaz();
+			ZWDokument zWDokument = new ZWDokument();
+			if (rbNadwR.Checked)
+			{
+				if (!zWDokument.SkasujProformePlus(cLDokumentBase.DokId, CLUzytkownik.Uzytkownik.Uzyt_id))
+				{
+					Teksty.Blad(623);
+					return;
+				}
+			}
+			else if (!zWSprzedaz.SkasujMinusR(cLDokumentBase.DokId, CLUzytkownik.Uzytkownik.Uzyt_id))
+			{
+				Teksty.Blad(623);
+				return;
+			}
+			// Rodzaj "N" decides which loader reads the document back, matching how surplus
+			// documents are created.
+			if (cLDokumentBase.Rodzaj == "N")
+			{
+				cLDokumentBase = CLDokumentSp.ZwrocDokumentSp(cLDokumentBase.DokId);
+			}
+			else
+			{
+				cLDokumentBase = CLDokumentMag.ZwrocDokumentMag(cLDokumentBase.DokId);
+			}
+			if (!(cLDokumentBase is null))
+			{
+				ZbudujWierszDok(cLDokumentBase, containerListViewItem);
+			}
+			else
+			{
+				tvDokumenty.Items.Remove(containerListViewItem);
+			}
+		}
+
+		/// <summary>
+		/// Imports counted quantities. The first line must be a header naming the columns. Matching
+		/// is case-insensitive and the order is free. PREFIKS, INDEKS and STAN STWIERDZONY are
+		/// required; UWAGI is optional.
+		/// </summary>
+		private void btImpot_Click(object sender, EventArgs e)
+		{
+			Teksty.Informacja(Teksty.ZwrocTekst(931) + "PREFIKS;INDEKS;STAN STWIERDZONY;[UWAGI]");
+			OpenFileDialog openFileDialog = new OpenFileDialog();
+			openFileDialog.Filter = "Pliki CSV (*.csv)|*.csv";
+			openFileDialog.RestoreDirectory = true;
+			if (openFileDialog.ShowDialog() != DialogResult.OK)
+			{
+				return;
+			}
+			StreamReader streamReader = new StreamReader(openFileDialog.FileName);
+			string[] array = streamReader.ReadLine().Split(';');
+			int num = -1;
+			int num2 = -1;
+			int num3 = -1;
+			int num4 = -1;
+			for (int i = 0; i < array.Length; i++)
+			{
+				if (array[i].ToUpper() == "STAN STWIERDZONY")
+				{
+					num = i;
+				}
+				if (array[i].ToUpper() == "UWAGI")
+				{
+					num2 = i;
+				}
+				if (array[i].ToUpper() == "PREFIKS")
+				{
+					num3 = i;
+				}
+				if (array[i].ToUpper() == "INDEKS")
+				{
+					num4 = i;
+				}
+			}
+			if (num == -1 || num3 == -1 || num4 == -1)
+			{
+				Teksty.Uwaga(Teksty.ZwrocTekst(931) + "PREFIKS;INDEKS;STAN STWIERDZONY;[UWAGI]");
+				streamReader.Close();
+				return;
+			}
+			List<string> list = new List<string>();
+			while (!streamReader.EndOfStream)
+			{
+				// Quotes are stripped before splitting, so a quoted field that contains ';' is
+				// split into two fields.
+				array = streamReader.ReadLine().Replace("\"", "").Split(';');
+				array[num].ToDecimal();
+				string text = "";
+				if (num2 > -1)
+				{
+					text = array[num2];
+				}
+				// Each line goes to the server as "prefix|index|quantity|notes". '=' is removed
+				// from the index, so a value written as ="00123" keeps its leading zeros. Example:
+				// P1;="00123";5 becomes "P1|00123|5|".
+				list.Add(array[num3] + "|" + array[num4].Replace("=", "") + "|" + array[num] + "|" + text);
+			}
+			streamReader.Close();
+			// The selected warehouse is read only after the file is parsed. A header-only file
+			// returns before anything is sent.
+			int sm_id = (int)cbMagazyn.SelectedValue;
+			if (list.Count <= 0)
+			{
+				return;
+			}
+			string[] array2 = new ZWRemanent().ImportujStany(list.ToArray(), CLUzytkownik.Uzytkownik.Uzyt_id, sm_id);
+			if (array2.Length != 0)
+			{
+				// The rejected lines overwrite ImportRemanentBledy.csv in the current working
+				// directory on each import.
+				StreamWriter streamWriter = new StreamWriter("ImportRemanentBledy.csv", append: false);
+				string[] array3 = array2;
+				foreach (string value in array3)
+				{
+					streamWriter.WriteLine(value);
+				}
+				streamWriter.Close();
+				Teksty.Uwaga("Nie wszystkie pozycje zostały zaimportowane.");
+			}
+			ZaladujStroneZMigawki(ZapytanieStrona.ODSWIEZ, "");
+		}
+
+		/// <summary>
+		/// Closing runs three steps in a fixed order: fill regeneration, then close PlusR, then
+		/// close MinR. The first failure closes the progress window and stops the sequence, so
+		/// later steps never run after an earlier one fails.
+		/// </summary>
+		private void ZamknijRemanent(bool komis, ref FmProgress prog)
+		{
+			_ = DateTime.MinValue;
+			ZWRemanent zWRemanent = new ZWRemanent();
+			prog.Pokaz();
+			List<string> list = new List<string>();
+			prog.ZmienTekst("Uzupełnianie regeneracji.");
+			prog.Krok();
+			if (!zWRemanent.UzupelnijREGNaRemanencie(CLUzytkownik.Uzytkownik.Uzyt_id, list.ToArray()))
+			{
+				prog.Zamknij();
+				Teksty.Blad(702);
+				return;
+			}
+			prog.ZmienTekst("Zamykanie dokumentu PlusR.");
+			prog.Krok();
+			if (!zWRemanent.UtworzPzKRem(0, "", CLUzytkownik.Uzytkownik.Uzyt_id))
+			{
+				prog.Zamknij();
+				Teksty.Blad(702);
+				return;
+			}
+			prog.ZmienTekst("Zamykanie dokumentu MinR.");
+			prog.Krok();
+			if (zWRemanent.ZamknijMinusRem(0, CLUzytkownik.Uzytkownik.Uzyt_id, komis) == -1)
+			{
+				prog.Zamknij();
+				Teksty.Blad(702);
+			}
+			else
+			{
+				prog.Krok();
+				prog.Zamknij();
+			}
+		}
+
+		/// <summary>
+		/// Closes the selected document. A null result from the consignment check closes the
+		/// progress window and does nothing else. A true result only shows a message.
+		/// </summary>
+		private void cmiZamknijDok_Click(object sender, EventArgs e)
+		{
+			if (Teksty.Pytanie(936) != DialogResult.Yes)
+			{
+				return;
+			}
+			ContainerListViewItem containerListViewItem = tvDokumenty.SelectedItems[0];
+			CLDokumentBase cLDokumentBase = (CLDokumentBase)containerListViewItem.Tag;
+			ZWRemanent zWRemanent = new ZWRemanent();
+			FmProgressMaly fmProgressMaly = new FmProgressMaly();
+			fmProgressMaly.Pokaz();
+			bool? flag = zWRemanent.SprawdzCzyRemanentKomisu(nr_magazynu);
+			bool? flag2 = flag;
+			if (flag2.HasValue)
+			{
+				if (flag2.Value)
+				{
+					fmProgressMaly.Zamknij();
+					Teksty.Informacja(2231);
+				}
+				else
+				{
+					// Znacznik 16384 marks a partial stocktake document, which is closed through
+					// ClosePartialInventory instead of the standard path.
+					if (cLDokumentBase.Znacznik == 16384)
+					{
+						GenerateParitalInventoryDocumentOnly(new List<UnclosedPartialInventoryDocuments>
+						{
+							new UnclosedPartialInventoryDocuments
+							{
+								DocumentId = cLDokumentBase.DokId,
+								DocumentName = cLDokumentBase.Numer
+							}
+						});
+					}
+					else
+					{
+						// This branch runs only when the check returned false, so the value passed
+						// here is always false.
+						GenerateStandardDocInventory(zWRemanent, cLDokumentBase, ref fmProgressMaly, flag2.Value);
+					}
+					fmProgressMaly.Zamknij();
+					// The row is reloaded only while the documents tab is shown.
+					if (tabControl1.SelectedTab == pageDok)
+					{
+						cLDokumentBase = (rbNadwR.Checked ? CLDokumentSp.ZwrocDokumentSp(cLDokumentBase.DokId) : CLDokumentMag.ZwrocDokumentMag(cLDokumentBase.DokId));
+						ZbudujWierszDok(cLDokumentBase, containerListViewItem);
+					}
+				}
+			}
+			else
+			{
+				fmProgressMaly.Zamknij();
+			}
+		}
+
+		/// <summary>
+		/// The document type comes from the name prefix: "Plus" or "MinR". Names with any other
+		/// prefix are skipped. Only Plus documents carry the station name.
+		/// </summary>
+		private void GenerateParitalInventoryDocumentOnly(List<UnclosedPartialInventoryDocuments> upid)
+		{
+			if (upid == null || !upid.Any())
+			{
+				return;
+			}
+			foreach (UnclosedPartialInventoryDocuments item2 in upid)
+			{
+				ClosePartialInventoryDTO closePartialInventoryDTO = new ClosePartialInventoryDTO
+				{
+					DocumentId = item2.DocumentId,
+					DocumentName = item2.DocumentName,
+					UserId = CLUzytkownik.Uzytkownik.Uzyt_id,
+					CommissionInventory = false,
+					BranchId = CLOgolne.AktualnieWybranaFilia,
+					SummaryOption = (int)CLOgolne.SposobPodsumowania
+				};
+				if (item2.DocumentName.StartsWith("Plus"))
+				{
+					closePartialInventoryDTO.Station = CLOgolne.NazwaKomputera;
+					closePartialInventoryDTO.DocumentType = GenerateDocumentType.Plus;
+					GenerateDocumentsForPartialInventory(closePartialInventoryDTO);
+				}
+				else if (item2.DocumentName.StartsWith("MinR"))
+				{
+					closePartialInventoryDTO.DocumentType = GenerateDocumentType.Minus;
+					GenerateDocumentsForPartialInventory(closePartialInventoryDTO);
+				}
+			}
+		}
+
+		private void GenerateStandardDocInventory(ZWRemanent zwr, CLDokumentBase obj, ref FmProgressMaly prog, bool remanentKomisu)
+		{
+			if (rbNadwR.Checked)
+			{
+				if (!zwr.UtworzPzKRem(obj.DokId, obj.Numer, CLUzytkownik.Uzytkownik.Uzyt_id))
+				{
+					prog.Zamknij();
+					Teksty.Blad(702);
+				}
+			}
+			else if (zwr.ZamknijMinusRem(obj.DokId, CLUzytkownik.Uzytkownik.Uzyt_id, remanentKomisu) == -1)
+			{
+				prog.Zamknij();
+				Teksty.Blad(702);
+			}
+		}
+
+		private void GenerateDocumentsForPartialInventory(ClosePartialInventoryDTO dto)
+		{
+			ZWRemanent zWRemanent = new ZWRemanent();
+			zWRemanent.ClosePartialInventory(dto);
+		}
+
+		private void btWydruk_Click(object sender, EventArgs e)
+		{
+			ContainerListViewItem containerListViewItem = tvDokumenty.SelectedItems[0];
+			CLDokumentBase cLDokumentBase = (CLDokumentBase)containerListViewItem.Tag;
+			cLDokumentBase.WydrukujDokument(true, false);
+			ZbudujWierszDok(cLDokumentBase, containerListViewItem);
+		}
+
+		/// <summary>
+		/// Opens the summary that matches the current tab: partial, consignment, or full stocktake.
+		/// </summary>
+		private void btPodsumuj_Click(object sender, EventArgs e)
+		{
+			FmProgressMaly fmProgressMaly = new FmProgressMaly();
+			fmProgressMaly.Pokaz();
+			if (!CzyCenaBazowaPlusOK(snap_plus: true))
+			{
+				fmProgressMaly.Zamknij();
+				return;
+			}
+			fmProgressMaly.Zamknij();
+			if (tabControl1.SelectedTab == pageRemCz)
+			{
+				partialInventoryPage = CreateObjectPartialInvetoryPage();
+				partialInventoryPage.ShowSummaryWindow();
+			}
+			else if (tabControl1.SelectedTab == pageRemKom)
+			{
+				new FmPodsumWybor(nr_magazynu, tvArtykulKomis, true).ShowDialog();
+			}
+			else
+			{
+				new FmPodsumWybor(nr_magazynu, tvArtykul, false).ShowDialog();
+			}
+		}
+
+		private bool CzyCenaBazowaPlusOK(bool snap_plus)
+		{
+			return true;
+		}
+
+		private void tvDokumenty_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Return && anEdytuj.Enabled)
+			{
+				btEdytuj_Click(null, null);
+			}
+		}
+
+		private void cmiKopiujNetto_Click(object sender, EventArgs e)
+		{
+			if (tvDokumenty.SelectedItems.Count > 0)
+			{
+				Clipboard.SetText(tvDokumenty.SelectedItems[0].SubItems[3].Text.Replace(" ", ""));
+			}
+		}
+
+		private void cmiOdswiez_Click(object sender, EventArgs e)
+		{
+		}
+
+		private void btSkanowanie_Click(object sender, EventArgs e)
+		{
+			if (!panSkan.Visible)
+			{
+				PokazPanelSkan();
+			}
+			else
+			{
+				UkryjPanelSkan();
+			}
+		}
+
+		private void UkryjPanelSkan()
+		{
+			btSkanowanie.Checked = false;
+			panSkan.Visible = false;
+			lista_aktywna = true;
+			tvArtykul.Focus();
+		}
+
+		private void PokazPanelSkan()
+		{
+			btSkanowanie.Checked = true;
+			panSkan.Visible = true;
+			lista_aktywna = false;
+			edKod.Focus();
+		}
+
+		private void btZerowanie_Click(object sender, EventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// Snapshot paging keeps a window of at most 4 × rozmiar_strony rows. Home and End load
+		/// four pages. Down appends one page and trims the same number of rows from the top. Up
+		/// loads the page before the first row and trims the bottom. Example: with rozmiar_strony
+		/// 50 the window holds 200 rows. Going down to 250 removes the first 50.
+		/// </summary>
+		private void ZaladujStroneZMigawki(ZapytanieStrona strona, string filtr)
+		{
+			if (!tvArtykul.Stronicowanie)
+			{
+				return;
+			}
+			ZWRemanent zWRemanent = new ZWRemanent();
+			string[] array = null;
+			int tryb = ZwrocTryb();
+			bool nieNiezerowe = cbTylkoNiezerowe.Checked;
+			string text = ZwrocPosortowanaKolumne();
+			// Sort column 2 maps to key column 4, so the boundary value is read from sub-item 4
+			// when paging.
+			int index = tvArtykul.SortColumns[0].Index;
+			if (index == 2)
+			{
+				index = 4;
+			}
+			if (strona == ZapytanieStrona.STRONA_FIRST)
+			{
+				array = zWRemanent.ZaladujSnapshot(text, "", 0, rozmiar_strony * 4, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var progData);
+				if (array.Length != 0)
+				{
+					tvArtykul.BeginUpdate();
+					tvArtykul.Items.Clear();
+					int num = 0;
+					string[] array2 = array;
+					foreach (string src in array2)
+					{
+						DodajArtykulDoListy(new CLArtRem(src, progData[num]), null, false, true);
+						num++;
+					}
+					tvArtykul.EndUpdate();
+					tvArtykul.SetItemSelected(tvArtykul.FirstVisibleItem, true, true, true);
+					tvArtykul.MoveSelectionTop();
+					// Fewer than four pages returned means the whole result fits in the window, so
+					// both paging directions are switched off.
+					if (tvArtykul.Items.Count < 4 * rozmiar_strony)
+					{
+						czy_ladowac_w_gore = false;
+						czy_ladowac_w_dol = false;
+					}
+					else
+					{
+						czy_ladowac_w_gore = false;
+						czy_ladowac_w_dol = true;
+					}
+					byl_klawisz = false;
+				}
+				else
+				{
+					tvArtykul.BeginUpdate();
+					tvArtykul.Items.Clear();
+					tvArtykul.EndUpdate();
+				}
+			}
+			if (strona == ZapytanieStrona.STRONA_LAST)
+			{
+				array = zWRemanent.ZaladujSnapshot(text, "", 0, rozmiar_strony * 4, nr_magazynu, true, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, false, filtr, out var progData2);
+				tvArtykul.BeginUpdate();
+				tvArtykul.Items.Clear();
+				int num2 = 0;
+				string[] array3 = array;
+				foreach (string src2 in array3)
+				{
+					DodajArtykulDoListy(new CLArtRem(src2, progData2[num2]), null, false, false);
+					num2++;
+				}
+				tvArtykul.EndUpdate();
+				tvArtykul.LastVisibleItem.ZaznaczItem();
+				tvArtykul.MoveSelectionBottom();
+				if (tvArtykul.Items.Count < 4 * rozmiar_strony)
+				{
+					czy_ladowac_w_gore = false;
+					czy_ladowac_w_dol = false;
+				}
+				else
+				{
+					czy_ladowac_w_gore = true;
+					czy_ladowac_w_dol = false;
+				}
+				edFiltr.Text = "";
+			}
+			if (strona == ZapytanieStrona.STRONA_DOWN)
+			{
+				ContainerListViewItem lastVisibleItem = tvArtykul.LastVisibleItem;
+				CLArtRem cLArtRem = tvArtykul.LastVisibleItem.Tag as CLArtRem;
+				// The next page is requested after the boundary row's sort value, with rs_id as
+				// the tie-breaker. For the date columns 14 and 12 the raw Ticks are sent instead
+				// of the displayed text.
+				string text2 = lastVisibleItem.SubItems[index].Text;
+				if (index == 14)
+				{
+					text2 = cLArtRem.data_wpisu.Ticks.ToString();
+				}
+				if (index == 12)
+				{
+					text2 = cLArtRem.data_zmiany.Ticks.ToString();
+				}
+				array = zWRemanent.ZaladujSnapshot(text, text2, cLArtRem.rs_id, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var progData3);
+				if (array.Length != 0)
+				{
+					tvArtykul.BeginUpdate();
+					int num3 = 0;
+					string[] array4 = array;
+					foreach (string src3 in array4)
+					{
+						DodajArtykulDoListy(new CLArtRem(src3, progData3[num3]), null, false, true);
+						num3++;
+					}
+					if (tvArtykul.Items.Count > 4 * rozmiar_strony)
+					{
+						IList<ContainerListViewItem> list = new List<ContainerListViewItem>();
+						for (int j = 0; j < tvArtykul.Items.Count - 4 * rozmiar_strony; j++)
+						{
+							list.Add(tvArtykul.Items[j]);
+						}
+						tvArtykul.Items.RemoveRange(list);
+					}
+					tvArtykul.EndUpdate();
+					czy_ladowac_w_dol = true;
+				}
+				else
+				{
+					czy_ladowac_w_dol = false;
+				}
+				// After a page down there are rows above again, so paging up is always re-enabled.
+				czy_ladowac_w_gore = true;
+			}
+			if (strona == ZapytanieStrona.STRONA_UP)
+			{
+				ContainerListViewItem firstVisibleItem = tvArtykul.FirstVisibleItem;
+				CLArtRem cLArtRem2 = tvArtykul.FirstVisibleItem.Tag as CLArtRem;
+				string text3 = firstVisibleItem.SubItems[index].Text;
+				if (index == 14)
+				{
+					text3 = cLArtRem2.data_wpisu.Ticks.ToString();
+				}
+				if (index == 12)
+				{
+					text3 = cLArtRem2.data_zmiany.Ticks.ToString();
+				}
+				array = zWRemanent.ZaladujSnapshot(text, text3, cLArtRem2.rs_id, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, false, filtr, out var progData4);
+				if (array.Length != 0)
+				{
+					tvArtykul.BeginUpdate();
+					int num4 = 0;
+					string[] array5 = array;
+					foreach (string src4 in array5)
+					{
+						DodajArtykulDoListy(new CLArtRem(src4, progData4[num4]), null, false, false);
+						num4++;
+					}
+					if (tvArtykul.Items.Count > 4 * rozmiar_strony)
+					{
+						IList<ContainerListViewItem> list2 = new List<ContainerListViewItem>();
+						for (int k = 4 * rozmiar_strony; k < tvArtykul.Items.Count; k++)
+						{
+							list2.Add(tvArtykul.Items[k]);
+						}
+						tvArtykul.Items.RemoveRange(list2);
+					}
+					tvArtykul.EndUpdate();
+					czy_ladowac_w_gore = true;
+				}
+				else
+				{
+					czy_ladowac_w_gore = false;
+				}
+				czy_ladowac_w_dol = true;
+			}
+			if (strona == ZapytanieStrona.KLAWISZ)
+			{
+				array = zWRemanent.ZaladujSnapshot(text, "", 0, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var progData5);
+				if (array.Length != 0)
+				{
+					tvArtykul.BeginUpdate();
+					tvArtykul.Items.Clear();
+					int num5 = 0;
+					string[] array6 = array;
+					foreach (string src5 in array6)
+					{
+						DodajArtykulDoListy(new CLArtRem(src5, progData5[num5]), null, false, true);
+						num5++;
+					}
+					tvArtykul.EndUpdate();
+					tvArtykul.FirstVisibleItem.ZaznaczItem();
+					// A key search that finds less than a page also loads the rows before it and
+					// then relocates to the typed text, so the list stays full.
+					if (tvArtykul.Items.Count < rozmiar_strony)
+					{
+						ZaladujStroneZMigawki(ZapytanieStrona.STRONA_UP, "");
+						tvArtykul.LocateSorted(filtr, true, true);
+					}
+					edFiltr.ForeColor = SystemColors.WindowText;
+					czy_ladowac_w_dol = true;
+					czy_ladowac_w_gore = true;
+					byl_klawisz = true;
+				}
+				else
+				{
+					// Red text in the filter box means the search found nothing. The list is left
+					// unchanged.
+					edFiltr.ForeColor = Color.Red;
+				}
+			}
+			if (strona == ZapytanieStrona.ODSWIEZ)
+			{
+				// Only mode 1 is refreshed in place. It reloads four pages from the first visible
+				// row, then restores the selected rs_id and the scroll position. The other modes
+				// restart from the first page, because counted rows may drop out of their filter.
+				if (tryb == 1)
+				{
+					if (tvArtykul.Items.Count == 0)
+					{
+						return;
+					}
+					ContainerListViewItem firstVisibleItem2 = tvArtykul.FirstVisibleItem;
+					CLArtRem cLArtRem3 = firstVisibleItem2.Tag as CLArtRem;
+					string text4 = firstVisibleItem2.SubItems[index].Text;
+					if (index == 14)
+					{
+						text4 = cLArtRem3.data_wpisu.Ticks.ToString();
+					}
+					if (index == 12)
+					{
+						text4 = cLArtRem3.data_zmiany.Ticks.ToString();
+					}
+					int rs_id = 0;
+					// A selected row is required here. An empty list already returned above.
+					rs_id = (tvArtykul.SelectedItems[0].Tag as CLArtRem).rs_id;
+					int vScrollBarValue = tvArtykul.VScrollBarValue;
+					array = zWRemanent.ZaladujSnapshot(text, text4, cLArtRem3.rs_id, 4 * rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, text4, out var progData6);
+					tvArtykul.BeginUpdate();
+					tvArtykul.Items.Clear();
+					if (array.Length != 0)
+					{
+						int num6 = 0;
+						ContainerListViewItem containerListViewItem = null;
+						string[] array7 = array;
+						foreach (string src6 in array7)
+						{
+							CLArtRem cLArtRem4 = new CLArtRem(src6, progData6[num6]);
+							ContainerListViewItem containerListViewItem2 = DodajArtykulDoListy(cLArtRem4, null, false, true);
+							num6++;
+							if (cLArtRem4.rs_id == rs_id)
+							{
+								containerListViewItem = containerListViewItem2;
+							}
+						}
+						if (containerListViewItem != null)
+						{
+							containerListViewItem.ZaznaczItem();
+							tvArtykul.VScrollBarValue = vScrollBarValue;
+						}
+						else
+						{
+							tvArtykul.FirstVisibleItem.ZaznaczItem();
+						}
+					}
+					tvArtykul.EndUpdate();
+				}
+				else
+				{
+					ZaladujStroneZMigawki(ZapytanieStrona.STRONA_FIRST, "");
+				}
+			}
+			if (Form.ActiveForm == this)
+			{
+				tvArtykul.Focus();
+			}
+		}
+
+		/// <summary>
+		/// Later checks win: 1 = all rows, 2 = differences only, 3 = not counted yet.
+		/// </summary>
+		private int ZwrocTryb()
+		{
+			int result = 1;
+			if (rbTylkoRoznice.Checked)
+			{
+				result = 2;
+			}
+			if (rbTylkoNiepoliczone.Checked)
+			{
+				result = 3;
+			}
+			return result;
+		}
+
+		private string ZwrocWartSort(string pole, CLArtRem obj)
+		{
+			string result = "";
+			switch (pole)
+			{
+			case "prefiks_indeks_rem":
+				result = obj.prefiks + obj.indeks;
+				break;
+			case "indeks_rem":
+				result = obj.indeks;
+				break;
+			case "nazwa_rem":
+				result = obj.nazwa;
+				break;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Maps a list column to the server sort expression. With no sort column, the list is
+		/// sorted by prefix and index.
+		/// </summary>
+		private string ZwrocPosortowanaKolumne()
+		{
+			string result = "prefiks_indeks_rem";
+			if (tvArtykul.SortColumns.Length != 0)
+			{
+				switch (tvArtykul.SortColumns[0].Index)
+				{
+				case 2:
+					result = "prefiks_indeks_rem";
+					break;
+				case 3:
+					result = "indeks_rem";
+					break;
+				case 5:
+					result = "nazwa_rem";
+					break;
+				case 0:
+					result = "strefa_rem";
+					break;
+				case 14:
+					result = "data_wpisu";
+					break;
+				case 12:
+					result = "data_zmiany";
+					break;
+				case 13:
+					result = "login_rem";
+					break;
+				case 6:
+					result = "stan_calkowity";
+					break;
+				case 10:
+					result = "stan_stwierdzony";
+					break;
+				case 7:
+					result = "stan_calkowity - stan_wz";
+					break;
+				case 9:
+					result = "stan_wz";
+					break;
+				case 8:
+					result = "stan_rezerwacji";
+					break;
+				case 1:
+					result = "regal_rem";
+					break;
+				case 11:
+					result = "roznica";
+					break;
+				case 15:
+					result = "uwagi";
+					break;
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Home and End jump to the ends of the list. PageDown and Down load the next page; PageUp
+		/// and Up load the previous one.
+		/// </summary>
+		private void tvArtykul_ZmianaStrony(object sender, StronaEventArgs e)
+		{
+			if (e.Klawisz == Keys.Home)
+			{
+				ZmianaStrony(ZapytanieStrona.STRONA_FIRST);
+			}
+			if (e.Klawisz == Keys.End)
+			{
+				ZmianaStrony(ZapytanieStrona.STRONA_LAST);
+			}
+			if (e.Klawisz == Keys.Next || e.Klawisz == Keys.Down)
+			{
+				ZmianaStrony(ZapytanieStrona.STRONA_DOWN);
+			}
+			if (e.Klawisz == Keys.Prior || e.Klawisz == Keys.Up)
+			{
+				ZmianaStrony(ZapytanieStrona.STRONA_UP);
+			}
+		}
+
+		private void ZmianaStrony(ZapytanieStrona strona)
+		{
+			if (strona == ZapytanieStrona.STRONA_FIRST || strona == ZapytanieStrona.STRONA_LAST)
+			{
+				ZaladujStroneZMigawki(strona, "");
+				return;
+			}
+			// Next and previous pages are loaded only while the matching flag says more rows exist
+			// in that direction.
+			if (strona == ZapytanieStrona.STRONA_DOWN && czy_ladowac_w_dol)
+			{
+				ZaladujStroneZMigawki(ZapytanieStrona.STRONA_DOWN, "");
+			}
+			if (strona == ZapytanieStrona.STRONA_UP && czy_ladowac_w_gore)
+			{
+				ZaladujStroneZMigawki(ZapytanieStrona.STRONA_UP, "");
+			}
+		}
+
+		/// <summary>
+		/// A warehouse change resets the paging flags before reloading, so flags left from the
+		/// previous warehouse do not block paging.
+		/// </summary>
+		private void cbMagazyn_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			czy_ladowac_w_gore = true;
+			czy_ladowac_w_dol = true;
+			byl_klawisz = false;
+			nr_magazynu = ((KeyValuePair<int, string>)cbMagazyn.SelectedItem).Key;
+			ZmianaStrony(ZapytanieStrona.STRONA_FIRST);
+		}
+	}
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Windows.Forms;
+using SelroTro.ObiektyDanych;
+
+namespace SelroTro.RemanentRynek
+{
+    public partial class FmWyborMagazynu : Form
+    {
+        public int nrMagazynu;
+
+        public FmWyborMagazynu()
+        {
+            InitializeComponent();
+            this.CenterToScreen();
+            ZaladujMagazyny();
+        }
+
+        private void ZaladujMagazyny()
+        {
+            // Key is the warehouse number and Value is the name shown.
+            cbMagazyn.DataSource = new BindingSource(MagazynyDostepne.ZwrocMagazynyNazwa(true),null);
+            cbMagazyn.DisplayMember = "Value";
+            cbMagazyn.ValueMember = "Key";
+            
+        }
+
+
+        private void btWybierz_Click(object sender, EventArgs e)
+        {
+            // SelectedValue is unboxed, so Key must be an int and a warehouse must be selected.
+            // nrMagazynu is set only on this path.
+            nrMagazynu = (int)cbMagazyn.SelectedValue;
+            DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        private void btAnuluj_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+
+    }
+}

@@ -1,0 +1,56 @@
+using SelroTro.Komponenty.TreeList;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace SelroTro.RemanentRynek.Helpers
+{
+    public static class MathematicOperations
+    {
+        /// <summary>
+        /// Returns per article ID the snapshot minus scanned quantity, leaving out zero
+        /// differences. Example: snapshot 10, scanned 7 gives 3; snapshot 5 with no scan gives 5.
+        /// </summary>
+        public static Dictionary<int, double> ReturnInvalidArticlesCount(Dictionary<int, double> snapshot, Dictionary<int, double> scanned)
+        {
+            Dictionary<int, double> result = new Dictionary<int, double>();
+
+            // If either side is null or empty, nothing is compared and an empty result comes back.
+            if (snapshot == null || !snapshot.Any() || scanned == null || !scanned.Any())
+            {
+                return result;
+            }
+
+            foreach (var snap in snapshot)
+            {
+                if (scanned.TryGetValue(snap.Key, out var value))
+                {
+                    double position = snap.Value - value;
+
+                    if (position != 0)
+                    {
+                        result.Add(snap.Key, position);
+                    }
+                }
+                else
+                {
+                    // Not scanned at all, so the whole expected quantity is the difference.
+                    result.Add(snap.Key, snap.Value);
+                }
+            }
+
+            // Articles scanned but not in the snapshot are added with their scanned value as a
+            // positive number, not negated.
+            var difference = scanned.Where(w => !snapshot.Any(a => a.Key == w.Key));
+
+            if (difference != null && difference.Any())
+            {
+                difference.ToList().ForEach(f =>
+                {
+                    result.Add(f.Key, f.Value);
+                });
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,554 @@
+using SelroTro.Komponenty.TreeList;
+using SelroTro.Ogolne;
+using SelroTro.Ogolne.Models.Inventory;
+using SelroTro.ObiektyDanych;
+using SelroTro.RemanentRynek.PartialInventory.ExtensionMethod;
+using SelroTro.RemanentRynek.PartialInventory.Model;
+using SelroTro.Zwrotnica;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+namespace SelroTro.RemanentRynek.PartialInventory
+{
+    public class PartialInventoryPage
+    {
+        ContainerListView articklesListView;
+        ContainerListView articklesPlusListView;
+
+        RadioButton rbDiffrences;
+        RadioButton rbUnCountable;
+
+        TextBox edFiltr;
+
+        private int warehouse_ID;
+        private bool comBox_OnlyNotZero = false;
+
+        private int filtrMode;
+        private List<PartialInvetoryUI> partialInvetoryUI;
+        private IEnumerable<InventoryPartial> snapShotItems;
+        private IEnumerable<InventoryPartialScan> scanItems;
+        private ZWRemanent _remService;
+
+        public static IList<int> SelectedWarehouseLocalisation { get; set; }
+
+        public CLKomunikaty Text;
+
+        public PartialInventoryPage(PartialInventoryModel partialInventoryModel)
+        {
+            comBox_OnlyNotZero = partialInventoryModel.ComBox_OnlyNotZero;
+            articklesListView = partialInventoryModel.ArticklesListView;
+            articklesPlusListView = partialInventoryModel.ArticklesPlusListView;
+
+            rbDiffrences = partialInventoryModel.RbDiffrences;
+            rbUnCountable = partialInventoryModel.RbUnCountable;
+            warehouse_ID = partialInventoryModel.Warehouse_ID;
+            edFiltr = partialInventoryModel.EdFiltr;
+
+            _remService = new ZWRemanent();
+
+            this.Text = new CLKomunikaty();
+        }
+
+        private int ReturnFiltrMode()
+        {
+            int filterMode = 1;
+            // When both radio buttons are checked, the uncountable one wins, because its check
+            // comes second.
+            if (rbDiffrences.Checked)
+                filterMode = 2;
+            if (rbUnCountable.Checked)
+                filterMode = 3;
+
+            return filterMode;
+        }
+
+        private void DataPreparation()
+        {
+            partialInvetoryUI = new List<PartialInvetoryUI>();
+            filtrMode = ReturnFiltrMode();
+        }
+
+        private void EndUpdating(ContainerListView containerListView)
+        {
+            containerListView.EndUpdate();
+            // This selects the first visible item. It is called only when rows exist.
+            containerListView.SetItemSelected(containerListView.FirstVisibleItem, true, true, true);
+            containerListView.MoveSelectionTop();
+        }
+
+        private void EndUpdatingListView()
+        {
+            EndUpdating(articklesListView);
+            EndUpdating(articklesPlusListView);
+        }
+
+        public void FillListArticlePartial()
+        {
+            DataPreparation();
+            SetPage();
+        }
+
+        /// <summary>
+        /// Metoda do dodawania elementy do kontrolki w pierwszej listawie/kontrolce idącej w dół
+        /// </summary>
+        /// <param name="fullItems"></param>
+        /// <param name="lvi"></param>
+        private void AddValueToFirstColumn(PartialInvetoryUI fullItems, ContainerListViewItem lvi)
+        {
+            lvi.SubItems[0].Text = fullItems.Location.ToString();
+            lvi.SubItems[1].Text = fullItems.Prefiks;
+            lvi.SubItems[2].Text = fullItems.Index;
+            lvi.SubItems[3].Text = fullItems.PrefiksIndex;
+            lvi.SubItems[4].Text = fullItems.Nazwa;
+            lvi.SubItems[5].Text = fullItems.TotalStateLocation.ToString();
+            lvi.SubItems[6].Text = fullItems.StateDetected.ToString();
+            lvi.SubItems[7].Text = fullItems.Difference.ToString();
+            lvi.SubItems[8].Text = fullItems.User;
+            lvi.Tag = fullItems;
+        }
+
+        /// <summary>
+        /// Metoda do dodawania elementów do kontrolki w drugiej listawie/kontrolce idącej w górę
+        /// </summary>
+        /// <param name="fullItems"></param>
+        /// <param name="lvi"></param>
+        private void AddValueToPlusColumn(PartialInvetoryUI fullItems, ContainerListViewItem lvi)
+        {
+
+            // When the location is not in the selection, the row created by the caller stays in
+            // the list with empty cells and no Tag.
+            if (!SelectedWarehouseLocalisation.Any(a => a == fullItems.LocationID))
+                return;
+
+            lvi.SubItems[0].Text = fullItems.Location.ToString();
+            lvi.SubItems[1].Text = fullItems.Prefiks;
+            lvi.SubItems[2].Text = fullItems.Index;
+            lvi.SubItems[3].Text = fullItems.PrefiksIndex;
+            lvi.SubItems[4].Text = fullItems.Nazwa;
+            lvi.SubItems[5].Text = fullItems.StateDetected.ToString();
+            lvi.SubItems[6].Text = fullItems.User;
+            lvi.Tag = fullItems;
+        }
+
+        private void SetColorOfText(ContainerListViewItem lvi, Color color)
+        {
+            // Only the detected-count and difference cells are coloured: red when the count
+            // differs from stock, green when it matches.
+            lvi.SubItems[6].ForeColor = color;
+            lvi.SubItems[7].ForeColor = color;
+        }
+
+        private void ChangeCellColor(PartialInvetoryUI fullItems, ContainerListViewItem lvi)        
+        {
+            if (fullItems.TotalStateLocation != fullItems.StateDetected)
+                SetColorOfText(lvi, Color.Red);
+            else
+                SetColorOfText(lvi, Color.Green);
+        }
+        /// <summary>
+        /// Ustaw czcionke dla komórek
+        /// </summary>
+        /// <param name="lvi"></param>
+        private void SetCellsFont(ref ContainerListViewItem lvi)
+        {
+            lvi.ForeColor = articklesListView.ForeColor;
+            // A new Font is created for every row. Blocked rows are recoloured blue afterwards in
+            // AddArticleToList.
+            lvi.Font = new Font(lvi.Font, FontStyle.Regular);
+        }
+       
+        private void CreateFirstItem(ref ContainerListViewItem lvi, bool add_insert, bool firstList)
+        {
+            if (lvi == null)
+            {
+                if (add_insert)
+                    lvi = firstList ? AddItemsToListView(articklesListView) : AddItemsToListView(articklesPlusListView);
+                else
+                    lvi = firstList ? InsertItemsToListView(articklesListView) : InsertItemsToListView(articklesPlusListView);
+            }
+        }      
+
+        private ContainerListViewItem AddItemsToListView(ContainerListView lvi)
+        {
+            return lvi.Items.Add("");
+        }
+
+        private ContainerListViewItem InsertItemsToListView(ContainerListView lvi)
+        {
+            return lvi.Items.Insert(0, "");
+        }
+      
+        private ContainerListViewItem AddArticleToList(PartialInvetoryUI fullItems, bool zaznacz, bool add_insert, bool blockItem = false)
+        {
+            ContainerListViewItem lvi = null, lviPlus = null;
+            // A null recorded stock marks a surplus item, which goes to the plus list. All other
+            // rows go to the first list.
+            if (fullItems.TotalStateLocation == null)
+            {
+                CreateFirstItem(ref lviPlus, add_insert, false);
+                SetCellsFont(ref lviPlus);
+                AddValueToPlusColumn(fullItems, lviPlus);
+            }
+            else
+            {
+                CreateFirstItem(ref lvi, add_insert, true);
+                SetCellsFont(ref lvi);
+                AddValueToFirstColumn(fullItems, lvi);
+                ChangeCellColor(fullItems, lvi);              
+            }
+            // For a surplus row lvi stays null here, because only lviPlus was created. The colour
+            // and selection steps act on lvi and the method returns it.
+            if (fullItems.Block)
+                lvi.ForeColor = Color.Blue;
+            if (zaznacz)
+                articklesListView.SetItemSelected(lvi, true, true, true);
+            return lvi;
+        }
+
+        private void StartUpdating(ContainerListView containerListView)
+        {
+            containerListView.Items.Clear();
+        }
+
+        private void BeginAndClearContainerList()
+        {
+            StartUpdating(articklesListView);
+            StartUpdating(articklesPlusListView);
+        }
+
+        private void AddArticlesToListView()
+        {
+            foreach (PartialInvetoryUI linia in partialInvetoryUI)
+                if (SelectedWarehouseLocalisation.Any(a => a == linia.LocationID))
+                    AddArticleToList(linia, false, true);
+        }
+
+        private void GetDataToTable(ref IEnumerable<InventoryPartial> snapShotItems, ref IEnumerable<InventoryPartialScan> scanItems)
+        {
+            snapShotItems = _remService.GetAllPositionFromSnapShot(warehouse_ID, CLOgolne.AktualnieWybranaFilia, "");
+            scanItems = _remService.GetPositions(snapShotItems.ToList());
+            scanItems = GroupByTwoElementAndCountQuantity(scanItems);
+        }
+
+
+        private List<InventoryPartialScan> GroupByTwoElementAndCountQuantity(IEnumerable<InventoryPartialScan> scanItems)
+        {
+            // Several scans of the same article at the same location are summed into one row.
+            // Example: two scans of 3 and 4 give Quantity 7. The user and name fields come from
+            // the first scan in each group.
+            return scanItems.GroupBy(g => new { ArticleId = g.ArticleId, LocalisationId = g.LocalisationId }).
+                Select(x => new InventoryPartialScan { Quantity = x.Sum(s => s.Quantity), ArticleId = x.FirstOrDefault().ArticleId, UserId = x.FirstOrDefault().UserId, LocalisationId = x.FirstOrDefault().LocalisationId, LocalisationName = x.FirstOrDefault().Name, Prefiks = x.FirstOrDefault().Prefiks, Index = x.FirstOrDefault().Index, NameA = x.FirstOrDefault().NameA, UserName = x.FirstOrDefault().UserName }).OrderByDescending(x => x.Quantity).ToList();
+        }
+
+        private List<PartialInvetoryUI> MergeAndGroupByList(List<PartialInvetoryUI> scanItems)
+        {
+            // Only the first row of each location and article pair is kept. Difference is
+            // recomputed from that row, so any later duplicates are dropped rather than added.
+            return scanItems.GroupBy(g => new { Lokalizacja = g.LocationID, ArticleID = g.ArticleID })
+                      .Select(x => new PartialInvetoryUI
+            {
+                StateDetected = x.FirstOrDefault().StateDetected,
+                ArticleID = x.FirstOrDefault().ArticleID,
+                User = x.FirstOrDefault().User,
+                LocationID = x.FirstOrDefault().LocationID,
+                Location = x.FirstOrDefault().Location,
+                Prefiks = x.FirstOrDefault().Prefiks,
+                Index = x.FirstOrDefault().Index,
+                Nazwa = x.FirstOrDefault().Nazwa,
+                PrefiksIndex = x.FirstOrDefault().PrefiksIndex,
+                TotalStateLocation = x.FirstOrDefault().TotalStateLocation,
+                Difference = x.FirstOrDefault().StateDetected - x.FirstOrDefault().TotalStateLocation,
+                Block = x.FirstOrDefault().Block,
+            }).OrderByDescending(x => x.TotalStateLocation).ToList();
+        }
+
+        private List<PartialInvetoryUI> MergeToListInOne()
+        {
+            // Full outer join keyed on article and location: ssp is the grouped scan row and ssi
+            // the snapshot row, and either may be null. A scan with no snapshot row gets a null
+            // TotalStateLocation and Difference, which later routes it to the surplus list.
+            return scanItems.FullOuterJoinJoin(snapShotItems, ssp => new { ArticleId = ssp.ArticleId, LocalisationId = ssp.LocalisationId }, ssi => new { ArticleId = ssi.ArticleId, LocalisationId = ssi.LocalisationId }, (ssp, ssi) => new PartialInvetoryUI
+            {
+                Location = ssi == null ? ssp.LocalisationName : ssi.LocalisationName,
+                LocationID = ssi == null ? ssp.LocalisationId : ssi.LocalisationId,
+                Prefiks = ssi == null ? ssp.Prefiks : ssi.PrefRem,
+                Index = ssi == null ? ssp.Index : ssi.IndexRem,
+                PrefiksIndex = ssi == null ? ssp.Prefiks + ssp.Index : ssi.PrefRem + ssi.IndexRem,
+                Nazwa = ssi == null ? ssp.NameA : ssi.NameRem,
+                TotalStateLocation = ssi == null ? (decimal?)null : ssi.LocalisationQuantity,
+                StateDetected = ssi == null ? ssp.Quantity : ssp != null ? ssp.Quantity : 0,
+                Difference = ssi == null ? (decimal?)null : ssp == null ? 0 - ssi.LocalisationQuantity : ssp.Quantity - ssi.LocalisationQuantity,
+                User = ssi == null ? ssp.UserName : ssi.UserName,
+                ArticleID = ssi == null ? ssp.ArticleId : ssi.ArticleId,
+                Block = (ssi == null || ssi.EditUser == 0) ? false : true
+            }).Distinct().ToList();
+        }
+
+        private void CheckIfSortNeeded()
+        {
+            // Filter modes: 1 shows all rows, 2 shows rows with a non-zero difference and 3 shows
+            // rows whose ChangeDate is still DateTime.MinValue. Rows with a null Difference also
+            // pass mode 2, because null != 0 is true.
+            if (filtrMode == 2)
+                partialInvetoryUI = partialInvetoryUI.Where(w => w.Difference != 0).ToList();
+            else if (filtrMode == 3)
+                partialInvetoryUI = partialInvetoryUI.Where(w => w.ChangeDate == DateTime.MinValue).ToList();
+            // This is applied on top of the filter mode. It keeps only positive differences, so
+            // rows with a null Difference and negative counts are removed.
+            if (comBox_OnlyNotZero)
+                partialInvetoryUI = partialInvetoryUI.Where(w => w.Difference > 0).ToList();
+        }
+
+        private void SetPage()
+        {
+            GetDataToTable(ref snapShotItems, ref scanItems);
+            partialInvetoryUI = MergeToListInOne();
+            partialInvetoryUI = MergeAndGroupByList(partialInvetoryUI);
+            CheckIfSortNeeded();
+            if (partialInvetoryUI.Any())
+            {
+                BeginAndClearContainerList();
+                AddArticlesToListView();
+                EndUpdatingListView();
+            }
+            else
+            {
+                // With no rows, both lists are cleared, but only the first list gets EndUpdate. No
+                // first-item selection is attempted, because there is no item to select.
+                BeginAndClearContainerList();
+                articklesListView.EndUpdate();
+            }
+        }
+
+        public void SetReloadPage()
+        {
+            // filtrMode is set only by DataPreparation, so this assumes a full fill has already
+            // run. In mode 1 the list is rebuilt from the join alone, without per-pair grouping or
+            // filters. Nothing is rebuilt when either the snapshot or the scan set is empty.
+            if (filtrMode == 1)
+            {
+                // An empty first list skips the reload entirely, including a refresh of the plus
+                // list.
+                if (articklesListView.Items.Count == 0)
+                    return;
+                GetDataToTable(ref snapShotItems, ref scanItems);
+                BeginAndClearContainerList();
+                if (snapShotItems.Any() && scanItems.Any())
+                {
+                    partialInvetoryUI = MergeToListInOne();
+                    foreach (PartialInvetoryUI fullItems in partialInvetoryUI)
+                        AddArticleToList(fullItems, false, true);
+                }
+                articklesListView.EndUpdate();
+            }
+            else
+                SetPageFromSnapShots();
+        }
+
+        public void SetPageFromSnapShots()
+        {
+            DataPreparation();
+            SetPage();
+        }
+
+        private InventoryPartial BlockItemForEditing(PartialInvetoryUI obj)
+        {
+            return _remService.LockSnapShotForEditing(warehouse_ID, obj.ArticleID,obj.LocationID, CLUzytkownik.Uzytkownik.Uzyt_id);
+        }
+
+        private bool OpenInformationWindow(string text)
+        {
+            Text.Uwaga(text);
+            return true;
+        }
+
+        private bool CheckNullableOfResultOfBlock(InventoryPartial block)
+        {
+            bool isNull = false;
+            // A null result means the lock could not be taken. The user is warned, and the caller
+            // must stop before opening the details.
+            if (block == null)
+                isNull = OpenInformationWindow(Text.ZwrocTekst(1894));
+            return isNull;
+        }
+
+        private InventoryPartial BlokingItem(PartialInvetoryUI obj)
+        {
+            return BlockItemForEditing(obj);
+        }
+
+        private PartialInvetoryUI CreateTagContainer()
+        {
+            // Indexing [0] assumes at least one item is selected. The fallback builds an empty
+            // object with default IDs.
+            if (articklesListView.SelectedItems[0] != null)
+                return articklesListView.SelectedItems[0].Tag as PartialInvetoryUI;
+            else
+                return new PartialInvetoryUI();
+        }
+        
+        private void ReleaseLock(int art_id, decimal locationID,  PartialInvetoryUI obj)
+        {
+            _remService.ReleaseTheLock(art_id, locationID);
+            obj.Block = false;
+        }
+
+        private List<string> CreateExportColumns()
+        {
+            return new List<string>()
+            {
+            "NR MAGAZYNU",
+            "LOKALIZACJA",
+             "PREFIKS",
+             "INDEKS",
+             "NAZWA",
+             "STAN_CALKOWITY_LOKALIZACJI",
+             "STAN_STWIERDZONY",
+             "ROZNICA",
+             "UZYTKOWNIK",
+            };
+        }
+
+        private string CreateFileForExport()
+        {
+           return new CLExport().Export_SciezkaCSV("", true);
+        }
+
+        private StreamWriter CreateHeaderForExport(string file, List<string> lKolChecked)
+        {
+            // Encoding.Default writes in the system ANSI code page, not UTF-8.
+            StreamWriter sw = new StreamWriter(file, false, Encoding.Default);
+            String line = "";
+            foreach (string headline in lKolChecked)
+                line += headline + ";";
+            // This drops the trailing separator. It assumes at least one column is checked; with
+            // none, Substring gets -1 and throws.
+            line = line.Substring(0, line.Length - 1);
+            sw.WriteLine(line);
+            return sw;
+        }
+
+        public void ExportPartialInvetory()
+        {
+            FmWyborKolumnEksportCz formExport = new FmWyborKolumnEksportCz(CreateExportColumns());
+            if (formExport.ShowDialog() == DialogResult.OK)
+            {
+                String file = CreateFileForExport();
+                if (String.IsNullOrEmpty(file))
+                    return;
+                List<string> lKolChecked = formExport.LColumnChecked;
+                StreamWriter sw = CreateHeaderForExport(file, lKolChecked);
+                // Rows are written only while the differences radio button is visible. Otherwise
+                // the file holds just the header.
+                if (rbDiffrences.Visible)
+                {
+                    AddItemsToFile(articklesListView.Items, sw, lKolChecked);
+                    AddItemsToFile(articklesPlusListView.Items, sw, lKolChecked);
+                }                
+                // The writer is closed only on the normal path. An exception while writing leaves
+                // the file open.
+                sw.Close();
+            }
+        }
+
+        private void AddItemsToFile(ContainerListViewItemCollection containerListView, StreamWriter sw, List<string> lColChecked)
+        {
+            foreach (ContainerListViewItem item in containerListView)
+            {
+                string line = "";
+                // Items without a PartialInvetoryUI Tag give a null obj. That includes plus-list
+                // rows skipped by the location check.
+                PartialInvetoryUI obj = item.Tag as PartialInvetoryUI;
+                AddItemToExportFile(lColChecked, ref line, obj);
+                // An empty line means no known column was chosen, so nothing is written for that
+                // item.
+                if (line != "")
+                {
+                    line = line.Substring(0, line.Length - 1);
+                    sw.WriteLine(line);
+                }
+            }
+        }
+
+        private void AddItemToExportFile(List<string> lColChecked, ref string line, PartialInvetoryUI obj)
+        {
+            if (lColChecked.Contains("NR MAGAZYNU"))
+                line += warehouse_ID + ";";
+            if (lColChecked.Contains("LOKALIZACJA"))
+                line += obj.Location + ";";
+            if (lColChecked.Contains("PREFIKS"))
+                line += obj.Prefiks + ";";
+            // The index is written as the formula ="..." so spreadsheets keep it as text,
+            // including leading zeros.
+            if (lColChecked.Contains("INDEKS"))
+                line += "=\"" + obj.Index + "\";";
+            if (lColChecked.Contains("NAZWA"))
+                line += obj.Nazwa + ";";
+            if (lColChecked.Contains("STAN_CALKOWITY_LOKALIZACJI"))
+                line += obj.TotalStateLocation + ";";
+            if (lColChecked.Contains("STAN_STWIERDZONY"))
+                line += obj.StateDetected + ";";
+            if (lColChecked.Contains("ROZNICA"))
+                line += obj.Difference + ";";
+            if (lColChecked.Contains("UZYTKOWNIK"))
+                line += obj.User + ";";
+        }
+
+        public void UnLockArticle()
+        {
+            PartialInvetoryUI obj = CreateTagContainer();
+            ReleaseLock(obj.ArticleID, obj.LocationID, obj);
+            SetReloadPage();
+        }
+
+        public void ShowExcessArticle(PartialInvetoryUI obj)
+        {
+            try
+            {
+                if (obj == null)
+                    return;             
+
+                FmSkanDetaleRemCz skanDetale = new FmSkanDetaleRemCz(warehouse_ID, obj);
+                skanDetale.ShowDialog();
+            }
+            finally
+            {
+                // The view reloads even when obj is null and the method returns early.
+                SetReloadPage();
+            }
+        }
+
+        public void ShowDetailsOfScanArticle(PartialInvetoryUI obj)
+        {
+            InventoryPartial block = BlokingItem(obj);
+            if (CheckNullableOfResultOfBlock(block))
+                return;
+            try
+            {
+                FmSkanDetaleRemCz skanDetale = new FmSkanDetaleRemCz(warehouse_ID, obj);
+                skanDetale.ShowDialog();
+            }
+            finally
+            {
+                // The lock is released in finally so the item is unlocked even if the details
+                // dialog throws. The IDs are taken from the lock result, not from the screen row.
+                ReleaseLock(block.ArticleId, block.LocalisationId, obj);
+                SetReloadPage();
+            }
+        }
+
+        public void ShowSummaryWindow()
+        {
+            // The data is refreshed before the summary so the window gets the current filtered
+            // rows.
+            SetPageFromSnapShots();
+            FmPodsumWyborCz fPodsumowyWybor = new FmPodsumWyborCz(warehouse_ID, partialInvetoryUI);
+            fPodsumowyWybor.ShowDialog();
+        }
+    }
+}
