@@ -541,7 +541,7 @@ namespace SelroTro.RemanentRynek
 		/// loads the page before the first row and trims the bottom. Example: with rozmiar_strony
 		/// 50 the window holds 200 rows. Going down to 250 removes the first 50.
 		/// </summary>
-		private void ZaladujStroneZMigawki(ZapytanieStrona strona, string filtr)
+		private void ZaladujStroneZMigawki(ZapytanieStrona strona, string filtr = "")
 		{
 			if (!tvArtykul.Stronicowanie)
 			{

@@ -11,26 +11,12 @@ using SelroTro.Ogolne;
 using SelroTro.ModulBazowy;
 using SelroTro.Komponenty.TreeList;
 using SelroTro.ObiektyDanych;
-using SelroTro.Magazyny.Dokumenty;
 using SelroTro.Zwrotnica;
-using SelroTro.Wydruki.Dokumenty;
-using SelroTro.Komponenty.Messages;
-using SelroTro.Magazyny.Dokumenty.PoleAlternatywne;
 using SelroTro.Artykuly;
-using SelroTro.Zwrotnica.DataTransferObjects;
-using SelroTro.Komponenty.Tools;
 using SelroTro.RemanentRynek.PartialInventory;
 using SelroTro.RemanentRynek.PartialInventory.Model;
 using SelroTro.RemanentRynek.Services;
-using SelroTro.SyncService.Request.DocSofHub;
-using SelroTro.RemanentRynek.Dialogs;
-using SelroTro.RemanentRynek.RemanentKomisu.MigawkiInventarisation.ProgressForm;
-using SelroTro.RemanentRynek.ClosingChecker;
 using SelroTro.Ogolne.Models.Inventory;
-using SelroTro.RemanentRynek.Extensions;
-using SelroTro.ObiektyDanych.Ustawienia;
-using SelroTro.RemanentRynek.RemanentKomisu.MigawkiInventarisation;
-using SelroTro.RemanentRynek.Models.Inventory;
 
 namespace SelroTro.RemanentRynek
 {

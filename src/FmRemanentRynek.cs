@@ -584,8 +584,8 @@ namespace SelroTro.RemanentRynek
                 // shifts the later pages down. Removing 1 first would make index 3 point at a
                 // different page or fall out of range. This relies on pageDok still being present,
                 // since the constructor may already have removed it.
-                this.tabControl1.TabPages.RemoveAt(3);
-                this.tabControl1.TabPages.RemoveAt(1);
+                this.tabControl1.TabPages.Remove(this.pageRemKom);
+                this.tabControl1.TabPages.Remove(this.pageRemCz);
             }
         }
     }

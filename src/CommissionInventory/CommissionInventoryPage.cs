@@ -1,8 +1,6 @@
 using SelroTro.Komponenty.TreeList;
 using SelroTro.Ogolne;
 using SelroTro.Ogolne.Models.Inventory;
-using SelroTro.ObiektyDanych.ObiektyWarehouse;
-using SelroTro.RemanentRynek.Maneger;
 using SelroTro.Zwrotnica;
 using System;
 using System.Collections.Generic;

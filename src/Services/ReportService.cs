@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using SelroTro.MotoDB.Reports;
 using SelroTro.MotoDB.Reports.EndOfInvetoryYear.Models;
 using SelroTro.Ogolne.Exporters;
 using SelroTro.ObiektyDanych.DanePodmiotuGosp;

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace SelroTro.MotoDB.Reports.EndOfInvetoryYear.Models
+{
+    /// <summary>
+    /// Wynik raportu: wiersze, linie nagłówka, podsumowania i źródła.
+    /// </summary>
+    public class ResultReportData
+    {
+        public List<KoniecRokuRemanentowego> Data { get; set; }
+
+        public List<string> Header { get; set; }
+
+        public List<string> Summary { get; set; }
+
+        public List<string> ReportCompanySource { get; set; }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+
+namespace SelroTro.ObiektyDanych
+{
+    /// <summary>
+    /// Artykuł z danymi magazynowymi w magazynach.
+    /// </summary>
+    public class CLArtykul
+    {
+        public enum Tryb
+        {
+            SrodkoweDaneMagazynowe
+        }
+
+        public CLArtykul(int art_id)
+        {
+            throw new NotImplementedException("issue 6");
+        }
+
+        public int Art_id { get; set; }
+
+        public int NrMagazynu { get; set; }
+
+        public string Indeks { get; set; }
+
+        public string PrefiksIndeks { get; set; }
+
+        public int NrWalutyCenyDetalicznej { get; set; }
+
+        public Dictionary<int, CLDaneMagazynowe> Magazyny { get; set; } = new Dictionary<int, CLDaneMagazynowe>();
+
+        public static CLArtykul ZwrocArtykul(int art_id, int nr_magazynu, int nr_waluty, bool z_cenami, int kurs)
+        {
+            throw new NotImplementedException("issue 5");
+        }
+
+        public void DodajKodKreskowy(string kod_kreskowy)
+        {
+            throw new NotImplementedException("issue 5");
+        }
+
+        public void WypelnijDaneMagazynowe()
+        {
+            throw new NotImplementedException("issue 6");
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace SelroTro.ObiektyDanych
+{
+    /// <summary>
+    /// Dokument niedoboru remanentowego MinR (rodzaj "Y").
+    /// </summary>
+    public class CLDokumentMag : CLDokumentBase
+    {
+        public CLDokumentMag(int filia) : base(filia)
+        {
+        }
+
+        public static CLDokumentMag ZwrocDokumentMag(int dok_id)
+        {
+            throw new NotImplementedException("issue 7");
+        }
+    }
+}

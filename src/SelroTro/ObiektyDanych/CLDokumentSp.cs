@@ -1,0 +1,19 @@
+using System;
+
+namespace SelroTro.ObiektyDanych
+{
+    /// <summary>
+    /// Dokument nadwyżki remanentowej PlusR (rodzaj "N").
+    /// </summary>
+    public class CLDokumentSp : CLDokumentBase
+    {
+        public CLDokumentSp(int filia) : base(filia)
+        {
+        }
+
+        public static CLDokumentSp ZwrocDokumentSp(int dok_id)
+        {
+            throw new NotImplementedException("issue 7");
+        }
+    }
+}

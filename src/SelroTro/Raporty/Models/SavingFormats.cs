@@ -1,0 +1,12 @@
+namespace SelroTro.Raporty.Models
+{
+    /// <summary>
+    /// Format pliku raportu.
+    /// </summary>
+    public enum SavingFormats
+    {
+        Csv,
+        Xlsx,
+        Pdf
+    }
+}

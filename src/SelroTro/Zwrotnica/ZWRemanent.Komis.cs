@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using SelroTro.Ogolne.Models.Inventory;
+
+namespace SelroTro.Zwrotnica
+{
+    /// <summary>
+    /// Remanent komisu.
+    /// </summary>
+    public partial class ZWRemanent
+    {
+        public List<CommissionInventoryItem> GetCommissionInventoryItems(int warehouseId)
+        {
+            throw new NotImplementedException("issue 10");
+        }
+
+        public string PodsumowanieRemKomis(int nr_magazynu)
+        {
+            throw new NotImplementedException("issue 10");
+        }
+
+        public string[] ZaladujArtykulyDoEksportuRemanentKomis(int nr_magazynu, bool tylko_roznice)
+        {
+            throw new NotImplementedException("issue 10");
+        }
+
+        public InventoryLocalisationStatus[] GetWarehouseCommissionLocalisationsStatuses(int warehouseId)
+        {
+            throw new NotImplementedException("issue 10");
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using Npgsql;
+using SelroTro.Ogolne;
+
+namespace SelroTro.Zwrotnica
+{
+    /// <summary>
+    /// Dostęp do danych remanentu: migawka, liczenie, dokumenty PlusR i MinR, remanent częściowy
+    /// i komisowy.
+    /// </summary>
+    public partial class ZWRemanent
+    {
+        /// <summary>
+        /// Czy magazyn jest objęty remanentem komisu; null, gdy sprawdzenie się nie udało.
+        /// </summary>
+        public bool? SprawdzCzyRemanentKomisu(int nr_magazynu)
+        {
+            try
+            {
+                return (bool)Polaczenie.Wartosc("select exists(select 1 from remanent_komis where nr_magazynu = @p0 and not zamkniety)", nr_magazynu);
+            }
+            catch (NpgsqlException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Strona migawki magazynu w porządku klucza sortowania (rs_id rozstrzyga remisy): od
+        /// początku, od końca (odKonca), za wierszem granicznym (wartosc, rs_id) w dół lub przed
+        /// nim w górę; z tekstem filtr - od pierwszego wiersza, którego klucz zaczyna się tym
+        /// tekstem (bez wartości granicznej) albo od wiersza granicznego włącznie (odświeżenie).
+        /// Tryb 1 wszystkie, 2 tylko różnice, 3 tylko niepoliczone. Wiersze w górę przychodzą
+        /// od najbliższego granicy. progData: obecne rezerwacje artykułów wierszy.
+        /// </summary>
+        public string[] ZaladujSnapshot(string sortKolumna, string wartosc, int rs_id, int ile, int nr_magazynu, bool odKonca, int tryb,
+            string filtrMigawki, DateTime dataDodania, bool tylkoNiezerowe, bool wDol, string filtr, out decimal[] progData)
+        {
+            bool data = sortKolumna == "data_wpisu" || sortKolumna == "data_zmiany";
+            bool liczba = sortKolumna.StartsWith("stan_") || sortKolumna == "roznica";
+            string wyr = sortKolumna == "data_zmiany" ? "coalesce(data_zmiany, '0001-01-01')" : "(" + sortKolumna + ")";
+            if (!data && !liczba)
+                wyr = "(" + sortKolumna + ")::citext";
+
+            List<object> par = new List<object> { nr_magazynu };
+            string sql = "select rs.*, coalesce(m.stan_rezerwacji, 0) as rez_teraz from v_remanent_migawka rs " +
+                "left join magazyn_artykul m on m.art_id = rs.art_id and m.nr_magazynu = rs.nr_magazynu where rs.nr_magazynu = @p0";
+            if (tryb == 2)
+                sql += " and roznica <> 0";
+            if (tryb == 3)
+                sql += " and data_zmiany is null";
+            if (tylkoNiezerowe)
+                sql += " and rs.stan_calkowity <> 0";
+            sql += " " + filtrMigawki;
+            if (dataDodania != DateTime.MinValue)
+            {
+                par.Add(dataDodania.Date);
+                sql += " and data_wpisu >= @p1 and data_wpisu < @p1 + interval '1 day'";
+            }
+
+            string granica = wartosc != "" ? wartosc : filtr;
+            if (granica != "")
+            {
+                par.Add(data ? (object)new DateTime(long.Parse(granica)) : liczba ? (object)granica.ToDecimal() : granica);
+                string p = "@p" + (par.Count - 1) + (data || liczba ? "" : "::citext");
+                if (wartosc == "")
+                {
+                    sql += " and " + wyr + " >= " + p;
+                    par.Add(filtr.Replace("%", "") + "%");
+                    sql += " and exists(select 1 from v_remanent_migawka x where x.nr_magazynu = @p0 and " + wyr.Replace("(" + sortKolumna + ")", "(x." + sortKolumna + ")") + " ilike @p" + (par.Count - 1) + ")";
+                }
+                else
+                {
+                    par.Add(rs_id);
+                    string op = filtr != "" ? ">=" : wDol ? ">" : "<";
+                    sql += " and (" + wyr + ", rs_id) " + op + " (" + p + ", @p" + (par.Count - 1) + ")";
+                }
+            }
+            string kier = wDol && !odKonca ? "" : " desc";
+            par.Add(ile);
+            sql += " order by " + wyr + kier + ", rs_id" + kier + " limit @p" + (par.Count - 1);
+
+            DataTable dt = Polaczenie.Tabela(sql, par.ToArray());
+            string[] wynik = new string[dt.Rows.Count];
+            progData = new decimal[dt.Rows.Count];
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                wynik[i] = LiniaMigawki(dt.Rows[i]);
+                progData[i] = (decimal)dt.Rows[i]["rez_teraz"];
+            }
+            return wynik;
+        }
+
+        /// <summary>
+        /// Wiersz migawki jako 19 pól rozdzielonych '|', w kolejności konstruktora CLArtRem.
+        /// </summary>
+        internal static string LiniaMigawki(DataRow dr)
+        {
+            return string.Join("|", new string[] {
+                dr["art_id"].ToString(), dr["strefa_rem"].ToString(), dr["prefiks_rem"].ToString(), dr["indeks_rem"].ToString(),
+                dr["nazwa_rem"].ToString(), Liczba(dr["stan_calkowity"]), Liczba(dr["stan_wz"]), Liczba(dr["stan_rezerwacji"]),
+                Liczba(dr["stan_stwierdzony"]), dr["uwagi"].ToString(), dr["login_rem"].ToString(), Data(dr["data_zmiany"]),
+                Data(dr["data_wpisu"]), dr["rs_id"].ToString(), dr["mig_id"].ToString(), Liczba(dr["cena_zakupu"]),
+                (decimal)dr["roznica"] != 0 ? "T" : "N", dr["blokada_login"].ToString(), dr["regal_rem"].ToString() });
+        }
+
+        internal static string Liczba(object o)
+        {
+            return o == DBNull.Value ? "0" : ((decimal)o).ToString("0.###", CultureInfo.InvariantCulture);
+        }
+
+        internal static string Data(object o)
+        {
+            return o == DBNull.Value ? "" : ((DateTime)o).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+        }
+    }
+}

@@ -1,0 +1,192 @@
+-- Schemat bazy modułu remanentu i tabel programu głównego, z których moduł korzysta.
+-- Nazwy kolumn i aliasy (a = artykuły, m = stany magazynowe, rs = migawka) są te, których
+-- używają fragmenty SQL budowane przez formatki (FmFiltrArt, FmFiltrMigawka, sortowanie).
+CREATE EXTENSION IF NOT EXISTS citext;
+
+CREATE TABLE filie (
+    filia_id    integer PRIMARY KEY,
+    skrot       text NOT NULL,
+    nazwa       text NOT NULL
+);
+
+CREATE TABLE magazyny (
+    nr_magazynu       integer PRIMARY KEY,
+    filia_id          integer NOT NULL REFERENCES filie,
+    nazwa             text NOT NULL,
+    glowny            boolean NOT NULL DEFAULT false,
+    obsluga_terminali boolean NOT NULL DEFAULT false,
+    pgwd              boolean NOT NULL DEFAULT false,
+    aktywny           boolean NOT NULL DEFAULT true
+);
+
+CREATE TABLE waluty (
+    nr_waluty   integer PRIMARY KEY,
+    symbol      text NOT NULL,
+    domyslna    boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE podmiot (
+    nazwa       text NOT NULL,
+    adres       text NOT NULL DEFAULT '',
+    nip         text NOT NULL DEFAULT ''
+);
+
+CREATE TABLE uzytkownicy (
+    uzyt_id       serial PRIMARY KEY,
+    login         citext NOT NULL UNIQUE,
+    nazwisko_imie text NOT NULL DEFAULT '',
+    admin         boolean NOT NULL DEFAULT false,
+    filia_id      integer REFERENCES filie
+);
+
+-- Prawa użytkownika: kody akcji (RED, REZ, REP, PMG, ...). Administrator ma wszystkie.
+CREATE TABLE prawa (
+    uzyt_id     integer NOT NULL REFERENCES uzytkownicy,
+    kod         text NOT NULL,
+    PRIMARY KEY (uzyt_id, kod)
+);
+
+CREATE TABLE kontrahenci (
+    kontr_id    serial PRIMARY KEY,
+    nazwa       text NOT NULL
+);
+
+CREATE TABLE artykuly (
+    art_id          serial PRIMARY KEY,
+    prefiks         citext NOT NULL,
+    indeks          citext NOT NULL,
+    nazwa           citext NOT NULL DEFAULT '',
+    jednostka       text NOT NULL DEFAULT 'szt',
+    stawka_vat      numeric(5,2) NOT NULL DEFAULT 23,
+    cena_detaliczna numeric(14,2) NOT NULL DEFAULT 0,
+    UNIQUE (prefiks, indeks)
+);
+
+CREATE TABLE kody_kreskowe (
+    kod         text PRIMARY KEY,
+    art_id      integer NOT NULL REFERENCES artykuly
+);
+
+-- Stan artykułu w magazynie: stan księgowy, LZ (stan_wz), rezerwacje, lokalizacja, strefa, regał.
+CREATE TABLE magazyn_artykul (
+    art_id             integer NOT NULL REFERENCES artykuly,
+    nr_magazynu        integer NOT NULL REFERENCES magazyny,
+    lokalizacja        citext NOT NULL DEFAULT '',
+    strefa             citext NOT NULL DEFAULT '',
+    lokalizacja_strefa citext NOT NULL DEFAULT '',
+    stan_calkowity     numeric(14,3) NOT NULL DEFAULT 0,
+    stan_wz            numeric(14,3) NOT NULL DEFAULT 0,
+    stan_rezerwacji    numeric(14,3) NOT NULL DEFAULT 0,
+    PRIMARY KEY (art_id, nr_magazynu)
+);
+
+-- Dostawy (PZ): cena zakupu i ilość, która z dostawy jeszcze leży w magazynie.
+CREATE TABLE dostawy (
+    dost_id      serial PRIMARY KEY,
+    art_id       integer NOT NULL REFERENCES artykuly,
+    nr_magazynu  integer NOT NULL REFERENCES magazyny,
+    nr_pz        text NOT NULL,
+    data         timestamp NOT NULL DEFAULT now(),
+    cena_zakupu  numeric(14,2) NOT NULL,
+    ilosc        numeric(14,3) NOT NULL,
+    pozostalo    numeric(14,3) NOT NULL,
+    kontr_id     integer REFERENCES kontrahenci
+);
+
+-- Rezerwacje klientów (RZ).
+CREATE TABLE rezerwacje (
+    rez_id       serial PRIMARY KEY,
+    art_id       integer NOT NULL REFERENCES artykuly,
+    nr_magazynu  integer NOT NULL REFERENCES magazyny,
+    ilosc        numeric(14,3) NOT NULL,
+    nr_dokumentu text NOT NULL
+);
+
+-- Migawka remanentu: zamrożony stan księgowy liczonych artykułów, wiersz na artykuł i magazyn.
+CREATE TABLE remanent_migawka (
+    rs_id              serial PRIMARY KEY,
+    mig_id             integer NOT NULL,
+    nr_magazynu        integer NOT NULL REFERENCES magazyny,
+    art_id             integer NOT NULL REFERENCES artykuly,
+    prefiks_rem        citext NOT NULL,
+    indeks_rem         citext NOT NULL,
+    prefiks_indeks_rem citext NOT NULL,
+    nazwa_rem          citext NOT NULL,
+    strefa_rem         citext NOT NULL DEFAULT '',
+    regal_rem          citext NOT NULL DEFAULT '',
+    stan_calkowity     numeric(14,3) NOT NULL DEFAULT 0,
+    stan_wz            numeric(14,3) NOT NULL DEFAULT 0,
+    stan_rezerwacji    numeric(14,3) NOT NULL DEFAULT 0,
+    stan_stwierdzony   numeric(14,3) NOT NULL DEFAULT 0,
+    cena_zakupu        numeric(14,2) NOT NULL DEFAULT 0,
+    uwagi              text NOT NULL DEFAULT '',
+    uzyt_id            integer REFERENCES uzytkownicy,
+    data_wpisu         timestamp(0) NOT NULL DEFAULT now(),
+    data_zmiany        timestamp(0),
+    zerowanie          boolean NOT NULL DEFAULT false,
+    blokada_uzyt_id    integer REFERENCES uzytkownicy,
+    UNIQUE (nr_magazynu, art_id)
+);
+CREATE SEQUENCE remanent_migawka_mig_id;
+
+-- Migawka z kolumnami, po których lista sortuje i filtruje (login_rem, roznica).
+CREATE VIEW v_remanent_migawka AS
+SELECT r.*, coalesce(u.login, '')::citext AS login_rem,
+       r.stan_stwierdzony - (r.stan_calkowity - r.stan_wz) AS roznica,
+       coalesce(b.login, '')::text AS blokada_login
+FROM remanent_migawka r
+LEFT JOIN uzytkownicy u ON u.uzyt_id = r.uzyt_id
+LEFT JOIN uzytkownicy b ON b.uzyt_id = r.blokada_uzyt_id;
+
+-- Remanent komisu: pozycje magazynu objętego remanentem komisowym, liczone na terminalach.
+CREATE TABLE remanent_komis (
+    rk_id            serial PRIMARY KEY,
+    nr_magazynu      integer NOT NULL REFERENCES magazyny,
+    lokalizacja      citext NOT NULL DEFAULT '',
+    art_id           integer NOT NULL REFERENCES artykuly,
+    stan_calkowity   numeric(14,3) NOT NULL DEFAULT 0,
+    stan_stwierdzony numeric(14,3),
+    cena_zakupu      numeric(14,2) NOT NULL DEFAULT 0,
+    uzyt_id          integer REFERENCES uzytkownicy,
+    data             timestamp(0),
+    zamkniety        boolean NOT NULL DEFAULT false
+);
+
+-- Dokumenty remanentowe: PlusR (rodzaj N) i MinR (rodzaj Y). Status Z otwarty, W wystawiony,
+-- S anulowany; edycja_id <> 0: dokument otwarty do edycji przez tego użytkownika.
+CREATE TABLE dokumenty (
+    dok_id             serial PRIMARY KEY,
+    rodzaj             char(1) NOT NULL,
+    numer              text NOT NULL DEFAULT '',
+    nr_dok_powiazanego text NOT NULL DEFAULT '',
+    filia_id           integer NOT NULL REFERENCES filie,
+    nr_magazynu        integer REFERENCES magazyny,
+    data_wystawienia   timestamp NOT NULL DEFAULT now(),
+    netto              numeric(14,2) NOT NULL DEFAULT 0,
+    vat                numeric(14,2) NOT NULL DEFAULT 0,
+    stan_wydrukowania  char(1) NOT NULL DEFAULT 'N',
+    uwagi              text NOT NULL DEFAULT '',
+    status             char(1) NOT NULL DEFAULT 'Z',
+    edycja_id          integer NOT NULL DEFAULT 0,
+    znacznik           integer NOT NULL DEFAULT 0,
+    kontr_id           integer NOT NULL DEFAULT 0,
+    nr_waluty          integer NOT NULL DEFAULT 1,
+    komis              boolean NOT NULL DEFAULT false,
+    uzyt_id            integer REFERENCES uzytkownicy
+);
+
+CREATE TABLE pozycje (
+    poz_id       serial PRIMARY KEY,
+    dok_id       integer NOT NULL REFERENCES dokumenty ON DELETE CASCADE,
+    art_id       integer NOT NULL REFERENCES artykuly,
+    ilosc        numeric(14,3) NOT NULL,
+    cena_netto   numeric(14,2) NOT NULL DEFAULT 0,
+    stawka_vat   numeric(5,2) NOT NULL DEFAULT 23
+);
+
+-- Wiersze potrzebne do startu programu: filia, magazyn, waluta, firma, administrator.
+INSERT INTO filie VALUES (1, 'CEN', 'Centrala');
+INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magazyn główny', true);
+INSERT INTO waluty VALUES (1, 'PLN', true);
+INSERT INTO podmiot VALUES ('Firma', '', '');
+INSERT INTO uzytkownicy (login, nazwisko_imie, admin, filia_id) VALUES ('admin', 'Administrator', true, 1);
