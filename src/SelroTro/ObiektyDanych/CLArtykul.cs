@@ -13,10 +13,26 @@ namespace SelroTro.ObiektyDanych
             SrodkoweDaneMagazynowe
         }
 
+        public CLArtykul()
+        {
+        }
+
+        /// <summary>
+        /// Artykuł wczytany z bazy: prefiks, indeks, nazwa.
+        /// </summary>
         public CLArtykul(int art_id)
         {
-            throw new NotImplementedException("issue 6");
+            System.Data.DataRow dr = SelroTro.Zwrotnica.Polaczenie.Tabela("select prefiks, indeks, nazwa from artykuly where art_id = @p0", art_id).Rows[0];
+            Art_id = art_id;
+            Prefiks = dr["prefiks"].ToString();
+            Indeks = dr["indeks"].ToString();
+            Nazwa = dr["nazwa"].ToString();
+            PrefiksIndeks = Prefiks + Indeks;
         }
+
+        public string Prefiks { get; set; }
+
+        public string Nazwa { get; set; }
 
         public int Art_id { get; set; }
 
