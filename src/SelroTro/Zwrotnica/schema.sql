@@ -138,6 +138,20 @@ FROM remanent_migawka r
 LEFT JOIN uzytkownicy u ON u.uzyt_id = r.uzyt_id
 LEFT JOIN uzytkownicy b ON b.uzyt_id = r.blokada_uzyt_id;
 
+-- Lokalizacje magazynu liczone na terminalach (remanent częściowy, a z komis - komisowy). Status
+-- ustawiają terminale i okno lokalizacji: litery, które filtruje FmStatusLokalizacji (null: nie
+-- liczona).
+CREATE TABLE lokalizacje (
+    lok_id          serial PRIMARY KEY,
+    nr_magazynu     integer NOT NULL REFERENCES magazyny,
+    nazwa           citext NOT NULL,
+    komis           boolean NOT NULL DEFAULT false,
+    status          char(1),
+    uzyt_id         integer REFERENCES uzytkownicy,
+    data            timestamp(0),
+    UNIQUE (nr_magazynu, nazwa, komis)
+);
+
 -- Remanent komisu: pozycje magazynu objętego remanentem komisowym, liczone na terminalach.
 CREATE TABLE remanent_komis (
     rk_id            serial PRIMARY KEY,
