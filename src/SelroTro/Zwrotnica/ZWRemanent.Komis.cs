@@ -1,32 +1,166 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using Npgsql;
+using SelroTro.Ogolne;
 using SelroTro.Ogolne.Models.Inventory;
 
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Remanent komisu.
+    /// Remanent komisu: pozycje remanent_komis (niezamknięte) liczone na terminalach.
     /// </summary>
     public partial class ZWRemanent
     {
+        // Pozycje trwającego remanentu komisu magazynu z artykułem, użytkownikiem i stanem RZ.
+        private const string SqlPozycjiKomisu = "select r.*, a.prefiks, a.indeks, a.nazwa, coalesce(u.login, '') as login, " +
+            "coalesce(r.stan_stwierdzony, 0) - r.stan_calkowity as roznica, coalesce(m.stan_rezerwacji, 0) as stan_rezerwacji, " +
+            "coalesce(m.lokalizacja_strefa, '') as regal from remanent_komis r join artykuly a on a.art_id = r.art_id " +
+            "left join uzytkownicy u on u.uzyt_id = r.uzyt_id " +
+            "left join magazyn_artykul m on m.art_id = r.art_id and m.nr_magazynu = r.nr_magazynu " +
+            "where r.nr_magazynu = @p0 and not r.zamkniety";
+
         public List<CommissionInventoryItem> GetCommissionInventoryItems(int warehouseId)
         {
-            throw new NotImplementedException("issue 10");
+            List<CommissionInventoryItem> lista = new List<CommissionInventoryItem>();
+            foreach (DataRow dr in Polaczenie.Tabela(SqlPozycjiKomisu + " order by r.lokalizacja, a.prefiks, a.indeks, r.rk_id", warehouseId).Rows)
+            {
+                lista.Add(new CommissionInventoryItem
+                {
+                    LocalisationName = dr["lokalizacja"].ToString(),
+                    Prefix = dr["prefiks"].ToString(),
+                    Index = dr["indeks"].ToString(),
+                    ArticleName = dr["nazwa"].ToString(),
+                    TotalInventory = (decimal)dr["stan_calkowity"],
+                    ConfirmedInventory = dr["stan_stwierdzony"] == DBNull.Value ? 0 : (decimal)dr["stan_stwierdzony"],
+                    UserName = dr["login"].ToString(),
+                    Date = dr["data"] == DBNull.Value ? (DateTime?)null : (DateTime)dr["data"]
+                });
+            }
+            return lista;
         }
 
+        /// <summary>
+        /// Ilość i wartość niedoborów (ujemne) oraz nadwyżek remanentu komisu:
+        /// "ilość_nie|wartość_nie|ilość_nad|wartość_nad", jak sumy eksportu CLArtRemKomis.
+        /// </summary>
         public string PodsumowanieRemKomis(int nr_magazynu)
         {
-            throw new NotImplementedException("issue 10");
+            DataRow dr = Polaczenie.Tabela("select coalesce(sum(least(roznica, 0)), 0) as il_nie, " +
+                "coalesce(sum(round(least(roznica, 0) * cena_zakupu, 2)), 0) as wart_nie, " +
+                "coalesce(sum(greatest(roznica, 0)), 0) as il_nad, " +
+                "coalesce(sum(round(greatest(roznica, 0) * cena_zakupu, 2)), 0) as wart_nad from (" + SqlPozycjiKomisu + ") k", nr_magazynu).Rows[0];
+            return Liczba(dr["il_nie"]) + "|" + Kwota(dr["wart_nie"]) + "|" + Liczba(dr["il_nad"]) + "|" + Kwota(dr["wart_nad"]);
         }
 
+        /// <summary>
+        /// Pozycje remanentu komisu jako 17 pól rozdzielonych '|', w kolejności konstruktora
+        /// CLArtRemKomis (bez daty wpisu, migawki, uwag i blokady).
+        /// </summary>
         public string[] ZaladujArtykulyDoEksportuRemanentKomis(int nr_magazynu, bool tylko_roznice)
         {
-            throw new NotImplementedException("issue 10");
+            DataTable dt = Polaczenie.Tabela(SqlPozycjiKomisu + (tylko_roznice ? " and coalesce(r.stan_stwierdzony, 0) <> r.stan_calkowity" : "") +
+                " order by a.prefiks, a.indeks, r.lokalizacja, r.rk_id", nr_magazynu);
+            string[] wynik = new string[dt.Rows.Count];
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                DataRow dr = dt.Rows[i];
+                wynik[i] = string.Join("|", new string[] {
+                    dr["art_id"].ToString(), dr["lokalizacja"].ToString(), dr["prefiks"].ToString(), dr["indeks"].ToString(),
+                    dr["nazwa"].ToString(), Liczba(dr["stan_calkowity"]), Liczba(dr["stan_rezerwacji"]), Liczba(dr["stan_stwierdzony"]),
+                    "", dr["login"].ToString(), Data(dr["data"]), "", dr["rk_id"].ToString(), "0",
+                    Liczba(dr["cena_zakupu"]), "", dr["regal"].ToString() });
+            }
+            return wynik;
         }
 
         public InventoryLocalisationStatus[] GetWarehouseCommissionLocalisationsStatuses(int warehouseId)
         {
-            throw new NotImplementedException("issue 10");
+            DataTable dt = Polaczenie.Tabela("select l.lok_id, l.nazwa, l.status, g.nazwa as magazyn from lokalizacje l " +
+                "join magazyny g on g.nr_magazynu = l.nr_magazynu where l.nr_magazynu = @p0 and l.komis order by l.nazwa", warehouseId);
+            InventoryLocalisationStatus[] wynik = new InventoryLocalisationStatus[dt.Rows.Count];
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                DataRow dr = dt.Rows[i];
+                wynik[i] = new InventoryLocalisationStatus
+                {
+                    WarehouseName = dr["magazyn"].ToString(),
+                    LocalisationName = dr["nazwa"].ToString(),
+                    LocalisationId = (int)dr["lok_id"],
+                    Status = dr["status"] == DBNull.Value ? null : dr["status"].ToString()
+                };
+            }
+            return wynik;
+        }
+
+        /// <summary>
+        /// Lokalizacje komisowe magazynów bieżącej filii, których liczenie trwa (status N).
+        /// </summary>
+        public string[] ZwrocListeNiezaokoczonychLokKomisowych()
+        {
+            DataTable dt = Polaczenie.Tabela("select l.nazwa from lokalizacje l join magazyny g on g.nr_magazynu = l.nr_magazynu " +
+                "where g.filia_id = @p0 and l.komis and l.status = 'N' order by l.nr_magazynu, l.nazwa", CLOgolne.AktualnieWybranaFilia);
+            string[] wynik = new string[dt.Rows.Count];
+            for (int i = 0; i < dt.Rows.Count; i++)
+                wynik[i] = dt.Rows[i]["nazwa"].ToString();
+            return wynik;
+        }
+
+        /// <summary>
+        /// Zamknięcie remanentu komisu: niedobory policzonych pozycji trafiają do wystawionego MinR
+        /// (dok_id, a przy 0 - nowego, po jednym na magazyn filii w remanencie komisu), a pozycje
+        /// remanentu zostają zamknięte. Zwraca dok_id ostatniego MinR (0, gdy nie było czego
+        /// zamykać), -1 przy błędzie.
+        /// </summary>
+        private int ZamknijMinusRemKomis(int dok_id, int uzyt_id)
+        {
+            try
+            {
+                using (NpgsqlConnection con = Polaczenie.Otworz())
+                using (NpgsqlTransaction tr = con.BeginTransaction())
+                {
+                    List<int> magazyny = new List<int>();
+                    using (NpgsqlDataReader rd = Polaczenie.Polecenie(con, "select distinct r.nr_magazynu from remanent_komis r " +
+                        "join magazyny g on g.nr_magazynu = r.nr_magazynu where not r.zamkniety and g.filia_id = @p0 " +
+                        "and (@p1 = 0 or r.nr_magazynu = (select nr_magazynu from dokumenty where dok_id = @p1)) order by 1",
+                        CLOgolne.AktualnieWybranaFilia, dok_id).ExecuteReader())
+                        while (rd.Read())
+                            magazyny.Add(rd.GetInt32(0));
+
+                    int wynik = 0;
+                    foreach (int nr_magazynu in magazyny)
+                    {
+                        int id = dok_id;
+                        if (id == 0)
+                            id = (int)Polaczenie.Polecenie(con, "insert into dokumenty (rodzaj, filia_id, nr_magazynu, nr_waluty, komis, uzyt_id, uwagi) " +
+                                "values ('Y', @p0, @p1, @p2, true, @p3, 'Remanent komisu') returning dok_id",
+                                CLOgolne.AktualnieWybranaFilia, nr_magazynu, CLOgolne.WalutaDomyslna, uzyt_id).ExecuteScalar();
+                        Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) " +
+                            "select @p0, r.art_id, r.stan_calkowity - r.stan_stwierdzony, r.cena_zakupu, a.stawka_vat from remanent_komis r " +
+                            "join artykuly a on a.art_id = r.art_id where r.nr_magazynu = @p1 and not r.zamkniety " +
+                            "and r.stan_stwierdzony < r.stan_calkowity order by r.rk_id", id, nr_magazynu).ExecuteNonQuery();
+                        Polaczenie.Polecenie(con, "update dokumenty d set status = 'W', data_wystawienia = now(), " +
+                            "numer = case when numer = '' then 'MinR/' || dok_id else numer end, " +
+                            "netto = (select coalesce(sum(round(ilosc * cena_netto, 2)), 0) from pozycje where dok_id = d.dok_id), " +
+                            "vat = (select coalesce(sum(round(ilosc * cena_netto * stawka_vat / 100, 2)), 0) from pozycje where dok_id = d.dok_id) " +
+                            "where dok_id = @p0", id).ExecuteNonQuery();
+                        Polaczenie.Polecenie(con, "update remanent_komis set zamkniety = true where nr_magazynu = @p0 and not zamkniety", nr_magazynu).ExecuteNonQuery();
+                        wynik = id;
+                    }
+                    tr.Commit();
+                    return wynik;
+                }
+            }
+            catch (NpgsqlException)
+            {
+                return -1;
+            }
+        }
+
+        private static string Kwota(object o)
+        {
+            return ((decimal)o).ToString("0.00", CultureInfo.InvariantCulture);
         }
     }
 }

@@ -19,11 +19,6 @@ namespace SelroTro.Zwrotnica
             throw new NotImplementedException("issue 8");
         }
 
-        public string[] ZwrocListeNiezaokoczonychLokKomisowych()
-        {
-            throw new NotImplementedException("issue 8");
-        }
-
         public List<UnclosedPartialInventoryDocuments> GetUnclosedDocuments(int branchId)
         {
             throw new NotImplementedException("issue 8");
