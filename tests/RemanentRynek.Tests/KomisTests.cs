@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SelroTro.Komponenty.TreeList;
+using SelroTro.ObiektyDanych;
+using SelroTro.RemanentRynek;
+using SelroTro.Zwrotnica;
+using Xunit;
+
+namespace RemanentRynek.Tests
+{
+    /// <summary>
+    /// Zakładka remanentu komisu: magazyn 1 w remanencie komisu z pozycjami policzonymi,
+    /// niepoliczonymi i z różnicami (jak je zapisują terminale).
+    /// </summary>
+    public class KomisTests
+    {
+        public KomisTests()
+        {
+            BazaTestowa.Resetuj();
+            BazaTestowa.Sql("insert into magazyny (nr_magazynu, filia_id, nazwa, obsluga_terminali) values (2, 1, 'Terminale', true);" +
+                "insert into artykuly (prefiks, indeks, nazwa) values ('AA', '001', 'Filtr'), ('AA', '002', 'Pasek'), ('BB', '010', 'Lampa'), ('BB', '011', 'Klocki');" +
+                "insert into magazyn_artykul (art_id, nr_magazynu, stan_calkowity) values (1, 2, 9);" +
+                "insert into remanent_komis (nr_magazynu, lokalizacja, art_id, stan_calkowity, stan_stwierdzony, cena_zakupu, uzyt_id, data) values " +
+                "(1, 'K1', 1, 5, 5, 2, 1, now()), (1, 'K1', 2, 4, 1.5, 10, 1, now()), (1, 'K2', 3, 3, null, 4, null, null), " +
+                "(1, 'K2', 4, 0, 2, 7.5, 1, now()), (1, 'K3', 4, 0, null, 7.5, null, null), (2, 'X', 1, 9, 9, 1, 1, now());" +
+                "insert into remanent_komis (nr_magazynu, lokalizacja, art_id, stan_calkowity, zamkniety) values (1, 'OLD', 1, 8, true);" +
+                "insert into lokalizacje (nr_magazynu, nazwa, komis, status) values (1, 'K1', true, 'T'), (1, 'K2', true, 'N'), (1, 'K3', true, null), (1, 'P1', false, 'A')");
+            Assert.True(Program.Start());
+        }
+
+        private static FmRemanentRynek OknoNaKomisie()
+        {
+            var okno = new FmRemanentRynek(null);
+            okno.Show();
+            var zakladki = Prywatne.Pole<TabControl>(okno, "tabControl1");
+            zakladki.SelectedTab = Prywatne.Pole<TabPage>(okno, "pageRemKom");
+            return okno;
+        }
+
+        private static string[] Wiersze(FmRemanentRynek okno)
+        {
+            return Prywatne.Pole<ContainerListView>(okno, "tvArtykulKomis").Items.Cast<ContainerListViewItem>()
+                .Select(i => string.Join(";", Enumerable.Range(0, 9).Where(k => k != 3).Select(k => i.SubItems[k].Text))).ToArray();
+        }
+
+        [Fact]
+        public void ZakladkaPokazujePozycjeFiltryIMagazyn()
+        {
+            using (var okno = OknoNaKomisie())
+            {
+                Assert.Equal(new[] { "K1;AA;001;Filtr;5.000;5.000;0.000;admin", "K1;AA;002;Pasek;4.000;1.500;-2.500;admin",
+                    "K2;BB;010;Lampa;3.000;0;-3.000;", "K2;BB;011;Klocki;0.000;2.000;2.000;admin", "K3;BB;011;Klocki;0.000;0;0.000;" }, Wiersze(okno));
+                Assert.True(Prywatne.Pole<CLAkcja>(okno, "anZamknijRem").Visible);
+                Assert.True(Prywatne.Pole<CLAkcja>(okno, "anEksport").Enabled);
+
+                Prywatne.Pole<RadioButton>(okno, "rbTylkoNiepoliczoneKomis").Checked = true;
+                Assert.Equal(new[] { "BB;010", "BB;011" }, Wiersze(okno).Select(w => string.Join(";", w.Split(';').Skip(1).Take(2))).ToArray());
+                Prywatne.Pole<RadioButton>(okno, "rbTylkoRozniceKomis").Checked = true;
+                Assert.Equal(new[] { "002", "010", "011" }, Wiersze(okno).Select(w => w.Split(';')[2]).ToArray());
+                Prywatne.Pole<CheckBox>(okno, "cbTylkoNiezeroweKomis").Checked = true;
+                Assert.Equal(new[] { "002", "010" }, Wiersze(okno).Select(w => w.Split(';')[2]).ToArray());
+
+                Prywatne.Pole<ComboBox>(okno, "cbMagazynKomis").SelectedIndex = 1;
+                Assert.Equal(2, Prywatne.Pole<int>(okno, "nr_magazynu"));
+                Assert.Empty(Wiersze(okno));
+                Prywatne.Pole<CheckBox>(okno, "cbTylkoNiezeroweKomis").Checked = false;
+                Prywatne.Pole<RadioButton>(okno, "rbWszystkieKomis").Checked = true;
+                Assert.Equal(new[] { "X;AA;001;Filtr;9.000;9.000;0.000;admin" }, Wiersze(okno));
+
+                // Pierwsza zakładka magazynu w remanencie komisu: bez migawki i skanowania.
+                Prywatne.Pole<ComboBox>(okno, "cbMagazynKomis").SelectedIndex = 0;
+                Prywatne.Pole<TabControl>(okno, "tabControl1").SelectedIndex = 0;
+                Assert.False(Prywatne.Pole<CLAkcja>(okno, "anSnapshot").Enabled);
+                Assert.False(Prywatne.Pole<CLAkcja>(okno, "anSkanowanie").Enabled);
+                okno.Close();
+            }
+        }
+
+        /// <summary>Okno zapisu pliku: wpisuje ścieżkę i naciska Zapisz.</summary>
+        private static Action<Form> Zapisz(string plik)
+        {
+            return f =>
+            {
+                Dialogi.Wszystkie(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = plik;
+                Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            };
+        }
+
+        [Fact]
+        public void EksportZakladkiZapisujeWybraneKolumny()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), "komis_eksport.csv");
+            File.Delete(plik);
+            using (var okno = OknoNaKomisie())
+            using (var d = new Dialogi(f =>
+            {
+                var kolumny = (CheckedListBox)Dialogi.Wszystkie(f).First(c => c.Name == "clbColumn");
+                for (int i = 0; i < kolumny.Items.Count; i++)
+                    kolumny.SetItemChecked(i, i != 1 && i != 4);
+                ((Button)Dialogi.Wszystkie(f).First(c => c.Name == "btnSave")).PerformClick();
+            }, Zapisz(plik)))
+            {
+                Prywatne.Pole<RadioButton>(okno, "rbTylkoRozniceKomis").Checked = true;
+                Prywatne.Klik(okno, "btEksport_Click");
+                okno.Close();
+            }
+            Assert.Equal(new[] { "NR MAGAZYNU;PREFIKS;INDEKS;STAN_CALKOWITY_LOKALIZACJI;STAN_STWIERDZONY;ROZNICA;UZYTKOWNIK",
+                "1;AA;=\"002\";4.000;1.500;-2.500;admin", "1;BB;=\"010\";3.000;0;-3.000;", "1;BB;=\"011\";0.000;2.000;2.000;admin" },
+                File.ReadAllLines(plik));
+        }
+    }
+}
