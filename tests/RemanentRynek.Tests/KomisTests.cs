@@ -110,5 +110,59 @@ namespace RemanentRynek.Tests
                 "1;AA;=\"002\";4.000;1.500;-2.500;admin", "1;BB;=\"010\";3.000;0;-3.000;", "1;BB;=\"011\";0.000;2.000;2.000;admin" },
                 File.ReadAllLines(plik));
         }
+
+        [Fact]
+        public void PodsumowanieKomisuPokazujeSumyIEksportuje()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), "komis_podsum.csv");
+            File.Delete(plik);
+            string[] sumy = null;
+            using (var okno = OknoNaKomisie())
+            using (var d = new Dialogi(f =>
+            {
+                sumy = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Dialogi.Wszystkie(f).First(c => c.Name == n).Text).ToArray();
+                ((RadioButton)Dialogi.Wszystkie(f).First(c => c.Name == "rbRoznice")).Checked = true;
+                // Zapis pliku otwiera kolejne okno: klik po zakończeniu taktu odpowiedzi.
+                var eksport = Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Name == "btEksport");
+                f.BeginInvoke((Action)eksport.PerformClick);
+            }, Zapisz(plik)))
+            {
+                Prywatne.Klik(okno, "btPodsumuj_Click");
+                okno.Close();
+            }
+            Assert.Equal(new[] { "-5.5", "-37.00", "2", "15.00" }, sumy);
+            string[] linie = File.ReadAllLines(plik);
+            Assert.Equal(4, linie.Length);
+            Assert.Equal("AA;002;Pasek;4;10;-2.5;-25.0;0;0;1.5;15.0", linie[1]);
+        }
+
+        [Fact]
+        public void LokalizacjeKomisuWgStatusowBezCzyszczenia()
+        {
+            var widok = new System.Collections.Generic.List<string>();
+            bool przycisk = true, menu = true;
+            using (var okno = OknoNaKomisie())
+            using (var d = new Dialogi(f =>
+            {
+                var lista = (ContainerListView)Dialogi.Wszystkie(f).First(c => c.Name == "tvLocalisation");
+                Func<string> wiersze = () => string.Join(",", lista.Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[0].Text + "/" + i.SubItems[1].Text + "/" + i.SubItems[2].Text));
+                widok.Add(wiersze());
+                ((RadioButton)Dialogi.Wszystkie(f).First(c => c.Name == "rbZakonczone")).Checked = true;
+                widok.Add(wiersze());
+                ((RadioButton)Dialogi.Wszystkie(f).First(c => c.Name == "rbNiePoliczone")).Checked = true;
+                widok.Add(wiersze());
+                przycisk = Dialogi.Wszystkie(f).First(c => c.Name == "button1").Visible;
+                menu = lista.ItemContextMenu != null;
+                f.DialogResult = DialogResult.Cancel;
+            }))
+            {
+                Assert.True(Prywatne.Pole<Button>(okno, "btLokalizacje").Visible);
+                Prywatne.Klik(okno, "btLokalizacje_Click");
+                okno.Close();
+            }
+            Assert.Equal(new[] { "Magazyn główny/K2/W toku", "Magazyn główny/K1/Zakończona", "Magazyn główny/K3/Niepoliczona" }, widok);
+            Assert.False(przycisk);
+            Assert.False(menu);
+        }
     }
 }
