@@ -90,6 +90,30 @@ namespace RemanentRynek.Tests
             return f => f.DialogResult = wynik;
         }
 
+        /// <summary>
+        /// Naciska przycisk okna po powrocie z taktu, żeby okna, które otworzy, też dostały
+        /// odpowiedź.
+        /// </summary>
+        public static void Kliknij(Form f, Button przycisk)
+        {
+            f.BeginInvoke(new Action(przycisk.PerformClick));
+        }
+
+        public static T Kontrolka<T>(Form f, string nazwa) where T : Control
+        {
+            return Wszystkie(f).OfType<T>().First(c => c.Name == nazwa);
+        }
+
+        /// <summary>Okno wyboru pliku (otwórz/zapisz) Mono: wpisuje ścieżkę i zatwierdza.</summary>
+        public static Action<Form> Plik(string sciezka)
+        {
+            return f =>
+            {
+                Wszystkie(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sciezka;
+                Kliknij(f, Wszystkie(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open"));
+            };
+        }
+
         public void Dispose()
         {
             timer.Stop();

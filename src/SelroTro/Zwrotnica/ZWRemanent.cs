@@ -89,7 +89,7 @@ namespace SelroTro.Zwrotnica
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 wynik[i] = LiniaMigawki(dt.Rows[i]);
-                progData[i] = (decimal)dt.Rows[i]["rez_teraz"];
+                progData[i] = Liczba(dt.Rows[i]["rez_teraz"]).ToDecimal();
             }
             return wynik;
         }
