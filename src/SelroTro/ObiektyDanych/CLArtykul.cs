@@ -56,9 +56,28 @@ namespace SelroTro.ObiektyDanych
             throw new NotImplementedException("issue 5");
         }
 
+        /// <summary>
+        /// Magazyny: dane artykułu w każdym magazynie, w którym ma stan (lokalizacja, strefa,
+        /// regał, stany).
+        /// </summary>
         public void WypelnijDaneMagazynowe()
         {
-            throw new NotImplementedException("issue 6");
+            Magazyny.Clear();
+            foreach (System.Data.DataRow dr in SelroTro.Zwrotnica.Polaczenie.Tabela("select m.*, g.nazwa as nazwa_magazynu from magazyn_artykul m " +
+                "join magazyny g on g.nr_magazynu = m.nr_magazynu where m.art_id = @p0", Art_id).Rows)
+            {
+                Magazyny[(int)dr["nr_magazynu"]] = new CLDaneMagazynowe
+                {
+                    NrMagazynu = (int)dr["nr_magazynu"],
+                    NazwaMagazynu = dr["nazwa_magazynu"].ToString(),
+                    Lokalizacja = dr["lokalizacja"].ToString(),
+                    Strefa = dr["strefa"].ToString(),
+                    Regal = dr["lokalizacja_strefa"].ToString(),
+                    StanCalkowity = (decimal)dr["stan_calkowity"],
+                    StanWz = (decimal)dr["stan_wz"],
+                    StanRezerwacji = (decimal)dr["stan_rezerwacji"]
+                };
+            }
         }
     }
 }

@@ -1,4 +1,4 @@
-using System;
+using SelroTro.Zwrotnica;
 
 namespace SelroTro.ObiektyDanych
 {
@@ -7,9 +7,18 @@ namespace SelroTro.ObiektyDanych
     /// </summary>
     public class CLKontrahent
     {
+        /// <summary>
+        /// Kontrahent wczytany ostatnio (0 i pusta nazwa, gdy żaden).
+        /// </summary>
+        public static int Kontr_id { get; private set; }
+
+        public static string Nazwa { get; private set; } = "";
+
         public static void ZaladujKontrahenta(int kontr_id)
         {
-            throw new NotImplementedException("issue 6");
+            object nazwa = Polaczenie.Wartosc("select nazwa from kontrahenci where kontr_id = @p0", kontr_id);
+            Kontr_id = nazwa == null ? 0 : kontr_id;
+            Nazwa = nazwa == null ? "" : nazwa.ToString();
         }
     }
 }
