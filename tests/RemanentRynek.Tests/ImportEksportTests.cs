@@ -1,0 +1,251 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using SelroTro.Komponenty.TreeList;
+using SelroTro.RemanentRynek;
+using Xunit;
+
+namespace RemanentRynek.Tests
+{
+    /// <summary>
+    /// Zakładka Remanent: import i eksport ilości, podsumowanie, lokalizacja artykułu, RZ na MinR,
+    /// kopiowanie indeksu - na migawce trzech artykułów magazynu 1.
+    /// </summary>
+    public class ImportEksportTests
+    {
+        private readonly string katalog = Path.Combine(Path.GetTempPath(), "rem6");
+
+        public ImportEksportTests()
+        {
+            BazaTestowa.Resetuj();
+            if (Directory.Exists(katalog))
+                Directory.Delete(katalog, true);
+            Directory.CreateDirectory(katalog);
+            // stan, LZ, RZ, stwierdzony, cena: nadwyżka 1, niedobór 3 z RZ 3 (niepewny), stan - LZ = 0
+            Artykul("AB", "00123", "Filtr oleju", 10, 2, 0, 9, 12.50m, "A-01");
+            Artykul("AB", "555", "Pasek", 4, 0, 3, 1, 20m, "A-02");
+            Artykul("CD", "7", "Świeca", 5, 5, 0, 0, 3m, "B-01");
+            Assert.True(Program.Start());
+        }
+
+        private static void Artykul(string prefiks, string indeks, string nazwa, decimal stan, decimal wz, decimal rez, decimal stw, decimal cena, string lok)
+        {
+            int id = (int)BazaTestowa.Wartosc("insert into artykuly (prefiks, indeks, nazwa) values (@p0, @p1, @p2) returning art_id", prefiks, indeks, nazwa);
+            BazaTestowa.Sql("insert into magazyn_artykul (art_id, nr_magazynu, lokalizacja, stan_calkowity, stan_wz, stan_rezerwacji) values (@p0, 1, @p1, @p2, @p3, @p4)",
+                id, lok, stan, wz, rez);
+            BazaTestowa.Sql("insert into remanent_migawka (mig_id, nr_magazynu, art_id, prefiks_rem, indeks_rem, prefiks_indeks_rem, nazwa_rem, strefa_rem, " +
+                "stan_calkowity, stan_wz, stan_rezerwacji, stan_stwierdzony, cena_zakupu) values (1, 1, @p0, @p1, @p2, @p1 || @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)",
+                id, prefiks, indeks, nazwa, lok, stan, wz, rez, stw, cena);
+        }
+
+        private static FmRemanentRynek Okno()
+        {
+            FmRemanentRynek okno = new FmRemanentRynek(null);
+            okno.Show();
+            return okno;
+        }
+
+        private static ContainerListViewItem Wiersz(FmRemanentRynek okno, string indeks)
+        {
+            return Prywatne.Pole<ContainerListView>(okno, "tvArtykul").Items.Cast<ContainerListViewItem>().First(i => i.SubItems[3].Text == indeks);
+        }
+
+        private static void Zaznacz(FmRemanentRynek okno, string indeks)
+        {
+            Prywatne.Pole<ContainerListView>(okno, "tvArtykul").SetItemSelected(Wiersz(okno, indeks), true, true, true);
+        }
+
+        private static T Kontrolka<T>(Form f, string nazwa) where T : Control
+        {
+            return (T)Dialogi.Wszystkie(f).First(c => c.Name == nazwa);
+        }
+
+        /// <summary>Okno wyboru pliku (Mono): nazwa pliku i przycisk Otwórz/Zapisz.</summary>
+        private static Action<Form> Plik(string sciezka)
+        {
+            return f =>
+            {
+                Dialogi.Wszystkie(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = sciezka;
+                Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            };
+        }
+
+        private static decimal Liczba(string sql)
+        {
+            return (decimal)BazaTestowa.Wartosc(sql);
+        }
+
+        [Fact]
+        public void ImportUstawiaStanyIOdkladaNieznane()
+        {
+            string plik = Path.Combine(katalog, "import.csv");
+            File.WriteAllText(plik, "Indeks;uwagi;Stan Stwierdzony;prefiks\n=\"00123\";półka 2;7;ab\n999;;1;XX\n");
+            File.Delete("ImportRemanentBledy.csv");
+            using (FmRemanentRynek okno = Okno())
+            using (Dialogi d = new Dialogi(Dialogi.Wynik(DialogResult.OK), Plik(plik), Dialogi.Wynik(DialogResult.OK)))
+            {
+                Prywatne.Klik(okno, "btImpot_Click");
+                Assert.Equal("7", Wiersz(okno, "00123").SubItems[10].Text);
+                Assert.Equal("półka 2", Wiersz(okno, "00123").SubItems[15].Text);
+                Assert.Contains("Nie wszystkie pozycje", d.Teksty.Last());
+                okno.Close();
+            }
+            Assert.Equal(7m, Liczba("select stan_stwierdzony from remanent_migawka where indeks_rem = '00123'"));
+            Assert.NotNull(BazaTestowa.Wartosc("select data_zmiany from remanent_migawka where indeks_rem = '00123'"));
+            Assert.Equal(new[] { "XX|999|1|" }, File.ReadAllLines("ImportRemanentBledy.csv"));
+        }
+
+        [Fact]
+        public void ImportBezKolumnyStanuOdrzucony()
+        {
+            string plik = Path.Combine(katalog, "zly.csv");
+            File.WriteAllText(plik, "PREFIKS;INDEKS;ILOSC\nAB;00123;7\n");
+            using (FmRemanentRynek okno = Okno())
+            using (Dialogi d = new Dialogi(Dialogi.Wynik(DialogResult.OK), Plik(plik), Dialogi.Wynik(DialogResult.OK)))
+            {
+                Prywatne.Klik(okno, "btImpot_Click");
+                Assert.Equal(3, d.Teksty.Count);
+                Assert.Contains("Pierwszy wiersz pliku musi być nagłówkiem", d.Teksty[2]);
+                okno.Close();
+            }
+            Assert.Equal(9m, Liczba("select stan_stwierdzony from remanent_migawka where indeks_rem = '00123'"));
+        }
+
+        [Fact]
+        public void EksportZBazyIZListyRoznic()
+        {
+            BazaTestowa.Sql("update remanent_migawka set uzyt_id = 1 where indeks_rem = '555'");
+            Action<Form> kolumny = f =>
+            {
+                CheckedListBox lista = Kontrolka<CheckedListBox>(f, "clbKolumny");
+                for (int i = 0; i < lista.Items.Count; i++)
+                    lista.SetItemChecked(i, new[] { "PREFIKS", "INDEKS", "STAN CALK - LZ", "UZYTKOWNIK" }.Contains(lista.Items[i]));
+                ((Button)f.AcceptButton).PerformClick();
+            };
+            string plik = Path.Combine(katalog, "eksport.csv"), plik2 = Path.Combine(katalog, "roznice.csv");
+            using (FmRemanentRynek okno = Okno())
+            {
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Plik(plik)))
+                    Prywatne.Klik(okno, "btEksport_Click");
+                Prywatne.Pole<Label>(okno, "lbRoznice").Visible = true;
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Plik(plik2)))
+                    Prywatne.Klik(okno, "btEksport_Click");
+                okno.Close();
+            }
+            // Z bazy tylko wiersze o dodatnim stanie - LZ (bez CD 7), z listy wszystkie jej wiersze.
+            string[] linie = File.ReadAllLines(plik, Encoding.Default);
+            Assert.Equal("PREFIKS;INDEKS;STAN CALK - LZ;UZYTKOWNIK", linie[0]);
+            Assert.Equal(3, linie.Length);
+            Assert.StartsWith("AB;=\"00123\";8", linie[1]);
+            Assert.StartsWith("AB;=\"555\";4", linie[2]);
+            Assert.EndsWith(";Administrator", linie[2]);
+            string[] zListy = File.ReadAllLines(plik2, Encoding.Default);
+            Assert.Equal(4, zListy.Length);
+            Assert.Contains("CD;=\"7\";0;", zListy);
+        }
+
+        [Fact]
+        public void PodsumowanieIEksportRoznic()
+        {
+            string plik = Path.Combine(katalog, "podsum.csv");
+            string[] wartosci = null;
+            Action<Form> podsumowanie = f =>
+            {
+                wartosci = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Kontrolka<Label>(f, n).Text).ToArray();
+                Kontrolka<RadioButton>(f, "rbRoznice").Checked = true;
+                f.BeginInvoke((Action)(() => ((Button)f.AcceptButton).PerformClick()));
+            };
+            using (FmRemanentRynek okno = Okno())
+            using (new Dialogi(podsumowanie, Plik(plik)))
+            {
+                Prywatne.Klik(okno, "btPodsumuj_Click");
+                okno.Close();
+            }
+            Assert.Equal(new[] { "-3", "-60.00", "1", "12.50" }, wartosci);
+            string[] linie = File.ReadAllLines(plik, Encoding.Default);
+            Assert.Equal(3, linie.Length);
+            Assert.Equal("AB;00123;Filtr oleju;8;12.5;0;0.0;1;12.5;9;112.5", linie[1].Replace(',', '.'));
+            Assert.Equal("AB;555;Pasek;4;20;-3;-60;0;0;1;20", linie[2]);
+        }
+
+        [Fact]
+        public void EdycjaArtykuluZmieniaLokalizacje()
+        {
+            using (FmRemanentRynek okno = Okno())
+            using (Dialogi d = new Dialogi(f =>
+            {
+                Kontrolka<TextBox>(f, "edLokalizacja").Text = "C-07";
+                ((Button)f.AcceptButton).PerformClick();
+            }))
+            {
+                Zaznacz(okno, "00123");
+                Prywatne.Klik(okno, "edytujArtykulToolStripMenuItem_Click");
+                Assert.Contains("Filtr oleju", d.Teksty[0]);
+                Assert.Equal("C-07", Wiersz(okno, "00123").SubItems[0].Text);
+                okno.Close();
+            }
+            Assert.Equal("C-07", BazaTestowa.Wartosc("select lokalizacja::text from magazyn_artykul where lokalizacja = 'C-07'"));
+            Assert.Equal("C-07", BazaTestowa.Wartosc("select strefa_rem::text from remanent_migawka where indeks_rem = '00123'"));
+        }
+
+        private static string PrzeniesRZ(FmRemanentRynek okno)
+        {
+            using (Dialogi d = new Dialogi(Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.OK)))
+            {
+                Prywatne.Klik(okno, "btPrzeniesRZ_Click");
+                Assert.Contains("Czy przenieść niepewne artykuły", d.Teksty[0]);
+                return d.Teksty[1];
+            }
+        }
+
+        [Fact]
+        public void PrzeniesienieRZNaMinR()
+        {
+            using (FmRemanentRynek okno = Okno())
+            {
+                Assert.Contains("Niepewne artykuły przeniesiono na MinR", PrzeniesRZ(okno));
+                okno.Close();
+            }
+            Assert.Equal("Y Z 1 1", BazaTestowa.Wartosc("select rodzaj || ' ' || status || ' ' || nr_magazynu || ' ' || uzyt_id from dokumenty"));
+            Assert.Equal("555 3.000 20.00", BazaTestowa.Wartosc("select a.indeks || ' ' || p.ilosc || ' ' || p.cena_netto from pozycje p join artykuly a using (art_id)"));
+            Assert.Equal(60m, Liczba("select netto from dokumenty"));
+            // RZ wyszło z migawki: stan całkowity 4 - 3, RZ zero.
+            Assert.Equal(1m, Liczba("select stan_calkowity - stan_rezerwacji from remanent_migawka where indeks_rem = '555'"));
+        }
+
+        [Fact]
+        public void PrzeniesienieRZBlokadaBladIBrakNiepewnych()
+        {
+            BazaTestowa.Sql("insert into uzytkownicy (login, nazwisko_imie) values ('jan', 'Jan')");
+            using (FmRemanentRynek okno = Okno())
+            {
+                // Wiersz zablokowany przez innego użytkownika zostaje: przeniesienie niepewne.
+                BazaTestowa.Sql("update remanent_migawka set blokada_uzyt_id = 2 where indeks_rem = '555'");
+                Assert.Contains("Niepewne przeniesienie", PrzeniesRZ(okno));
+                // Błąd zapisu pozycji: komunikat 700, nic nie zostaje zapisane.
+                BazaTestowa.Sql("update remanent_migawka set blokada_uzyt_id = null; alter table pozycje add check (ilosc < 0)");
+                Assert.Contains("Błąd podczas zapisu danych", PrzeniesRZ(okno));
+                Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from dokumenty"));
+                Assert.Equal(3m, Liczba("select stan_rezerwacji from remanent_migawka where indeks_rem = '555'"));
+                // Stan stwierdzony pokrywa RZ: nie ma czego przenosić.
+                BazaTestowa.Sql("update remanent_migawka set stan_stwierdzony = 3 where indeks_rem = '555'");
+                Assert.Contains("Brak niepewnych artykułów", PrzeniesRZ(okno));
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void KopiowanieIndeksu()
+        {
+            using (FmRemanentRynek okno = Okno())
+            {
+                Zaznacz(okno, "00123");
+                Prywatne.Klik(okno, "cmiKopiujIndeks_Click");
+                Assert.Equal("00123", Clipboard.GetText());
+                okno.Close();
+            }
+        }
+    }
+}
