@@ -78,16 +78,6 @@ namespace RemanentRynek.Tests
             }
         }
 
-        /// <summary>Okno zapisu pliku: wpisuje ścieżkę i naciska Zapisz.</summary>
-        private static Action<Form> Zapisz(string plik)
-        {
-            return f =>
-            {
-                Dialogi.Wszystkie(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = plik;
-                Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            };
-        }
-
         [Fact]
         public void EksportZakladkiZapisujeWybraneKolumny()
         {
@@ -96,11 +86,11 @@ namespace RemanentRynek.Tests
             using (var okno = OknoNaKomisie())
             using (var d = new Dialogi(f =>
             {
-                var kolumny = (CheckedListBox)Dialogi.Wszystkie(f).First(c => c.Name == "clbColumn");
+                var kolumny = Dialogi.Kontrolka<CheckedListBox>(f, "clbColumn");
                 for (int i = 0; i < kolumny.Items.Count; i++)
                     kolumny.SetItemChecked(i, i != 1 && i != 4);
-                ((Button)Dialogi.Wszystkie(f).First(c => c.Name == "btnSave")).PerformClick();
-            }, Zapisz(plik)))
+                Dialogi.Kontrolka<Button>(f, "btnSave").PerformClick();
+            }, Dialogi.Plik(plik)))
             {
                 Prywatne.Pole<RadioButton>(okno, "rbTylkoRozniceKomis").Checked = true;
                 Prywatne.Klik(okno, "btEksport_Click");
@@ -120,12 +110,10 @@ namespace RemanentRynek.Tests
             using (var okno = OknoNaKomisie())
             using (var d = new Dialogi(f =>
             {
-                sumy = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Dialogi.Wszystkie(f).First(c => c.Name == n).Text).ToArray();
-                ((RadioButton)Dialogi.Wszystkie(f).First(c => c.Name == "rbRoznice")).Checked = true;
-                // Zapis pliku otwiera kolejne okno: klik po zakończeniu taktu odpowiedzi.
-                var eksport = Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Name == "btEksport");
-                f.BeginInvoke((Action)eksport.PerformClick);
-            }, Zapisz(plik)))
+                sumy = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Dialogi.Kontrolka<Label>(f, n).Text).ToArray();
+                Dialogi.Kontrolka<RadioButton>(f, "rbRoznice").Checked = true;
+                Dialogi.Kliknij(f, Dialogi.Kontrolka<Button>(f, "btEksport"));
+            }, Dialogi.Plik(plik)))
             {
                 Prywatne.Klik(okno, "btPodsumuj_Click");
                 okno.Close();
@@ -144,14 +132,14 @@ namespace RemanentRynek.Tests
             using (var okno = OknoNaKomisie())
             using (var d = new Dialogi(f =>
             {
-                var lista = (ContainerListView)Dialogi.Wszystkie(f).First(c => c.Name == "tvLocalisation");
+                var lista = Dialogi.Kontrolka<ContainerListView>(f, "tvLocalisation");
                 Func<string> wiersze = () => string.Join(",", lista.Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[0].Text + "/" + i.SubItems[1].Text + "/" + i.SubItems[2].Text));
                 widok.Add(wiersze());
-                ((RadioButton)Dialogi.Wszystkie(f).First(c => c.Name == "rbZakonczone")).Checked = true;
+                Dialogi.Kontrolka<RadioButton>(f, "rbZakonczone").Checked = true;
                 widok.Add(wiersze());
-                ((RadioButton)Dialogi.Wszystkie(f).First(c => c.Name == "rbNiePoliczone")).Checked = true;
+                Dialogi.Kontrolka<RadioButton>(f, "rbNiePoliczone").Checked = true;
                 widok.Add(wiersze());
-                przycisk = Dialogi.Wszystkie(f).First(c => c.Name == "button1").Visible;
+                przycisk = Dialogi.Kontrolka<Button>(f, "button1").Visible;
                 menu = lista.ItemContextMenu != null;
                 f.DialogResult = DialogResult.Cancel;
             }))
