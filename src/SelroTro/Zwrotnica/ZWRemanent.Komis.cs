@@ -95,15 +95,16 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Lokalizacje komisowe magazynów bieżącej filii, których liczenie trwa (status N).
+        /// Lokalizacje komisowe magazynów bieżącej filii, których liczenie trwa (status N), jako
+        /// "magazyn: lokalizacja".
         /// </summary>
         public string[] ZwrocListeNiezaokoczonychLokKomisowych()
         {
-            DataTable dt = Polaczenie.Tabela("select l.nazwa from lokalizacje l join magazyny g on g.nr_magazynu = l.nr_magazynu " +
+            DataTable dt = Polaczenie.Tabela("select g.nazwa || ': ' || l.nazwa as lok from lokalizacje l join magazyny g on g.nr_magazynu = l.nr_magazynu " +
                 "where g.filia_id = @p0 and l.komis and l.status = 'N' order by l.nr_magazynu, l.nazwa", CLOgolne.AktualnieWybranaFilia);
             string[] wynik = new string[dt.Rows.Count];
             for (int i = 0; i < dt.Rows.Count; i++)
-                wynik[i] = dt.Rows[i]["nazwa"].ToString();
+                wynik[i] = dt.Rows[i]["lok"].ToString();
             return wynik;
         }
 
