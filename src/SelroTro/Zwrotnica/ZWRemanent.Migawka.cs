@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using Npgsql;
 
 namespace SelroTro.Zwrotnica
 {
@@ -7,29 +10,126 @@ namespace SelroTro.Zwrotnica
     /// </summary>
     public partial class ZWRemanent
     {
+        /// <summary>
+        /// Artykuły magazynu wybrane filtrem FmFiltrArt (a, m) albo jednym art_id, jako
+        /// "art_id|prefiks|indeks"; klucze: ich rezerwacje "prefiks|indeks|ilość|numer
+        /// dokumentu", a przy błędzie jeden klucz "BLAD".
+        /// </summary>
         public string[] SprawdzDanePrzedMigawka(string filtr, bool roznice, int art_id, int nr_magazynu, out string[] klucze)
         {
-            throw new NotImplementedException("issue 4");
+            string warunek = art_id != 0 ? "a.art_id = @p1" : filtr != "" ? filtr : "true";
+            try
+            {
+                DataTable dt = Polaczenie.Tabela("select a.art_id, a.prefiks, a.indeks from artykuly a " +
+                    "join magazyn_artykul m on m.art_id = a.art_id and m.nr_magazynu = @p0 where " + warunek + " order by a.art_id", nr_magazynu, art_id);
+                List<string> lista = new List<string>();
+                foreach (DataRow dr in dt.Rows)
+                    lista.Add(dr["art_id"] + "|" + dr["prefiks"] + "|" + dr["indeks"]);
+
+                DataTable rez = Polaczenie.Tabela("select a.prefiks, a.indeks, r.ilosc, r.nr_dokumentu from rezerwacje r " +
+                    "join artykuly a on a.art_id = r.art_id join magazyn_artykul m on m.art_id = a.art_id and m.nr_magazynu = r.nr_magazynu " +
+                    "where r.nr_magazynu = @p0 and " + warunek + " order by a.prefiks, a.indeks, r.rez_id", nr_magazynu, art_id);
+                List<string> rezerwacje = new List<string>();
+                foreach (DataRow dr in rez.Rows)
+                    rezerwacje.Add(dr["prefiks"] + "|" + dr["indeks"] + "|" + Liczba(dr["ilosc"]) + "|" + dr["nr_dokumentu"]);
+                klucze = rezerwacje.ToArray();
+                return lista.ToArray();
+            }
+            catch (NpgsqlException)
+            {
+                klucze = new string[] { "BLAD" };
+                return new string[0];
+            }
         }
 
+        /// <summary>
+        /// Wiersze migawki artykułów z warunku (" a.art_id in (...) ") albo jednego art_id: stan
+        /// księgowy, LZ, rezerwacje, cena z ostatniej PZ magazynu, lokalizacja i regał. Artykuł,
+        /// który już jest w migawce magazynu, zostaje przy swoim wierszu. Pusta tablica: wszystko
+        /// poszło; inaczej komunikaty błędów.
+        /// </summary>
         public string[] PrzygotujDaneDoMigawki(int nr_magazynu, string warunek, bool roznice, int uzyt_id, int art_id, bool zerowanie, bool tylko_niezerowe)
         {
-            throw new NotImplementedException("issue 4");
+            string sql = "insert into remanent_migawka (mig_id, nr_magazynu, art_id, prefiks_rem, indeks_rem, prefiks_indeks_rem, nazwa_rem, " +
+                "strefa_rem, regal_rem, stan_calkowity, stan_wz, stan_rezerwacji, cena_zakupu, uzyt_id, data_wpisu, zerowanie) " +
+                "select @p1, m.nr_magazynu, a.art_id, a.prefiks, a.indeks, a.prefiks || a.indeks, a.nazwa, m.lokalizacja, m.lokalizacja_strefa, " +
+                "m.stan_calkowity, m.stan_wz, m.stan_rezerwacji, coalesce((select d.cena_zakupu from dostawy d where d.art_id = a.art_id " +
+                "and d.nr_magazynu = m.nr_magazynu order by d.data desc, d.dost_id desc limit 1), 0), @p2, now(), @p3 " +
+                "from artykuly a join magazyn_artykul m on m.art_id = a.art_id and m.nr_magazynu = @p0 where " +
+                (art_id != 0 ? "a.art_id = @p4" : warunek);
+            if (tylko_niezerowe)
+                sql += " and m.stan_calkowity <> 0";
+            sql += " on conflict (nr_magazynu, art_id) do nothing";
+            try
+            {
+                using (NpgsqlConnection con = Polaczenie.Otworz())
+                {
+                    object mig_id = Polaczenie.Polecenie(con, "select nextval('remanent_migawka_mig_id')::int").ExecuteScalar();
+                    Polaczenie.Polecenie(con, sql, nr_magazynu, mig_id, uzyt_id, zerowanie, art_id).ExecuteNonQuery();
+                }
+                return new string[0];
+            }
+            catch (NpgsqlException ex)
+            {
+                return new string[] { ex.Message };
+            }
         }
 
+        /// <summary>
+        /// Wiersze migawki magazynu z różnicą, wybrane filtrem artykułów (a, m), filtrem migawki
+        /// i datą dodania, bez stronicowania.
+        /// </summary>
         public string[] ZaladujSnapshotTylkoRoznice(string filtr, int nr_magazynu, string filtr_migawki, DateTime data_dodania)
         {
-            throw new NotImplementedException("issue 4");
+            string sql = "select rs.* from v_remanent_migawka rs join artykuly a on a.art_id = rs.art_id " +
+                "left join magazyn_artykul m on m.art_id = rs.art_id and m.nr_magazynu = rs.nr_magazynu " +
+                "where rs.nr_magazynu = @p0 and rs.roznica <> 0";
+            if (filtr != "")
+                sql += " and " + filtr;
+            sql += " " + filtr_migawki;
+            if (data_dodania != DateTime.MinValue)
+                sql += " and rs.data_wpisu >= @p1 and rs.data_wpisu < @p1 + interval '1 day'";
+            sql += " order by rs.prefiks_indeks_rem, rs.rs_id";
+
+            DataTable dt = Polaczenie.Tabela(sql, nr_magazynu, data_dodania.Date);
+            string[] wynik = new string[dt.Rows.Count];
+            for (int i = 0; i < dt.Rows.Count; i++)
+                wynik[i] = LiniaMigawki(dt.Rows[i]);
+            return wynik;
         }
 
+        /// <summary>
+        /// Usuwa wiersze migawki magazynu wybrane filtrem artykułów (a, m), dodane w dniu
+        /// data_dodania (MinValue: każdego) i, gdy tylko_niepoliczone, jeszcze nie liczone.
+        /// </summary>
         public bool UsunSnapshot(int nr_magazynu, DateTime data_dodania, string filtr, bool tylko_niepoliczone)
         {
-            throw new NotImplementedException("issue 4");
+            string sql = "delete from remanent_migawka rs using artykuly a " +
+                "left join magazyn_artykul m on m.art_id = a.art_id and m.nr_magazynu = @p0 " +
+                "where a.art_id = rs.art_id and rs.nr_magazynu = @p0";
+            if (filtr != "")
+                sql += " and " + filtr;
+            if (data_dodania != DateTime.MinValue)
+                sql += " and rs.data_wpisu >= @p1 and rs.data_wpisu < @p1 + interval '1 day'";
+            if (tylko_niepoliczone)
+                sql += " and rs.data_zmiany is null";
+            try
+            {
+                Polaczenie.Wykonaj(sql, nr_magazynu, data_dodania.Date);
+                return true;
+            }
+            catch (NpgsqlException)
+            {
+                return false;
+            }
         }
 
+        /// <summary>
+        /// Czy jest jakakolwiek migawka (wiersz remanent_migawka).
+        /// </summary>
         public bool SprawdzCzyJestMigawka()
         {
-            throw new NotImplementedException("issue 4");
+            return (bool)Polaczenie.Wartosc("select exists(select 1 from remanent_migawka)");
         }
     }
 }
