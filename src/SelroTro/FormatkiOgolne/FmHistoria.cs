@@ -1,5 +1,10 @@
 using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
+using SelroTro.Komponenty.TreeList;
+using SelroTro.Ogolne;
+using SelroTro.Zwrotnica;
 
 namespace SelroTro.FormatkiOgolne
 {
@@ -8,8 +13,48 @@ namespace SelroTro.FormatkiOgolne
     /// </summary>
     public class FmHistoria : Form
     {
+        private readonly ContainerListView tvHistoria = new ContainerListView { Name = "tvHistoria", Dock = DockStyle.Fill };
+        private readonly Button btZamknij = new Button { Name = "btZamknij", DialogResult = DialogResult.Cancel };
+
+        /// <summary>
+        /// Zmiany rekordu od najnowszej: kiedy, kto, pole, wartość przed i po zmianie. Historia
+        /// trzyma wartości sprzed zmian, więc wartość po zmianie to wartość sprzed następnej
+        /// zmiany pola, a po ostatniej - wartość bieżąca z wartosci.
+        /// </summary>
         public FmHistoria(string tabela, int id, Dictionary<string, string> wartosci)
         {
+            CLKomunikaty teksty = new CLKomunikaty();
+            Text = teksty.ZwrocTekst(134);
+            btZamknij.Text = teksty.ZwrocTekst(109);
+            ClientSize = new Size(640, 360);
+            StartPosition = FormStartPosition.CenterScreen;
+            FlowLayoutPanel przyciski = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
+            przyciski.Controls.Add(btZamknij);
+            Controls.Add(tvHistoria);
+            Controls.Add(przyciski);
+            CancelButton = btZamknij;
+
+            tvHistoria.Columns.Add(teksty.ZwrocTekst(132), 130);
+            tvHistoria.Columns.Add(teksty.ZwrocTekst(133), 100);
+            tvHistoria.Columns.Add("Pole", 120);
+            tvHistoria.Columns.Add("Przed zmianą", 130);
+            tvHistoria.Columns.Add("Po zmianie", 130);
+
+            DataTable dt = Polaczenie.Tabela("select h.data, coalesce(u.login, '') as login, h.pole, h.wartosc from historia_zmian h " +
+                "left join uzytkownicy u on u.uzyt_id = h.uzyt_id where h.tabela = @p0 and h.rekord_id = @p1 order by h.hz_id desc", tabela, id);
+            Dictionary<string, string> po = new Dictionary<string, string>(wartosci);
+            foreach (DataRow dr in dt.Rows)
+            {
+                string pole = dr["pole"].ToString();
+                string wartosc;
+                ContainerListViewItem lvi = tvHistoria.Items.Add("");
+                lvi.SubItems[0].Text = dr["data"].ToString();
+                lvi.SubItems[1].Text = dr["login"].ToString();
+                lvi.SubItems[2].Text = pole;
+                lvi.SubItems[3].Text = dr["wartosc"].ToString();
+                lvi.SubItems[4].Text = po.TryGetValue(pole, out wartosc) ? wartosc : "";
+                po[pole] = dr["wartosc"].ToString();
+            }
         }
     }
 }

@@ -46,14 +46,38 @@ namespace SelroTro.ObiektyDanych
 
         public Dictionary<int, CLDaneMagazynowe> Magazyny { get; set; } = new Dictionary<int, CLDaneMagazynowe>();
 
+        /// <summary>
+        /// Cena detaliczna w walucie NrWalutyCenyDetalicznej (z ZwrocArtykul z cenami).
+        /// </summary>
+        public decimal CenaDetaliczna { get; set; }
+
+        /// <summary>
+        /// Pierwszy kod kreskowy artykułu; pusty, gdy artykuł go nie ma.
+        /// </summary>
+        public string KodKreskowy { get; set; } = "";
+
+        /// <summary>
+        /// Artykuł z kodem kreskowym, a z_cenami także z ceną detaliczną przeliczoną kursem
+        /// (cena w walucie domyślnej / kurs).
+        /// </summary>
         public static CLArtykul ZwrocArtykul(int art_id, int nr_magazynu, int nr_waluty, bool z_cenami, int kurs)
         {
-            throw new NotImplementedException("issue 5");
+            CLArtykul art = new CLArtykul(art_id);
+            art.NrMagazynu = nr_magazynu;
+            art.NrWalutyCenyDetalicznej = nr_waluty;
+            if (z_cenami)
+                art.CenaDetaliczna = (decimal)SelroTro.Zwrotnica.Polaczenie.Wartosc("select cena_detaliczna from artykuly where art_id = @p0", art_id) / kurs;
+            art.KodKreskowy = (SelroTro.Zwrotnica.Polaczenie.Wartosc("select min(kod) from kody_kreskowe where art_id = @p0", art_id) ?? "").ToString();
+            return art;
         }
 
+        /// <summary>
+        /// Przypisuje kod kreskowy artykułowi (kod innego artykułu przechodzi na ten).
+        /// </summary>
         public void DodajKodKreskowy(string kod_kreskowy)
         {
-            throw new NotImplementedException("issue 5");
+            SelroTro.Zwrotnica.Polaczenie.Wykonaj("insert into kody_kreskowe (kod, art_id) values (@p0, @p1) " +
+                "on conflict (kod) do update set art_id = excluded.art_id", kod_kreskowy, Art_id);
         }
 
         public void WypelnijDaneMagazynowe()

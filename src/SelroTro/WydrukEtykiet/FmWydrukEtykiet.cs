@@ -1,21 +1,81 @@
 using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 using SelroTro.ObiektyDanych;
+using SelroTro.Ogolne;
+using SelroTro.Zwrotnica;
 
 namespace SelroTro.WydrukEtykiet
 {
     /// <summary>
-    /// Wydruk etykiety artykułu na drukarce Zebra.
+    /// Wydruk etykiety artykułu na drukarce Zebra: etykieta w ZPL trafia jako plik do folderu
+    /// drukarki (CLOgolne.Drukarka_Zebra).
     /// </summary>
     public class FmWydrukEtykiet : Form
     {
+        private readonly Label lbEtykieta = new Label { Name = "lbEtykieta", Dock = DockStyle.Fill, Font = new Font("Microsoft Sans Serif", 12F) };
+        private readonly NumericUpDown edIlosc = new NumericUpDown { Name = "edIlosc", Minimum = 1, Maximum = 999, Value = 1, Width = 60 };
+        private readonly Button btDrukuj = new Button { Name = "btDrukuj" };
+        private readonly Button btAnuluj = new Button { Name = "btAnuluj", Text = ProfiResource.Anuluj, DialogResult = DialogResult.Cancel };
+        private CLArtykul artykul;
+        private string kod;
+
         public FmWydrukEtykiet(object par)
         {
+            CLKomunikaty teksty = new CLKomunikaty();
+            Text = teksty.ZwrocTekst(589);
+            btDrukuj.Text = teksty.ZwrocTekst(589);
+            ClientSize = new Size(420, 200);
+            StartPosition = FormStartPosition.CenterScreen;
+            FlowLayoutPanel przyciski = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
+            przyciski.Controls.Add(btAnuluj);
+            przyciski.Controls.Add(btDrukuj);
+            przyciski.Controls.Add(edIlosc);
+            przyciski.Controls.Add(new Label { Text = teksty.ZwrocTekst(234) + ":", AutoSize = true });
+            Controls.Add(lbEtykieta);
+            Controls.Add(przyciski);
+            AcceptButton = btDrukuj;
+            CancelButton = btAnuluj;
+            btDrukuj.Click += btDrukuj_Click;
         }
 
+        /// <summary>
+        /// Artykuł etykiety. Bez kodu kreskowego dostaje własny kod MP z numeru artykułu (7 cyfr i
+        /// cyfra kontrolna: zapisany bez prefiksu jest też poprawnym EAN-8).
+        /// </summary>
         public void WybranyArtykul(CLArtykul artykul)
         {
-            throw new NotImplementedException("issue 5");
+            this.artykul = artykul;
+            kod = artykul.KodKreskowy;
+            if (kod == "")
+            {
+                string cyfry = artykul.Art_id.ToString("D7");
+                kod = "MP" + cyfry + CLOgolne.CyfraKontrolna(cyfry);
+            }
+            lbEtykieta.Text = artykul.PrefiksIndeks + "\n" + artykul.Nazwa + "\n" + Cena() + "\n" + kod;
+        }
+
+        private string Cena()
+        {
+            object symbol = Polaczenie.Wartosc("select symbol from waluty where nr_waluty = @p0", artykul.NrWalutyCenyDetalicznej);
+            return artykul.CenaDetaliczna.ToString("0.00", CultureInfo.InvariantCulture) + " " + symbol;
+        }
+
+        private void btDrukuj_Click(object sender, EventArgs e)
+        {
+            // Kod MP zapisany przy artykule bez prefiksu, tak jak go szuka skanowanie.
+            if (kod != artykul.KodKreskowy)
+                artykul.DodajKodKreskowy(kod.Substring(2));
+            string zpl = "^XA\n^CI28\n" +
+                "^FO20,20^A0N,32,32^FD" + artykul.PrefiksIndeks + "^FS\n" +
+                "^FO20,60^A0N,24,24^FD" + artykul.Nazwa + "^FS\n" +
+                "^FO20,95^A0N,28,28^FD" + Cena() + "^FS\n" +
+                "^FO20,135^BY2^BCN,70,Y,N,N^FD" + kod + "^FS\n" +
+                "^PQ" + edIlosc.Value + "\n^XZ\n";
+            File.WriteAllText(Path.Combine(CLOgolne.Drukarka_Zebra, "etykieta_" + artykul.Art_id + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".zpl"), zpl);
+            DialogResult = DialogResult.OK;
         }
     }
 }

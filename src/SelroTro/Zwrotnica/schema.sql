@@ -204,3 +204,24 @@ INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magaz
 INSERT INTO waluty VALUES (1, 'PLN', true);
 INSERT INTO podmiot VALUES ('Firma', '', '');
 INSERT INTO uzytkownicy (login, nazwisko_imie, admin, filia_id) VALUES ('admin', 'Administrator', true, 1);
+
+-- issue 5: skany artykułów migawki i historia zmian rekordów.
+-- Skan: ilość dodana do stanu stwierdzonego wiersza migawki.
+CREATE TABLE remanent_skany (
+    rskan_id    serial PRIMARY KEY,
+    rs_id       integer NOT NULL REFERENCES remanent_migawka ON DELETE CASCADE,
+    ilosc       integer NOT NULL,
+    uzyt_id     integer REFERENCES uzytkownicy,
+    data        timestamp(0) NOT NULL DEFAULT now()
+);
+
+-- Historia zmian: wartość pola rekordu (tabela, rekord_id) sprzed zmiany, kto i kiedy zmienił.
+CREATE TABLE historia_zmian (
+    hz_id       serial PRIMARY KEY,
+    tabela      text NOT NULL,
+    rekord_id   integer NOT NULL,
+    pole        text NOT NULL,
+    wartosc     text NOT NULL,
+    uzyt_id     integer REFERENCES uzytkownicy,
+    data        timestamp(0) NOT NULL DEFAULT now()
+);
