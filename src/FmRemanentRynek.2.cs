@@ -587,9 +587,8 @@ namespace SelroTro.RemanentRynek
                 return;
             }
 
-            // Edit is called only when anEdytuj is disabled here, the opposite of the Enter key
-            // handler.
-            if (!anEdytuj.Enabled)
+            // Edit is called only when anEdytuj is enabled, as in the Enter key handler.
+            if (anEdytuj.Enabled)
             {
                 btEdytuj_Click(null, null);
             }
