@@ -95,6 +95,7 @@ namespace RemanentRynek.Tests
                 ContainerListViewItem w = Lista(okno).Items[0];
                 Assert.Equal("7", w.SubItems[10].Text);
                 Assert.Equal("-1", w.SubItems[11].Text);
+                Assert.Equal("3", w.SubItems[8].Text);
                 Assert.Equal(System.Drawing.Color.Red, w.SubItems[11].ForeColor);
                 Assert.Equal("admin", w.SubItems[13].Text);
                 Assert.NotEqual("", w.SubItems[12].Text);

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using Npgsql;
+using SelroTro.Ogolne;
 
 namespace SelroTro.Zwrotnica
 {
@@ -46,7 +47,7 @@ namespace SelroTro.Zwrotnica
         public decimal ZwrocStanRZDoRem(int art_id, int nr_magazynu)
         {
             object rez = Polaczenie.Wartosc("select stan_rezerwacji from magazyn_artykul where art_id = @p0 and nr_magazynu = @p1", art_id, nr_magazynu);
-            return rez == null ? 0 : (decimal)rez;
+            return rez == null ? 0 : Liczba(rez).ToDecimal();
         }
 
         /// <summary>
