@@ -102,7 +102,7 @@ namespace SelroTro.RemanentRynek.Services
 
             if(Result == null  || Result.Data.Any() != true)
             {
-                MessageBox.Show("Nie znalezionon żadnych danych", "Informacja", MessageBoxButtons.OK);
+                MessageBox.Show("Nie znaleziono żadnych danych", "Informacja", MessageBoxButtons.OK);
                 return;
             }
             // Any options value that is not a SavingFormats value, including null, saves nothing

@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
+using ClosedXML.Excel;
+using SelroTro.Ogolne.Exporters;
 
 namespace SelroTro.Ogolne
 {
@@ -28,9 +31,48 @@ namespace SelroTro.Ogolne
             }
         }
 
+        /// <summary>
+        /// Writes every table of the DataSets to its own worksheet of one workbook: the column
+        /// names, then the rows. An empty nazwaPliku asks for the file with a save dialog;
+        /// cancelling it writes nothing. The package writes only the XLSX format, so an "xls"
+        /// rozszerzenie still gives an .xlsx workbook.
+        /// </summary>
         public void ExportExcel(System.Data.DataSet[] dane, string nazwaPliku, bool pytajONadpisanie, string rozszerzenie)
         {
-            throw new NotImplementedException("issue 9");
+            if (string.IsNullOrEmpty(nazwaPliku))
+            {
+                using (SaveFileDialog dialog = new SaveFileDialog())
+                {
+                    dialog.Filter = "Pliki Excel (*.xlsx)|*.xlsx";
+                    dialog.DefaultExt = "xlsx";
+                    dialog.AddExtension = true;
+                    dialog.RestoreDirectory = true;
+                    dialog.OverwritePrompt = pytajONadpisanie;
+                    if (dialog.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    nazwaPliku = dialog.FileName;
+                }
+            }
+
+            using (XLWorkbook wb = new XLWorkbook())
+            {
+                foreach (System.Data.DataSet ds in dane)
+                {
+                    foreach (System.Data.DataTable dt in ds.Tables)
+                    {
+                        IXLWorksheet ws = wb.Worksheets.Add(dt.TableName != "" ? dt.TableName : "Arkusz" + (wb.Worksheets.Count + 1));
+                        Exporter.Wiersz(ws, 1, dt.Columns.Cast<System.Data.DataColumn>().Select(k => k.ColumnName));
+                        for (int i = 0; i < dt.Rows.Count; i++)
+                        {
+                            Exporter.Wiersz(ws, i + 2, dt.Rows[i].ItemArray);
+                        }
+                    }
+                }
+                wb.SaveAs(nazwaPliku);
+            }
+            new CLKomunikaty().Informacja("Zapisano plik: " + nazwaPliku);
         }
     }
 }

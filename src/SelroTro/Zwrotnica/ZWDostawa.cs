@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System.Data;
 using SelroTro.Ogolne.Models.Inventory;
 
 namespace SelroTro.Zwrotnica
@@ -11,7 +11,10 @@ namespace SelroTro.Zwrotnica
     {
         public List<InventoryVerificationBranch> GetBranches()
         {
-            throw new NotImplementedException("issue 11");
+            List<InventoryVerificationBranch> filie = new List<InventoryVerificationBranch>();
+            foreach (DataRow r in Polaczenie.Tabela("select filia_id, nazwa from filie order by filia_id").Rows)
+                filie.Add(new InventoryVerificationBranch { BranchId = (int)r["filia_id"], BranchName = r["nazwa"].ToString() });
+            return filie;
         }
     }
 }

@@ -17,7 +17,10 @@ namespace SelroTro.Zwrotnica
 
         public List<WarehouseSimpleDTO> ReturnAllActiveWarehouses()
         {
-            throw new NotImplementedException("issue 11");
+            List<WarehouseSimpleDTO> magazyny = new List<WarehouseSimpleDTO>();
+            foreach (System.Data.DataRow r in Polaczenie.Tabela("select nr_magazynu, nazwa from magazyny where aktywny order by nr_magazynu").Rows)
+                magazyny.Add(new WarehouseSimpleDTO { WarehouseNumber = (int)r["nr_magazynu"], WarehouseName = r["nazwa"].ToString() });
+            return magazyny;
         }
     }
 }

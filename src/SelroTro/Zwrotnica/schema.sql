@@ -204,3 +204,8 @@ INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magaz
 INSERT INTO waluty VALUES (1, 'PLN', true);
 INSERT INTO podmiot VALUES ('Firma', '', '');
 INSERT INTO uzytkownicy (login, nazwisko_imie, admin, filia_id) VALUES ('admin', 'Administrator', true, 1);
+
+-- issue 11: adres firmy w polach, z których raport kończący rok składa nagłówek.
+ALTER TABLE podmiot ADD COLUMN ulica text NOT NULL DEFAULT '', ADD COLUMN nr_domu text NOT NULL DEFAULT '',
+    ADD COLUMN nr_lokalu text NOT NULL DEFAULT '', ADD COLUMN kod text NOT NULL DEFAULT '',
+    ADD COLUMN miasto text NOT NULL DEFAULT '';

@@ -1,4 +1,5 @@
-using System;
+using System.Data;
+using SelroTro.Zwrotnica;
 
 namespace SelroTro.ObiektyDanych.DanePodmiotuGosp
 {
@@ -11,9 +12,24 @@ namespace SelroTro.ObiektyDanych.DanePodmiotuGosp
 
         public Adres Adres { get; set; } = new Adres();
 
+        /// <summary>
+        /// Dane firmy z tabeli podmiot.
+        /// </summary>
         public DanePodmiotuGospodarczego ZwrocDaneOPodmiocieGosp()
         {
-            throw new NotImplementedException("issue 11");
+            DanePodmiotuGospodarczego dane = new DanePodmiotuGospodarczego();
+            DataTable dt = Polaczenie.Tabela("select nazwa, nip, ulica, nr_domu, nr_lokalu, kod, miasto from podmiot limit 1");
+            if (dt.Rows.Count == 0)
+                return dane;
+            DataRow r = dt.Rows[0];
+            dane.DanePodstawowe.Nazwa = r["nazwa"].ToString();
+            dane.DanePodstawowe.Nip = r["nip"].ToString();
+            dane.Adres.Ulica = r["ulica"].ToString();
+            dane.Adres.NrDomu = r["nr_domu"].ToString();
+            dane.Adres.NumerLokalu = r["nr_lokalu"].ToString();
+            dane.Adres.Kod = r["kod"].ToString();
+            dane.Adres.Miasto = r["miasto"].ToString();
+            return dane;
         }
     }
 
