@@ -92,7 +92,7 @@ namespace SelroTro.RemanentRynek.Services
                 if (Branches == null || !Branches.Any()) return;
                 var branchDataSource = new BindingSource 
                 {
-                    DataSource = Branches.Select(s => s.BranchName)
+                    DataSource = Branches.Select(s => s.BranchName).ToList()
                 };
 
                 cbBranch.DataSource = branchDataSource;
@@ -105,7 +105,7 @@ namespace SelroTro.RemanentRynek.Services
                 if (Warehouses == null || !Warehouses.Any()) return;
                 var warehouseDataSource = new BindingSource
                 {
-                    DataSource = Warehouses.Select(s => s.WarehouseName)
+                    DataSource = Warehouses.Select(s => s.WarehouseName).ToList()
                 };
 
                 cbWarehouse.DataSource = warehouseDataSource;
