@@ -27,7 +27,11 @@ CREATE TABLE waluty (
 
 CREATE TABLE podmiot (
     nazwa       text NOT NULL,
-    adres       text NOT NULL DEFAULT '',
+    ulica       text NOT NULL DEFAULT '',
+    nr_domu     text NOT NULL DEFAULT '',
+    nr_lokalu   text NOT NULL DEFAULT '',
+    kod         text NOT NULL DEFAULT '',
+    miasto      text NOT NULL DEFAULT '',
     nip         text NOT NULL DEFAULT ''
 );
 
@@ -202,7 +206,7 @@ CREATE TABLE pozycje (
 INSERT INTO filie VALUES (1, 'CEN', 'Centrala');
 INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magazyn główny', true);
 INSERT INTO waluty VALUES (1, 'PLN', true);
-INSERT INTO podmiot VALUES ('Firma', '', '');
+INSERT INTO podmiot (nazwa) VALUES ('Firma');
 INSERT INTO uzytkownicy (login, nazwisko_imie, admin, filia_id) VALUES ('admin', 'Administrator', true, 1);
 
 -- issue 5: skany artykułów migawki i historia zmian rekordów.
