@@ -21,7 +21,7 @@ namespace RemanentRynek.Tests
             BazaTestowa.Resetuj();
             BazaTestowa.Sql("insert into magazyny (nr_magazynu, filia_id, nazwa, obsluga_terminali) values (2, 1, 'Terminale', true);" +
                 "insert into artykuly (prefiks, indeks, nazwa) values ('AA', '001', 'Filtr'), ('AA', '002', 'Pasek'), ('BB', '010', 'Lampa'), ('BB', '011', 'Klocki');" +
-                "insert into magazyn_artykul (art_id, nr_magazynu, stan_calkowity) values (1, 2, 9);" +
+                "insert into magazyn_artykul (art_id, nr_magazynu, stan_calkowity) values (1, 2, 9), (1, 1, 5), (2, 1, 4), (3, 1, 3);" +
                 "insert into remanent_komis (nr_magazynu, lokalizacja, art_id, stan_calkowity, stan_stwierdzony, cena_zakupu, uzyt_id, data) values " +
                 "(1, 'K1', 1, 5, 5, 2, 1, now()), (1, 'K1', 2, 4, 1.5, 10, 1, now()), (1, 'K2', 3, 3, null, 4, null, null), " +
                 "(1, 'K2', 4, 0, 2, 7.5, 1, now()), (1, 'K3', 4, 0, null, 7.5, null, null), (2, 'X', 1, 9, 9, 1, 1, now());" +
@@ -151,6 +151,60 @@ namespace RemanentRynek.Tests
             Assert.Equal(new[] { "Magazyn główny/K2/W toku", "Magazyn główny/K1/Zakończona", "Magazyn główny/K3/Niepoliczona" }, widok);
             Assert.False(przycisk);
             Assert.False(menu);
+        }
+
+        [Fact]
+        public void ZamkniecieKomisuKsiegujeNiedoborPoliczonychWMinR()
+        {
+            BazaTestowa.Sql("insert into filie values (2, 'ODD', 'Oddział'); insert into magazyny (nr_magazynu, filia_id, nazwa) values (3, 2, 'Obcy');" +
+                "insert into remanent_komis (nr_magazynu, lokalizacja, art_id, stan_calkowity, stan_stwierdzony) values (3, 'Z', 1, 5, 1)");
+            using (var okno = OknoNaKomisie())
+            {
+                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.OK)))
+                {
+                    Prywatne.Klik(okno, "btZamknijRem_Click");
+                    Assert.EndsWith("Niezakończone lokalizacje : " + Environment.NewLine + "Magazyn główny: K2", d.Teksty.Single());
+                }
+                Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from dokumenty"));
+
+                BazaTestowa.Sql("update lokalizacje set status = 'T' where nazwa = 'K2'");
+                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.No)))
+                {
+                    Prywatne.Klik(okno, "btZamknijRem_Click");
+                    Assert.Equal(3, d.Teksty.Count);
+                    Assert.Contains("To jest remanent komisu.", d.Teksty[0]);
+                }
+                okno.Close();
+            }
+            // Tylko policzony niedobór (Pasek 4 -> 1.5) po cenie zakupu; niepoliczona Lampa i nadwyżka nie.
+            Assert.Equal("Y|W|True|1|25.00|5.75", BazaTestowa.Wartosc("select string_agg(rodzaj || '|' || status || '|' || komis || '|' || nr_magazynu || '|' || netto || '|' || vat, ',') from dokumenty"));
+            Assert.Equal("2|2.500|10.00", BazaTestowa.Wartosc("select string_agg(art_id || '|' || ilosc || '|' || cena_netto, ',') from pozycje"));
+            Assert.Equal(1.5m, BazaTestowa.Wartosc("select stan_calkowity from magazyn_artykul where art_id = 2 and nr_magazynu = 1"));
+            Assert.Equal("3", BazaTestowa.Wartosc("select string_agg(nr_magazynu::text, ',') from remanent_komis where not zamkniety"));
+            Assert.False(new ZWRemanent().SprawdzCzyRemanentKomisu(1).Value);
+        }
+
+        [Fact]
+        public void ZamkniecieKomisuBezZgodyAlboZBledemNiczegoNieZmienia()
+        {
+            BazaTestowa.Sql("update lokalizacje set status = 'T' where komis");
+            using (var okno = OknoNaKomisie())
+            {
+                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.No)))
+                    Prywatne.Klik(okno, "btZamknijRem_Click");
+                Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from dokumenty"));
+
+                // Zamknięcie pozycji komisu się nie udaje: MinR też nie powstaje.
+                BazaTestowa.Sql("alter table remanent_komis add constraint bez_zamkniecia check (not zamkniety or lokalizacja = 'OLD')");
+                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.OK), Dialogi.Wynik(DialogResult.No)))
+                {
+                    Prywatne.Klik(okno, "btZamknijRem_Click");
+                    Assert.Contains("Operacja nie powiodła się.", d.Teksty[2]);
+                }
+                okno.Close();
+            }
+            Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from dokumenty"));
+            Assert.Equal(6L, BazaTestowa.Wartosc("select count(*) from remanent_komis where not zamkniety"));
         }
     }
 }
