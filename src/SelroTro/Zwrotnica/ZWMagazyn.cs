@@ -10,9 +10,12 @@ namespace SelroTro.Zwrotnica
     /// </summary>
     public class ZWMagazyn
     {
+        /// <summary>
+        /// Lokalizacje magazynu liczone w remanencie częściowym.
+        /// </summary>
         public List<InventoryLocalisationStatus> GetAllLocalisationsBasedOnWarehouse(int warehouseId)
         {
-            throw new NotImplementedException("issue 9");
+            return new List<InventoryLocalisationStatus>(new ZWRemanent().GetWarehouseLocalisationsStatuses(warehouseId));
         }
 
         public List<WarehouseSimpleDTO> ReturnAllActiveWarehouses()

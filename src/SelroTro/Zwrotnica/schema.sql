@@ -204,3 +204,25 @@ INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magaz
 INSERT INTO waluty VALUES (1, 'PLN', true);
 INSERT INTO podmiot VALUES ('Firma', '', '');
 INSERT INTO uzytkownicy (login, nazwisko_imie, admin, filia_id) VALUES ('admin', 'Administrator', true, 1);
+
+-- issue 9: remanent częściowy. Terminale zapisują migawkę lokalizacji (stan artykułu w lokalizacji
+-- na początku liczenia) i skany; okno blokuje wiersz migawki na czas przeglądania skanów.
+CREATE TABLE remanent_czesciowy (
+    rc_id           serial PRIMARY KEY,
+    lok_id          integer NOT NULL REFERENCES lokalizacje,
+    art_id          integer NOT NULL REFERENCES artykuly,
+    stan            numeric(14,3) NOT NULL DEFAULT 0,
+    uzyt_id         integer REFERENCES uzytkownicy,
+    data            timestamp(0) NOT NULL DEFAULT now(),
+    blokada_uzyt_id integer REFERENCES uzytkownicy,
+    UNIQUE (lok_id, art_id)
+);
+
+CREATE TABLE remanent_czesciowy_skan (
+    rcs_id      serial PRIMARY KEY,
+    lok_id      integer NOT NULL REFERENCES lokalizacje,
+    art_id      integer NOT NULL REFERENCES artykuly,
+    ilosc       numeric(14,3) NOT NULL,
+    uzyt_id     integer REFERENCES uzytkownicy,
+    data        timestamp(0) NOT NULL DEFAULT now()
+);

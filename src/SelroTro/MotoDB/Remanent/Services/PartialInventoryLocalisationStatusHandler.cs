@@ -1,6 +1,8 @@
-using System;
 using SelroTro.MotoDB.Remanent.Abstract;
+using SelroTro.ObiektyDanych.CLUzytkownik;
+using SelroTro.Ogolne;
 using SelroTro.Ogolne.Models.Inventory;
+using SelroTro.Zwrotnica;
 
 namespace SelroTro.MotoDB.Remanent.Services
 {
@@ -11,17 +13,21 @@ namespace SelroTro.MotoDB.Remanent.Services
     {
         public InventoryLocalisationStatus[] GetLocalisationStatus()
         {
-            throw new NotImplementedException("issue 9");
+            return new ZWRemanent().GetLocalisationStatus();
         }
 
         public InventoryLocalisationStatus[] GetWarehouseLocalisationsStatuses(int warehouseId)
         {
-            throw new NotImplementedException("issue 9");
+            return new ZWRemanent().GetWarehouseLocalisationsStatuses(warehouseId);
         }
 
+        /// <summary>
+        /// Zakończone lokalizacje magazynów wybranej filii idą do dokumentów PlusR i MinR
+        /// remanentu częściowego (znacznik 16384), wystawionych przez zalogowanego użytkownika.
+        /// </summary>
         public void RemoveBFinisedLocalization()
         {
-            throw new NotImplementedException("issue 9");
+            new ZWRemanent().ZamknijZakonczoneLokalizacje(CLOgolne.AktualnieWybranaFilia, Uzytkownik.Uzyt_id, CLOgolne.WalutaDomyslna);
         }
     }
 }
