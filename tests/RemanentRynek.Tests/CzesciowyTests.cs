@@ -1,0 +1,268 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SelroTro.Komponenty.TreeList;
+using SelroTro.RemanentRynek;
+using Xunit;
+
+namespace RemanentRynek.Tests
+{
+    /// <summary>
+    /// Remanent częściowy: magazyn 2 z terminalami, lokalizacje R01 (zakończona), R02 (w toku),
+    /// R03 (czeka); migawka i skany dwóch użytkowników, tak jak zapisują je terminale.
+    /// </summary>
+    public class CzesciowyTests
+    {
+        public CzesciowyTests()
+        {
+            BazaTestowa.Resetuj();
+            // Program trzyma lokalizacje magazynu przez całe życie procesu; świeża baza ma nowe.
+            typeof(FmRemanentRynek).Assembly.GetType("SelroTro.RemanentRynek.PartialInventory.PartialLocalisationHelpers")
+                .GetField("Localisations", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            BazaTestowa.Sql(@"insert into magazyny (nr_magazynu, filia_id, nazwa, obsluga_terminali) values (2, 1, 'Terminale', true);
+                insert into uzytkownicy (login, nazwisko_imie) values ('jan', 'Jan Kowalski');
+                insert into artykuly (prefiks, indeks, nazwa) values ('AB', '100', 'Filtr'), ('AB', '200', 'Klocki'), ('CD', '300', 'Pasek'), ('CD', '400', 'Świeca');
+                insert into dostawy (art_id, nr_magazynu, nr_pz, cena_zakupu, ilosc, pozostalo) values (1, 2, 'PZ1', 10, 5, 5), (2, 2, 'PZ2', 20, 3, 3), (3, 2, 'PZ3', 7.5, 2, 2), (4, 2, 'PZ4', 4, 4, 4);
+                insert into lokalizacje (nr_magazynu, nazwa, status) values (2, 'R01', 'F'), (2, 'R02', 'A'), (2, 'R03', 'C');
+                insert into remanent_czesciowy (lok_id, art_id, stan, uzyt_id) values (1, 1, 5, 2), (1, 2, 3, 2), (2, 3, 2, 1), (3, 4, 4, 1);
+                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc, uzyt_id) values (1, 1, 2, 1), (1, 1, 3, 2), (2, 3, 3, 2), (1, 4, 2, 2);");
+        }
+
+        private static FmRemanentRynek Otworz()
+        {
+            Assert.True(Program.Start());
+            var okno = new FmRemanentRynek(null);
+            okno.Show();
+            var zakladki = Prywatne.Pole<TabControl>(okno, "tabControl1");
+            zakladki.SelectedTab = Prywatne.Pole<TabPage>(okno, "pageRemCz");
+            Prywatne.Pole<ComboBox>(okno, "cbMagazynCz").SelectedIndex = 1;
+            return okno;
+        }
+
+        private static string[] Wiersze(FmRemanentRynek okno, string lista)
+        {
+            return Prywatne.Pole<ContainerListView>(okno, lista).Items.Cast<ContainerListViewItem>()
+                .Select(i => string.Join("|", i.SubItems.Cast<ContainerListViewSubItem>().Select(s => s.Text))).OrderBy(s => s).ToArray();
+        }
+
+        private static ContainerListViewItem Wiersz(FmRemanentRynek okno, string lista, string lokalizacja, string indeks)
+        {
+            return Prywatne.Pole<ContainerListView>(okno, lista).Items.Cast<ContainerListViewItem>().First(i => i.SubItems[0].Text == lokalizacja && i.SubItems[2].Text == indeks);
+        }
+
+
+        private static ContainerListViewItem Zaznacz(FmRemanentRynek okno, string lista, string lokalizacja, string indeks)
+        {
+            ContainerListViewItem w = Wiersz(okno, lista, lokalizacja, indeks);
+            Prywatne.Pole<ContainerListView>(okno, lista).SetItemSelected(w, true, true, true);
+            return w;
+        }
+
+        /// <summary>Odpowiedź na okno; błąd asercji w niej wychodzi po zamknięciu okna.</summary>
+        private static Action<Form> Sprawdz(Action<Form> a, Exception[] blad)
+        {
+            return f =>
+            {
+                try { a(f); }
+                catch (Exception e) { blad[0] = e; }
+                f.Close();
+            };
+        }
+
+        private static T Kontrolka<T>(Form f, string nazwa) where T : Control
+        {
+            return (T)Dialogi.Wszystkie(f).First(c => c.Name == nazwa);
+        }
+
+        /// <summary>Okno zapisu pliku (Mono): nazwa pliku i Zapisz.</summary>
+        private static Action<Form> Zapisz(string plik)
+        {
+            return f =>
+            {
+                Dialogi.Wszystkie(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = plik;
+                Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            };
+        }
+
+        [Fact]
+        public void ZakladkaPokazujePoliczoneINadwyzkiZFiltrami()
+        {
+            using (var okno = Otworz())
+            {
+                Assert.Equal(new[] { "R01|AB|100|AB100|Filtr|5|5|0|jan", "R01|AB|200|AB200|Klocki|3|0|-3|jan",
+                    "R02|CD|300|CD300|Pasek|2|3|1|admin", "R03|CD|400|CD400|Świeca|4|0|-4|admin" }, Wiersze(okno, "tvArtykulCz"));
+                Assert.Equal(new[] { "R01|CD|400|CD400|Świeca|2|jan" }, Wiersze(okno, "tvArtykulCzPlus"));
+                Assert.Equal(Color.Green, Wiersz(okno, "tvArtykulCz", "R01", "100").SubItems[7].ForeColor);
+                Assert.Equal(Color.Red, Wiersz(okno, "tvArtykulCz", "R01", "200").SubItems[6].ForeColor);
+
+                Prywatne.Pole<RadioButton>(okno, "rbTylkoRozniceCz").Checked = true;
+                Assert.Equal(3, Wiersze(okno, "tvArtykulCz").Length);
+                Assert.Single(Wiersze(okno, "tvArtykulCzPlus"));
+
+                Prywatne.Pole<RadioButton>(okno, "rbWszystkieCz").Checked = true;
+                Prywatne.Pole<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = true;
+                Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|3|1|admin" }, Wiersze(okno, "tvArtykulCz"));
+                Assert.Empty(Wiersze(okno, "tvArtykulCzPlus"));
+                Prywatne.Pole<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = false;
+
+                Prywatne.Pole<TextBox>(okno, "edFiltrCz").Text = "300";
+                Prywatne.Klik(okno, "timKlawisz_Tick");
+                Assert.Equal("300", Prywatne.Pole<ContainerListView>(okno, "tvArtykulCz").SelectedItems[0].SubItems[2].Text);
+
+                BazaTestowa.Sql("insert into remanent_czesciowy_skan (lok_id, art_id, ilosc, uzyt_id) values (3, 4, 4, 1)");
+                Prywatne.Klik(okno, "btOdswiez_Click");
+                Assert.Contains("R03|CD|400|CD400|Świeca|4|4|0|admin", Wiersze(okno, "tvArtykulCz"));
+                okno.Close();
+            }
+        }
+            [Fact]
+        public void HistoriaSkanowBlokujeWierszNaCzasOkna()
+        {
+            using (var okno = Otworz())
+            {
+                Zaznacz(okno, "tvArtykulCz", "R01", "100");
+                var blad = new Exception[1];
+                string[] skany = null;
+                object blokada = null;
+                using (var d = new Dialogi(Sprawdz(f =>
+                {
+                    skany = Kontrolka<ContainerListView>(f, "tvSkan").Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text).ToArray();
+                    blokada = BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_czesciowy where lok_id = 1 and art_id = 1");
+                }, blad)))
+                    Prywatne.Klik(okno, "btSzczegoly_Click");
+                Assert.Null(blad[0]);
+                Assert.Equal(new[] { "2 Administrator", "3 Jan Kowalski" }, skany);
+                Assert.Equal(1, blokada);
+                Assert.Null(BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_czesciowy where lok_id = 1 and art_id = 1"));
+
+                Zaznacz(okno, "tvArtykulCzPlus", "R01", "400");
+                using (var d = new Dialogi(Sprawdz(f => skany = Kontrolka<ContainerListView>(f, "tvSkan").Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[1].Text).ToArray(), blad)))
+                    Prywatne.Klik(okno, "btSzczegoly_Click");
+                Assert.Equal(new[] { "2" }, skany);
+
+                Prywatne.Pole<ContainerListView>(okno, "tvArtykulCz").SelectedItems.Clear();
+                Prywatne.Pole<ContainerListView>(okno, "tvArtykulCzPlus").SelectedItems.Clear();
+                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.OK)))
+                {
+                    Prywatne.Klik(okno, "btSzczegoly_Click");
+                    Assert.Contains("Musisz zaznaczyć pozycje", d.Teksty.Single());
+                }
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void OdblokowanieIKopiowanieIndeksu()
+        {
+            BazaTestowa.Sql("update remanent_czesciowy set blokada_uzyt_id = 2 where lok_id = 1 and art_id = 2");
+            using (var okno = Otworz())
+            {
+                Assert.Equal(Color.Blue, Zaznacz(okno, "tvArtykulCz", "R01", "200").ForeColor);
+                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.Yes)))
+                {
+                    Prywatne.Klik(okno, "cmiOdblokujCz_Click");
+                    Assert.Contains("odblokować", d.Teksty.Single());
+                }
+                Assert.Null(BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_czesciowy where lok_id = 1 and art_id = 2"));
+                Assert.NotEqual(Color.Blue, Wiersz(okno, "tvArtykulCz", "R01", "200").ForeColor);
+
+                Zaznacz(okno, "tvArtykulCz", "R02", "300");
+                Prywatne.Klik(okno, "cmiKopiujIndeksCz_Click");
+                Assert.Equal("300", Clipboard.GetText());
+                okno.Close();
+            }
+        }
+
+        [Fact]
+        public void EksportObuList()
+        {
+            string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cz" + Guid.NewGuid().ToString("N") + ".csv");
+            using (var okno = Otworz())
+            {
+                using (var d = new Dialogi(f =>
+                {
+                    var kolumny = Kontrolka<CheckedListBox>(f, "clbColumn");
+                    for (int i = 0; i < kolumny.Items.Count; i++)
+                        kolumny.SetItemChecked(i, new[] { "LOKALIZACJA", "INDEKS", "STAN_STWIERDZONY", "ROZNICA" }.Contains(kolumny.Items[i]));
+                    ((Button)f.AcceptButton).PerformClick();
+                }, Zapisz(plik)))
+                    Prywatne.Klik(okno, "btEksport_Click");
+                okno.Close();
+            }
+            string[] linie = System.IO.File.ReadAllLines(plik, System.Text.Encoding.Default);
+            Assert.Equal("LOKALIZACJA;INDEKS;STAN_STWIERDZONY;ROZNICA", linie[0]);
+            Assert.Equal(new[] { "R01;=\"100\";5;0", "R01;=\"200\";0;-3", "R01;=\"400\";2;", "R02;=\"300\";3;1", "R03;=\"400\";0;-4" }, linie.Skip(1).OrderBy(l => l));
+        }
+
+        [Fact]
+        public void PodsumowanieIloscIWartosciZEksportem()
+        {
+            string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cz" + Guid.NewGuid().ToString("N") + ".csv");
+            using (var okno = Otworz())
+            {
+                var blad = new Exception[1];
+                string[] liczby = null;
+                using (var d = new Dialogi(Sprawdz(f =>
+                {
+                    liczby = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Kontrolka<Label>(f, n).Text).ToArray();
+                    Kontrolka<RadioButton>(f, "rbRoznice").Checked = true;
+                    using (new Dialogi(Zapisz(plik)))
+                        Kontrolka<Button>(f, "btEksport").PerformClick();
+                }, blad)))
+                    Prywatne.Klik(okno, "btPodsumuj_Click");
+                Assert.Null(blad[0]);
+                Assert.Equal(new[] { "7", "76.00", "3", "15.50" }, liczby);
+                okno.Close();
+            }
+            string[] linie = System.IO.File.ReadAllLines(plik, System.Text.Encoding.Default);
+            Assert.StartsWith("Lokalizacja;Prefiks;Indeks;Nazwa;Stan lokalizacji;Cena;", linie[0]);
+            Assert.Equal(new[] { "R01;AB;200;Klocki;3;20.00;3;60.00;0;0.00;0;0.00", "R01;CD;400;Świeca;0;4.00;0;0.00;2;8.00;2;8.00",
+                "R02;CD;300;Pasek;2;7.50;0;0.00;1;7.50;3;22.50", "R03;CD;400;Świeca;4;4.00;4;16.00;0;0.00;0;0.00" }, linie.Skip(1).OrderBy(l => l));
+        }
+
+        [Fact]
+        public void LokalizacjeStatusyCzyszczenieIZamkniecie()
+        {
+            var blad = new Exception[1];
+            var widok = new System.Collections.Generic.List<string>();
+            using (var okno = Otworz())
+            {
+                using (var d = new Dialogi(Sprawdz(f =>
+                {
+                    var lista = Kontrolka<ContainerListView>(f, "tvLocalisation");
+                    Func<string> pokaz = () => string.Join(",", lista.Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text));
+                    widok.Add(pokaz());
+                    lista.SetItemSelected(lista.Items[0], true, true, true);
+                    var menu = Prywatne.Pole<ContextMenuStrip>(f, "cmAction");
+                    using (new Dialogi(Dialogi.Wynik(DialogResult.OK)))
+                        menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "cmiClearScans").PerformClick();
+                    Kontrolka<RadioButton>(f, "rbNiePoliczone").Checked = true;
+                    widok.Add(pokaz());
+                    lista.SetItemSelected(lista.Items[1], true, true, true);
+                    using (new Dialogi(Dialogi.Wynik(DialogResult.OK)))
+                        menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "cmiClearSnapshot").PerformClick();
+                    widok.Add(pokaz());
+                    Kontrolka<RadioButton>(f, "rbZakonczone").Checked = true;
+                    widok.Add(pokaz());
+                    Kontrolka<TextBox>(f, "tbFilter").Text = "r02";
+                    widok.Add(pokaz());
+                    using (new Dialogi(Dialogi.Wynik(DialogResult.Yes)))
+                        Kontrolka<Button>(f, "button1").PerformClick();
+                }, blad)))
+                    Prywatne.Klik(okno, "btLokalizacje_Click");
+                Assert.Null(blad[0]);
+                Assert.Equal(new[] { "R02 W toku", "R02 Oczekuje na skanowanie,R03 Oczekuje na skanowanie", "R02 Oczekuje na skanowanie,R03 Niepoliczona", "R01 Zakończona", "" }, widok);
+                Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from remanent_czesciowy_skan where lok_id = 2"));
+                Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from remanent_czesciowy where lok_id in (1, 3)"));
+                Assert.Equal("O", BazaTestowa.Wartosc("select status from lokalizacje where lok_id = 1"));
+                Assert.Equal("N PlusR/1 16384 8.00 Z|Y MinR/2 16384 60.00 Z", BazaTestowa.Wartosc(
+                    "select string_agg(rodzaj || ' ' || numer || ' ' || znacznik || ' ' || netto || ' ' || status, '|' order by dok_id) from dokumenty"));
+                Prywatne.Klik(okno, "btOdswiez_Click");
+                Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|0|-2|admin" }, Wiersze(okno, "tvArtykulCz"));
+                okno.Close();
+            }
+        }
+    }
+}
