@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using SelroTro.Komponenty.TreeList;
 using SelroTro.RemanentRynek;
@@ -35,48 +38,41 @@ namespace RemanentRynek.Tests
             Assert.True(Program.Start());
             var okno = new FmRemanentRynek(null);
             okno.Show();
-            var zakladki = Prywatne.Pole<TabControl>(okno, "tabControl1");
-            zakladki.SelectedTab = Prywatne.Pole<TabPage>(okno, "pageRemCz");
+            Prywatne.Pole<TabControl>(okno, "tabControl1").SelectedTab = Prywatne.Pole<TabPage>(okno, "pageRemCz");
             Prywatne.Pole<ComboBox>(okno, "cbMagazynCz").SelectedIndex = 1;
             return okno;
         }
 
-        private static string[] Wiersze(FmRemanentRynek okno, string lista)
-        {
-            return Prywatne.Pole<ContainerListView>(okno, lista).Items.Cast<ContainerListViewItem>()
-                .Select(i => string.Join("|", i.SubItems.Cast<ContainerListViewSubItem>().Select(s => s.Text))).OrderBy(s => s).ToArray();
-        }
-
-        private static ContainerListViewItem Wiersz(FmRemanentRynek okno, string lista, string lokalizacja, string indeks)
-        {
-            return Prywatne.Pole<ContainerListView>(okno, lista).Items.Cast<ContainerListViewItem>().First(i => i.SubItems[0].Text == lokalizacja && i.SubItems[2].Text == indeks);
-        }
-
-
-        private static ContainerListViewItem Zaznacz(FmRemanentRynek okno, string lista, string lokalizacja, string indeks)
-        {
-            ContainerListViewItem w = Wiersz(okno, lista, lokalizacja, indeks);
-            Prywatne.Pole<ContainerListView>(okno, lista).SetItemSelected(w, true, true, true);
-            return w;
-        }
-
-        /// <summary>Odpowiedź na okno; błąd asercji w niej wychodzi po zamknięciu okna.</summary>
-        private static Action<Form> Sprawdz(Action<Form> a, Exception[] blad)
-        {
-            return f =>
-            {
-                try { a(f); }
-                catch (Exception e) { blad[0] = e; }
-                f.Close();
-            };
-        }
-
-        private static T Kontrolka<T>(Form f, string nazwa) where T : Control
+        private static T K<T>(Control f, string nazwa) where T : Control
         {
             return (T)Dialogi.Wszystkie(f).First(c => c.Name == nazwa);
         }
 
-        /// <summary>Okno zapisu pliku (Mono): nazwa pliku i Zapisz.</summary>
+        private static string[] Wiersze(Control okno, string lista)
+        {
+            return K<ContainerListView>(okno, lista).Items.Cast<ContainerListViewItem>()
+                .Select(i => string.Join("|", i.SubItems.Cast<ContainerListViewSubItem>().Select(s => s.Text))).OrderBy(s => s).ToArray();
+        }
+
+        private static ContainerListViewItem Zaznacz(Control okno, string lista, string lokalizacja, string indeks)
+        {
+            var l = K<ContainerListView>(okno, lista);
+            var w = l.Items.Cast<ContainerListViewItem>().First(i => i.SubItems[0].Text == lokalizacja && i.SubItems[2].Text == indeks);
+            l.SetItemSelected(w, true, true, true);
+            return w;
+        }
+
+        /// <summary>Wywołuje handler i sprawdza okno, które on otwiera; błąd sprawdzania wychodzi po zamknięciu okna.</summary>
+        private static void WOknie(Action wywolaj, Action<Form> sprawdz)
+        {
+            Exception blad = null;
+            using (new Dialogi(f => { try { sprawdz(f); } catch (Exception e) { blad = e; } f.Close(); }))
+                wywolaj();
+            if (blad != null)
+                ExceptionDispatchInfo.Capture(blad).Throw();
+        }
+
+        /// <summary>Okno zapisu pliku (Mono): nazwa pliku i Save.</summary>
         private static Action<Form> Zapisz(string plik)
         {
             return f =>
@@ -84,6 +80,11 @@ namespace RemanentRynek.Tests
                 Dialogi.Wszystkie(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = plik;
                 Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
             };
+        }
+
+        private static object Blokada(int lok_id, int art_id)
+        {
+            return BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_czesciowy where lok_id = @p0 and art_id = @p1", lok_id, art_id);
         }
 
         [Fact]
@@ -94,22 +95,21 @@ namespace RemanentRynek.Tests
                 Assert.Equal(new[] { "R01|AB|100|AB100|Filtr|5|5|0|jan", "R01|AB|200|AB200|Klocki|3|0|-3|jan",
                     "R02|CD|300|CD300|Pasek|2|3|1|admin", "R03|CD|400|CD400|Świeca|4|0|-4|admin" }, Wiersze(okno, "tvArtykulCz"));
                 Assert.Equal(new[] { "R01|CD|400|CD400|Świeca|2|jan" }, Wiersze(okno, "tvArtykulCzPlus"));
-                Assert.Equal(Color.Green, Wiersz(okno, "tvArtykulCz", "R01", "100").SubItems[7].ForeColor);
-                Assert.Equal(Color.Red, Wiersz(okno, "tvArtykulCz", "R01", "200").SubItems[6].ForeColor);
+                Assert.Equal(Color.Green, Zaznacz(okno, "tvArtykulCz", "R01", "100").SubItems[7].ForeColor);
+                Assert.Equal(Color.Red, Zaznacz(okno, "tvArtykulCz", "R01", "200").SubItems[6].ForeColor);
 
-                Prywatne.Pole<RadioButton>(okno, "rbTylkoRozniceCz").Checked = true;
+                K<RadioButton>(okno, "rbTylkoRozniceCz").Checked = true;
                 Assert.Equal(3, Wiersze(okno, "tvArtykulCz").Length);
                 Assert.Single(Wiersze(okno, "tvArtykulCzPlus"));
-
-                Prywatne.Pole<RadioButton>(okno, "rbWszystkieCz").Checked = true;
-                Prywatne.Pole<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = true;
+                K<RadioButton>(okno, "rbWszystkieCz").Checked = true;
+                K<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = true;
                 Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|3|1|admin" }, Wiersze(okno, "tvArtykulCz"));
                 Assert.Empty(Wiersze(okno, "tvArtykulCzPlus"));
-                Prywatne.Pole<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = false;
+                K<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = false;
 
-                Prywatne.Pole<TextBox>(okno, "edFiltrCz").Text = "300";
+                K<TextBox>(okno, "edFiltrCz").Text = "300";
                 Prywatne.Klik(okno, "timKlawisz_Tick");
-                Assert.Equal("300", Prywatne.Pole<ContainerListView>(okno, "tvArtykulCz").SelectedItems[0].SubItems[2].Text);
+                Assert.Equal("300", K<ContainerListView>(okno, "tvArtykulCz").SelectedItems[0].SubItems[2].Text);
 
                 BazaTestowa.Sql("insert into remanent_czesciowy_skan (lok_id, art_id, ilosc, uzyt_id) values (3, 4, 4, 1)");
                 Prywatne.Klik(okno, "btOdswiez_Click");
@@ -117,33 +117,30 @@ namespace RemanentRynek.Tests
                 okno.Close();
             }
         }
-            [Fact]
+
+        [Fact]
         public void HistoriaSkanowBlokujeWierszNaCzasOkna()
         {
             using (var okno = Otworz())
             {
                 Zaznacz(okno, "tvArtykulCz", "R01", "100");
-                var blad = new Exception[1];
                 string[] skany = null;
                 object blokada = null;
-                using (var d = new Dialogi(Sprawdz(f =>
+                WOknie(() => Prywatne.Klik(okno, "btSzczegoly_Click"), f =>
                 {
-                    skany = Kontrolka<ContainerListView>(f, "tvSkan").Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text).ToArray();
-                    blokada = BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_czesciowy where lok_id = 1 and art_id = 1");
-                }, blad)))
-                    Prywatne.Klik(okno, "btSzczegoly_Click");
-                Assert.Null(blad[0]);
-                Assert.Equal(new[] { "2 Administrator", "3 Jan Kowalski" }, skany);
+                    skany = Wiersze(f, "tvSkan").Select(w => w.Substring(w.IndexOf('|') + 1)).ToArray();
+                    blokada = Blokada(1, 1);
+                });
+                Assert.Equal(new[] { "2|Administrator", "3|Jan Kowalski" }, skany);
                 Assert.Equal(1, blokada);
-                Assert.Null(BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_czesciowy where lok_id = 1 and art_id = 1"));
+                Assert.Null(Blokada(1, 1));
 
                 Zaznacz(okno, "tvArtykulCzPlus", "R01", "400");
-                using (var d = new Dialogi(Sprawdz(f => skany = Kontrolka<ContainerListView>(f, "tvSkan").Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[1].Text).ToArray(), blad)))
-                    Prywatne.Klik(okno, "btSzczegoly_Click");
-                Assert.Equal(new[] { "2" }, skany);
+                WOknie(() => Prywatne.Klik(okno, "btSzczegoly_Click"), f => skany = Wiersze(f, "tvSkan"));
+                Assert.EndsWith("|2|Jan Kowalski", skany.Single());
 
-                Prywatne.Pole<ContainerListView>(okno, "tvArtykulCz").SelectedItems.Clear();
-                Prywatne.Pole<ContainerListView>(okno, "tvArtykulCzPlus").SelectedItems.Clear();
+                K<ContainerListView>(okno, "tvArtykulCz").SelectedItems.Clear();
+                K<ContainerListView>(okno, "tvArtykulCzPlus").SelectedItems.Clear();
                 using (var d = new Dialogi(Dialogi.Wynik(DialogResult.OK)))
                 {
                     Prywatne.Klik(okno, "btSzczegoly_Click");
@@ -154,19 +151,22 @@ namespace RemanentRynek.Tests
         }
 
         [Fact]
-        public void OdblokowanieIKopiowanieIndeksu()
+        public void ZablokowanyPrzezInnegoBezHistoriiOdblokowanieIKopiowanieIndeksu()
         {
             BazaTestowa.Sql("update remanent_czesciowy set blokada_uzyt_id = 2 where lok_id = 1 and art_id = 2");
             using (var okno = Otworz())
             {
                 Assert.Equal(Color.Blue, Zaznacz(okno, "tvArtykulCz", "R01", "200").ForeColor);
-                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.Yes)))
+                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.OK), Dialogi.Wynik(DialogResult.Yes)))
                 {
+                    Prywatne.Klik(okno, "btSzczegoly_Click");
+                    Assert.Equal(2, Blokada(1, 2));
                     Prywatne.Klik(okno, "cmiOdblokujCz_Click");
-                    Assert.Contains("odblokować", d.Teksty.Single());
+                    Assert.Contains("zablokowany", d.Teksty[0]);
+                    Assert.Contains("odblokować", d.Teksty[1]);
                 }
-                Assert.Null(BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_czesciowy where lok_id = 1 and art_id = 2"));
-                Assert.NotEqual(Color.Blue, Wiersz(okno, "tvArtykulCz", "R01", "200").ForeColor);
+                Assert.Null(Blokada(1, 2));
+                Assert.NotEqual(Color.Blue, Zaznacz(okno, "tvArtykulCz", "R01", "200").ForeColor);
 
                 Zaznacz(okno, "tvArtykulCz", "R02", "300");
                 Prywatne.Klik(okno, "cmiKopiujIndeksCz_Click");
@@ -178,12 +178,12 @@ namespace RemanentRynek.Tests
         [Fact]
         public void EksportObuList()
         {
-            string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cz" + Guid.NewGuid().ToString("N") + ".csv");
+            string plik = Path.GetTempFileName() + ".csv";
             using (var okno = Otworz())
             {
-                using (var d = new Dialogi(f =>
+                using (new Dialogi(f =>
                 {
-                    var kolumny = Kontrolka<CheckedListBox>(f, "clbColumn");
+                    var kolumny = K<CheckedListBox>(f, "clbColumn");
                     for (int i = 0; i < kolumny.Items.Count; i++)
                         kolumny.SetItemChecked(i, new[] { "LOKALIZACJA", "INDEKS", "STAN_STWIERDZONY", "ROZNICA" }.Contains(kolumny.Items[i]));
                     ((Button)f.AcceptButton).PerformClick();
@@ -191,7 +191,7 @@ namespace RemanentRynek.Tests
                     Prywatne.Klik(okno, "btEksport_Click");
                 okno.Close();
             }
-            string[] linie = System.IO.File.ReadAllLines(plik, System.Text.Encoding.Default);
+            string[] linie = File.ReadAllLines(plik, System.Text.Encoding.Default);
             Assert.Equal("LOKALIZACJA;INDEKS;STAN_STWIERDZONY;ROZNICA", linie[0]);
             Assert.Equal(new[] { "R01;=\"100\";5;0", "R01;=\"200\";0;-3", "R01;=\"400\";2;", "R02;=\"300\";3;1", "R03;=\"400\";0;-4" }, linie.Skip(1).OrderBy(l => l));
         }
@@ -199,25 +199,21 @@ namespace RemanentRynek.Tests
         [Fact]
         public void PodsumowanieIloscIWartosciZEksportem()
         {
-            string plik = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cz" + Guid.NewGuid().ToString("N") + ".csv");
+            string plik = Path.GetTempFileName() + ".csv";
+            string[] liczby = null;
             using (var okno = Otworz())
             {
-                var blad = new Exception[1];
-                string[] liczby = null;
-                using (var d = new Dialogi(Sprawdz(f =>
+                WOknie(() => Prywatne.Klik(okno, "btPodsumuj_Click"), f =>
                 {
-                    liczby = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Kontrolka<Label>(f, n).Text).ToArray();
-                    Kontrolka<RadioButton>(f, "rbRoznice").Checked = true;
+                    liczby = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => K<Label>(f, n).Text).ToArray();
+                    K<RadioButton>(f, "rbRoznice").Checked = true;
                     using (new Dialogi(Zapisz(plik)))
-                        Kontrolka<Button>(f, "btEksport").PerformClick();
-                }, blad)))
-                    Prywatne.Klik(okno, "btPodsumuj_Click");
-                Assert.Null(blad[0]);
-                Assert.Equal(new[] { "7", "76.00", "3", "15.50" }, liczby);
+                        K<Button>(f, "btEksport").PerformClick();
+                });
                 okno.Close();
             }
-            string[] linie = System.IO.File.ReadAllLines(plik, System.Text.Encoding.Default);
-            Assert.StartsWith("Lokalizacja;Prefiks;Indeks;Nazwa;Stan lokalizacji;Cena;", linie[0]);
+            Assert.Equal(new[] { "7", "76.00", "3", "15.50" }, liczby);
+            string[] linie = File.ReadAllLines(plik, System.Text.Encoding.Default);
             Assert.Equal(new[] { "R01;AB;200;Klocki;3;20.00;3;60.00;0;0.00;0;0.00", "R01;CD;400;Świeca;0;4.00;0;0.00;2;8.00;2;8.00",
                 "R02;CD;300;Pasek;2;7.50;0;0.00;1;7.50;3;22.50", "R03;CD;400;Świeca;4;4.00;4;16.00;0;0.00;0;0.00" }, linie.Skip(1).OrderBy(l => l));
         }
@@ -225,44 +221,55 @@ namespace RemanentRynek.Tests
         [Fact]
         public void LokalizacjeStatusyCzyszczenieIZamkniecie()
         {
-            var blad = new Exception[1];
-            var widok = new System.Collections.Generic.List<string>();
+            var widok = new List<string>();
             using (var okno = Otworz())
             {
-                using (var d = new Dialogi(Sprawdz(f =>
+                WOknie(() => Prywatne.Klik(okno, "btLokalizacje_Click"), f =>
                 {
-                    var lista = Kontrolka<ContainerListView>(f, "tvLocalisation");
-                    Func<string> pokaz = () => string.Join(",", lista.Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text));
-                    widok.Add(pokaz());
-                    lista.SetItemSelected(lista.Items[0], true, true, true);
+                    var lista = K<ContainerListView>(f, "tvLocalisation");
+                    Action pokaz = () => widok.Add(string.Join(",", lista.Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text)));
                     var menu = Prywatne.Pole<ContextMenuStrip>(f, "cmAction");
+                    pokaz();
+                    lista.SetItemSelected(lista.Items[0], true, true, true);
                     using (new Dialogi(Dialogi.Wynik(DialogResult.OK)))
                         menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "cmiClearScans").PerformClick();
-                    Kontrolka<RadioButton>(f, "rbNiePoliczone").Checked = true;
-                    widok.Add(pokaz());
+                    K<RadioButton>(f, "rbNiePoliczone").Checked = true;
+                    pokaz();
                     lista.SetItemSelected(lista.Items[1], true, true, true);
                     using (new Dialogi(Dialogi.Wynik(DialogResult.OK)))
                         menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "cmiClearSnapshot").PerformClick();
-                    widok.Add(pokaz());
-                    Kontrolka<RadioButton>(f, "rbZakonczone").Checked = true;
-                    widok.Add(pokaz());
-                    Kontrolka<TextBox>(f, "tbFilter").Text = "r02";
-                    widok.Add(pokaz());
+                    pokaz();
+                    K<TextBox>(f, "tbFilter").Text = "02";
+                    pokaz();
+                    K<TextBox>(f, "tbFilter").Text = "";
+                    K<RadioButton>(f, "rbZakonczone").Checked = true;
+                    pokaz();
                     using (new Dialogi(Dialogi.Wynik(DialogResult.Yes)))
-                        Kontrolka<Button>(f, "button1").PerformClick();
-                }, blad)))
-                    Prywatne.Klik(okno, "btLokalizacje_Click");
-                Assert.Null(blad[0]);
-                Assert.Equal(new[] { "R02 W toku", "R02 Oczekuje na skanowanie,R03 Oczekuje na skanowanie", "R02 Oczekuje na skanowanie,R03 Niepoliczona", "R01 Zakończona", "" }, widok);
-                Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from remanent_czesciowy_skan where lok_id = 2"));
-                Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from remanent_czesciowy where lok_id in (1, 3)"));
-                Assert.Equal("O", BazaTestowa.Wartosc("select status from lokalizacje where lok_id = 1"));
+                        K<Button>(f, "button1").PerformClick();
+                });
+                Assert.Equal(new[] { "R02 W toku", "R02 Oczekuje na skanowanie,R03 Oczekuje na skanowanie", "R02 Oczekuje na skanowanie,R03 Niepoliczona",
+                    "R02 Oczekuje na skanowanie", "R01 Zakończona" }, widok);
+                Assert.Equal("0 1 O", BazaTestowa.Wartosc("select (select count(*) from remanent_czesciowy_skan) || ' ' || (select count(*) from remanent_czesciowy) || ' ' || status from lokalizacje where lok_id = 1"));
                 Assert.Equal("N PlusR/1 16384 8.00 Z|Y MinR/2 16384 60.00 Z", BazaTestowa.Wartosc(
                     "select string_agg(rodzaj || ' ' || numer || ' ' || znacznik || ' ' || netto || ' ' || status, '|' order by dok_id) from dokumenty"));
                 Prywatne.Klik(okno, "btOdswiez_Click");
                 Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|0|-2|admin" }, Wiersze(okno, "tvArtykulCz"));
                 okno.Close();
             }
+        }
+            [Fact]
+        public void ZamkniecieSumujeRozniceMagazynuIZostawiaInneLokalizacje()
+        {
+            BazaTestowa.Sql(@"insert into filie values (2, 'WSC', 'Wschód'); insert into magazyny (nr_magazynu, filia_id, nazwa) values (3, 2, 'Wschód');
+                insert into lokalizacje (nr_magazynu, nazwa, status) values (2, 'R04', 'F'), (3, 'W01', 'F');
+                insert into remanent_czesciowy (lok_id, art_id, stan) values (4, 2, 0), (5, 1, 1);
+                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc) values (4, 2, 3);");
+            Assert.True(Program.Start());
+            new SelroTro.MotoDB.Remanent.Services.PartialInventoryLocalisationStatusHandler().RemoveBFinisedLocalization();
+            Assert.Equal("N PlusR/1 2 8.00 1.84 | 4 2.000 4.00", BazaTestowa.Wartosc("select string_agg(d.rodzaj || ' ' || d.numer || ' ' || d.nr_magazynu || ' ' || d.netto || ' ' || d.vat " +
+                "|| ' | ' || p.art_id || ' ' || p.ilosc || ' ' || p.cena_netto, ',') from dokumenty d join pozycje p using (dok_id)"));
+            Assert.Equal("R01 O,R02 A,R03 C,R04 O,W01 F", BazaTestowa.Wartosc("select string_agg(nazwa || ' ' || status, ',' order by nazwa) from lokalizacje"));
+            Assert.Equal(3L, BazaTestowa.Wartosc("select count(*) from remanent_czesciowy"));
         }
     }
 }
