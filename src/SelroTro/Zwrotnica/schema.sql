@@ -27,7 +27,11 @@ CREATE TABLE waluty (
 
 CREATE TABLE podmiot (
     nazwa       text NOT NULL,
-    adres       text NOT NULL DEFAULT '',
+    ulica       text NOT NULL DEFAULT '',
+    nr_domu     text NOT NULL DEFAULT '',
+    nr_lokalu   text NOT NULL DEFAULT '',
+    kod         text NOT NULL DEFAULT '',
+    miasto      text NOT NULL DEFAULT '',
     nip         text NOT NULL DEFAULT ''
 );
 
@@ -202,8 +206,29 @@ CREATE TABLE pozycje (
 INSERT INTO filie VALUES (1, 'CEN', 'Centrala');
 INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magazyn główny', true);
 INSERT INTO waluty VALUES (1, 'PLN', true);
-INSERT INTO podmiot VALUES ('Firma', '', '');
+INSERT INTO podmiot (nazwa) VALUES ('Firma');
 INSERT INTO uzytkownicy (login, nazwisko_imie, admin, filia_id) VALUES ('admin', 'Administrator', true, 1);
+
+-- issue 5: skany artykułów migawki i historia zmian rekordów.
+-- Skan: ilość dodana do stanu stwierdzonego wiersza migawki.
+CREATE TABLE remanent_skany (
+    rskan_id    serial PRIMARY KEY,
+    rs_id       integer NOT NULL REFERENCES remanent_migawka ON DELETE CASCADE,
+    ilosc       integer NOT NULL,
+    uzyt_id     integer REFERENCES uzytkownicy,
+    data        timestamp(0) NOT NULL DEFAULT now()
+);
+
+-- Historia zmian: wartość pola rekordu (tabela, rekord_id) sprzed zmiany, kto i kiedy zmienił.
+CREATE TABLE historia_zmian (
+    hz_id       serial PRIMARY KEY,
+    tabela      text NOT NULL,
+    rekord_id   integer NOT NULL,
+    pole        text NOT NULL,
+    wartosc     text NOT NULL,
+    uzyt_id     integer REFERENCES uzytkownicy,
+    data        timestamp(0) NOT NULL DEFAULT now()
+);
 
 -- issue 9: remanent częściowy. Terminale zapisują migawkę lokalizacji (stan artykułu w lokalizacji
 -- na początku liczenia) i skany; okno blokuje wiersz migawki na czas przeglądania skanów.
