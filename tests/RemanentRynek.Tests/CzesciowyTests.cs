@@ -72,16 +72,6 @@ namespace RemanentRynek.Tests
                 ExceptionDispatchInfo.Capture(blad).Throw();
         }
 
-        /// <summary>Okno zapisu pliku (Mono): nazwa pliku i Save.</summary>
-        private static Action<Form> Zapisz(string plik)
-        {
-            return f =>
-            {
-                Dialogi.Wszystkie(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = plik;
-                Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            };
-        }
-
         private static object Blokada(int lok_id, int art_id)
         {
             return BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_czesciowy where lok_id = @p0 and art_id = @p1", lok_id, art_id);
@@ -187,7 +177,7 @@ namespace RemanentRynek.Tests
                     for (int i = 0; i < kolumny.Items.Count; i++)
                         kolumny.SetItemChecked(i, new[] { "LOKALIZACJA", "INDEKS", "STAN_STWIERDZONY", "ROZNICA" }.Contains(kolumny.Items[i]));
                     ((Button)f.AcceptButton).PerformClick();
-                }, Zapisz(plik)))
+                }, Dialogi.Plik(plik)))
                     Prywatne.Klik(okno, "btEksport_Click");
                 okno.Close();
             }
@@ -207,7 +197,7 @@ namespace RemanentRynek.Tests
                 {
                     liczby = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => K<Label>(f, n).Text).ToArray();
                     K<RadioButton>(f, "rbRoznice").Checked = true;
-                    using (new Dialogi(Zapisz(plik)))
+                    using (new Dialogi(Dialogi.Plik(plik)))
                         K<Button>(f, "btEksport").PerformClick();
                 });
                 okno.Close();
@@ -222,6 +212,7 @@ namespace RemanentRynek.Tests
         public void LokalizacjeStatusyCzyszczenieIZamkniecie()
         {
             var widok = new List<string>();
+            string xlsx = Path.GetTempFileName() + ".xlsx";
             using (var okno = Otworz())
             {
                 WOknie(() => Prywatne.Klik(okno, "btLokalizacje_Click"), f =>
@@ -244,11 +235,15 @@ namespace RemanentRynek.Tests
                     K<TextBox>(f, "tbFilter").Text = "";
                     K<RadioButton>(f, "rbZakonczone").Checked = true;
                     pokaz();
+                    using (new Dialogi(Dialogi.Plik(xlsx), Dialogi.Wynik(DialogResult.OK)))
+                        K<Button>(f, "btnExportExcel").PerformClick();
                     using (new Dialogi(Dialogi.Wynik(DialogResult.Yes)))
                         K<Button>(f, "button1").PerformClick();
                 });
                 Assert.Equal(new[] { "R02 W toku", "R02 Oczekuje na skanowanie,R03 Oczekuje na skanowanie", "R02 Oczekuje na skanowanie,R03 Niepoliczona",
                     "R02 Oczekuje na skanowanie", "R01 Zakończona" }, widok);
+                using (var wb = new ClosedXML.Excel.XLWorkbook(xlsx))
+                    Assert.Equal("Magazyn,Nazwa lokalizacji,Status remanentu,Terminale,R01,Zakończona", string.Join(",", wb.Worksheet(1).CellsUsed().Select(c => c.GetString())));
                 Assert.Equal("0 1 O", BazaTestowa.Wartosc("select (select count(*) from remanent_czesciowy_skan) || ' ' || (select count(*) from remanent_czesciowy) || ' ' || status from lokalizacje where lok_id = 1"));
                 Assert.Equal("N PlusR/1 16384 8.00 Z|Y MinR/2 16384 60.00 Z", BazaTestowa.Wartosc(
                     "select string_agg(rodzaj || ' ' || numer || ' ' || znacznik || ' ' || netto || ' ' || status, '|' order by dok_id) from dokumenty"));
