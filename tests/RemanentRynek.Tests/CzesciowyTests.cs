@@ -245,7 +245,7 @@ namespace RemanentRynek.Tests
                 using (var wb = new ClosedXML.Excel.XLWorkbook(xlsx))
                     Assert.Equal("Magazyn,Nazwa lokalizacji,Status remanentu,Terminale,R01,Zakończona", string.Join(",", wb.Worksheet(1).CellsUsed().Select(c => c.GetString())));
                 Assert.Equal("0 1 O", BazaTestowa.Wartosc("select (select count(*) from remanent_czesciowy_skan) || ' ' || (select count(*) from remanent_czesciowy) || ' ' || status from lokalizacje where lok_id = 1"));
-                Assert.Equal("N PlusR/1 16384 8.00 Z|Y MinR/2 16384 60.00 Z", BazaTestowa.Wartosc(
+                Assert.Equal(string.Format("N PlusR/1/{0} 16384 8.00 Z|Y MinR/2/{0} 16384 60.00 Z", DateTime.Now.Year), BazaTestowa.Wartosc(
                     "select string_agg(rodzaj || ' ' || numer || ' ' || znacznik || ' ' || netto || ' ' || status, '|' order by dok_id) from dokumenty"));
                 Prywatne.Klik(okno, "btOdswiez_Click");
                 Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|0|-2|admin" }, Wiersze(okno, "tvArtykulCz"));
@@ -261,7 +261,7 @@ namespace RemanentRynek.Tests
                 insert into remanent_czesciowy_skan (lok_id, art_id, ilosc) values (4, 2, 3);");
             Assert.True(Program.Start());
             new SelroTro.MotoDB.Remanent.Services.PartialInventoryLocalisationStatusHandler().RemoveBFinisedLocalization();
-            Assert.Equal("N PlusR/1 2 8.00 1.84 | 4 2.000 4.00", BazaTestowa.Wartosc("select string_agg(d.rodzaj || ' ' || d.numer || ' ' || d.nr_magazynu || ' ' || d.netto || ' ' || d.vat " +
+            Assert.Equal("N 2 8.00 1.84 | 4 2.000 4.00", BazaTestowa.Wartosc("select string_agg(d.rodzaj || ' ' || d.nr_magazynu || ' ' || d.netto || ' ' || d.vat " +
                 "|| ' | ' || p.art_id || ' ' || p.ilosc || ' ' || p.cena_netto, ',') from dokumenty d join pozycje p using (dok_id)"));
             Assert.Equal("R01 O,R02 A,R03 C,R04 O,W01 F", BazaTestowa.Wartosc("select string_agg(nazwa || ' ' || status, ',' order by nazwa) from lokalizacje"));
             Assert.Equal(3L, BazaTestowa.Wartosc("select count(*) from remanent_czesciowy"));

@@ -185,9 +185,9 @@ namespace SelroTro.Zwrotnica
                         foreach (var p in pozycje)
                             Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) select @p1, r.art_id, @p2, " + CenaOstatniejPZ +
                                 ", r.stawka_vat from artykuly r where r.art_id = @p3", magazyn.Key, dok_id, Math.Abs(p.roznica), p.art_id).ExecuteNonQuery();
-                        Polaczenie.Polecenie(con, "update dokumenty set numer = @p1 || dok_id, netto = (select sum(round(ilosc * cena_netto, 2)) from pozycje where dok_id = @p0), " +
-                            "vat = (select round(sum(ilosc * cena_netto * stawka_vat / 100), 2) from pozycje where dok_id = @p0) where dok_id = @p0",
-                            dok_id, rodzaj == "N" ? "PlusR/" : "MinR/").ExecuteNonQuery();
+                        Polaczenie.Polecenie(con, "update dokumenty set numer = @p1, netto = (select sum(round(ilosc * cena_netto, 2)) from pozycje where dok_id = @p0), " +
+                            "vat = (select sum(round(ilosc * cena_netto * stawka_vat / 100, 2)) from pozycje where dok_id = @p0) where dok_id = @p0",
+                            dok_id, (rodzaj == "N" ? "PlusR/" : "MinR/") + dok_id + "/" + DateTime.Now.Year).ExecuteNonQuery();
                     }
                 }
                 Polaczenie.Polecenie(con, "delete from remanent_czesciowy_skan where lok_id in (" + zakonczone + "); delete from remanent_czesciowy where lok_id in (" + zakonczone + "); " +
