@@ -242,7 +242,7 @@ namespace SelroTro.RemanentRynek.PartialInventory
             // Example: two scans of 3 and 4 give Quantity 7. The user and name fields come from
             // the first scan in each group.
             return scanItems.GroupBy(g => new { ArticleId = g.ArticleId, LocalisationId = g.LocalisationId }).
-                Select(x => new InventoryPartialScan { Quantity = x.Sum(s => s.Quantity), ArticleId = x.FirstOrDefault().ArticleId, UserId = x.FirstOrDefault().UserId, LocalisationId = x.FirstOrDefault().LocalisationId, LocalisationName = x.FirstOrDefault().Name, Prefiks = x.FirstOrDefault().Prefiks, Index = x.FirstOrDefault().Index, NameA = x.FirstOrDefault().NameA, UserName = x.FirstOrDefault().UserName }).OrderByDescending(x => x.Quantity).ToList();
+                Select(x => new InventoryPartialScan { Quantity = x.Sum(s => s.Quantity), ArticleId = x.FirstOrDefault().ArticleId, UserId = x.FirstOrDefault().UserId, LocalisationId = x.FirstOrDefault().LocalisationId, LocalisationName = x.FirstOrDefault().Name, Prefiks = x.FirstOrDefault().Prefiks, Index = x.FirstOrDefault().Index, NameA = x.FirstOrDefault().NameA, UserName = x.FirstOrDefault().UserName, Date = x.Max(s => s.Date) }).OrderByDescending(x => x.Quantity).ToList();
         }
 
         private List<PartialInvetoryUI> MergeAndGroupByList(List<PartialInvetoryUI> scanItems)
@@ -264,6 +264,7 @@ namespace SelroTro.RemanentRynek.PartialInventory
                 TotalStateLocation = x.FirstOrDefault().TotalStateLocation,
                 Difference = x.FirstOrDefault().StateDetected - x.FirstOrDefault().TotalStateLocation,
                 Block = x.FirstOrDefault().Block,
+                ChangeDate = x.FirstOrDefault().ChangeDate,
             }).OrderByDescending(x => x.TotalStateLocation).ToList();
         }
 
@@ -285,7 +286,8 @@ namespace SelroTro.RemanentRynek.PartialInventory
                 Difference = ssi == null ? (decimal?)null : ssp == null ? 0 - ssi.LocalisationQuantity : ssp.Quantity - ssi.LocalisationQuantity,
                 User = ssi == null ? ssp.UserName : ssi.UserName,
                 ArticleID = ssi == null ? ssp.ArticleId : ssi.ArticleId,
-                Block = (ssi == null || ssi.EditUser == 0) ? false : true
+                Block = (ssi == null || ssi.EditUser == 0) ? false : true,
+                ChangeDate = ssp == null ? DateTime.MinValue : ssp.Date
             }).Distinct().ToList();
         }
 

@@ -91,6 +91,8 @@ namespace RemanentRynek.Tests
                 K<RadioButton>(okno, "rbTylkoRozniceCz").Checked = true;
                 Assert.Equal(3, Wiersze(okno, "tvArtykulCz").Length);
                 Assert.Single(Wiersze(okno, "tvArtykulCzPlus"));
+                K<RadioButton>(okno, "rbTylkoNiepoliczoneCz").Checked = true;
+                Assert.Equal(new[] { "R01|AB|200|AB200|Klocki|3|0|-3|jan", "R03|CD|400|CD400|Świeca|4|0|-4|admin" }, Wiersze(okno, "tvArtykulCz"));
                 K<RadioButton>(okno, "rbWszystkieCz").Checked = true;
                 K<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = true;
                 Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|3|1|admin" }, Wiersze(okno, "tvArtykulCz"));

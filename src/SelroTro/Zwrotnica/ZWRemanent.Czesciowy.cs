@@ -53,7 +53,7 @@ namespace SelroTro.Zwrotnica
         {
             int[] lokalizacje = snapShotItems.Select(s => s.LocalisationId).Distinct().ToArray();
             DataTable dt = Polaczenie.Tabela("select s.art_id, s.lok_id, l.nazwa as lokalizacja, a.prefiks, a.indeks, a.nazwa, trim_scale(s.ilosc) as ilosc, " +
-                "coalesce(s.uzyt_id, 0) as uzyt_id, coalesce(u.login, '') as login from remanent_czesciowy_skan s join lokalizacje l on l.lok_id = s.lok_id " +
+                "coalesce(s.uzyt_id, 0) as uzyt_id, coalesce(u.login, '') as login, s.data from remanent_czesciowy_skan s join lokalizacje l on l.lok_id = s.lok_id " +
                 "join artykuly a on a.art_id = s.art_id left join uzytkownicy u on u.uzyt_id = s.uzyt_id where s.lok_id = any(@p0) order by s.data, s.rcs_id", lokalizacje);
             return dt.Rows.Cast<DataRow>().Select(dr => new InventoryPartialScan
             {
@@ -66,7 +66,8 @@ namespace SelroTro.Zwrotnica
                 NameA = dr["nazwa"].ToString(),
                 Quantity = (decimal)dr["ilosc"],
                 UserId = (int)dr["uzyt_id"],
-                UserName = dr["login"].ToString()
+                UserName = dr["login"].ToString(),
+                Date = (DateTime)dr["data"]
             }).ToList();
         }
 

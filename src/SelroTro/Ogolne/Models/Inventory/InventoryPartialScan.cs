@@ -24,5 +24,7 @@ namespace SelroTro.Ogolne.Models.Inventory
         public int UserId { get; set; }
 
         public string UserName { get; set; }
+
+        public System.DateTime Date { get; set; }
     }
 }
