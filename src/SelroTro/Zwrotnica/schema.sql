@@ -229,3 +229,25 @@ CREATE TABLE historia_zmian (
     uzyt_id     integer REFERENCES uzytkownicy,
     data        timestamp(0) NOT NULL DEFAULT now()
 );
+
+-- issue 9: remanent częściowy. Terminale zapisują migawkę lokalizacji (stan artykułu w lokalizacji
+-- na początku liczenia) i skany; okno blokuje wiersz migawki na czas przeglądania skanów.
+CREATE TABLE remanent_czesciowy (
+    rc_id           serial PRIMARY KEY,
+    lok_id          integer NOT NULL REFERENCES lokalizacje,
+    art_id          integer NOT NULL REFERENCES artykuly,
+    stan            numeric(14,3) NOT NULL DEFAULT 0,
+    uzyt_id         integer REFERENCES uzytkownicy,
+    data            timestamp(0) NOT NULL DEFAULT now(),
+    blokada_uzyt_id integer REFERENCES uzytkownicy,
+    UNIQUE (lok_id, art_id)
+);
+
+CREATE TABLE remanent_czesciowy_skan (
+    rcs_id      serial PRIMARY KEY,
+    lok_id      integer NOT NULL REFERENCES lokalizacje,
+    art_id      integer NOT NULL REFERENCES artykuly,
+    ilosc       numeric(14,3) NOT NULL,
+    uzyt_id     integer REFERENCES uzytkownicy,
+    data        timestamp(0) NOT NULL DEFAULT now()
+);
