@@ -1,5 +1,3 @@
-using System;
-
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
@@ -13,7 +11,7 @@ namespace SelroTro.ObiektyDanych
 
         public static CLDokumentMag ZwrocDokumentMag(int dok_id)
         {
-            throw new NotImplementedException("issue 7");
+            return Wczytaj(dok_id, "Y", f => new CLDokumentMag(f));
         }
     }
 }

@@ -1,4 +1,5 @@
-using System;
+using SelroTro.Ogolne;
+using SelroTro.Zwrotnica;
 
 namespace SelroTro.ObiektyDanych
 {
@@ -9,7 +10,7 @@ namespace SelroTro.ObiektyDanych
     {
         public static CLWaluta ZwrocWaluteDomyslna()
         {
-            throw new NotImplementedException("issue 7");
+            return new CLWaluta { NrWaluty = Polaczenie.Wartosc("select nr_waluty from waluty where domyslna order by nr_waluty limit 1").ToInt() };
         }
     }
 }

@@ -41,9 +41,12 @@ namespace SelroTro.Ogolne
             throw new NotImplementedException("issue 5");
         }
 
+        /// <summary>
+        /// Stan wydruku dokumentu do listy: 'T' wydrukowany, inny - jeszcze nie.
+        /// </summary>
         public static string ZwrocStatusWydrukowany(char stan, CLKomunikaty teksty)
         {
-            throw new NotImplementedException("issue 7");
+            return stan == 'T' ? "Wydrukowany" : "";
         }
     }
 

@@ -28,5 +28,11 @@ namespace SelroTro.Zwrotnica
         {
             throw new NotImplementedException("issue 10");
         }
+
+        // Tymczasowo (issue 7): zamknięcie MinR remanentu komisu pisze issue 10.
+        private int ZamknijMinusRemKomis(int dok_id, int uzyt_id)
+        {
+            throw new NotImplementedException("issue 10");
+        }
     }
 }
