@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 
 namespace SelroTro.ObiektyDanych
 {
@@ -7,11 +7,18 @@ namespace SelroTro.ObiektyDanych
     /// </summary>
     public class CLFilia
     {
+        public int FiliaId { get; set; }
+
         public string Skrot { get; set; }
 
+        public List<CLMagazyn> Magazyny { get; set; } = new List<CLMagazyn>();
+
+        /// <summary>
+        /// Magazyn główny filii; null, gdy go nie ma.
+        /// </summary>
         public CLMagazyn ZwrocMagazynGlowny()
         {
-            throw new NotImplementedException("issue 8");
+            return Magazyny.Find(m => m.Glowny);
         }
     }
 }

@@ -1,5 +1,6 @@
-using System;
 using System.Collections.Generic;
+using System.Data;
+using SelroTro.Zwrotnica;
 
 namespace SelroTro.ObiektyDanych
 {
@@ -8,9 +9,18 @@ namespace SelroTro.ObiektyDanych
     /// </summary>
     public static class CLListaFilii
     {
+        /// <summary>
+        /// Wszystkie filie po id, każda z aktywnymi magazynami.
+        /// </summary>
         public static Dictionary<int, CLFilia> ZwrocWszystkieFilieMagazyny()
         {
-            throw new NotImplementedException("issue 8");
+            Dictionary<int, CLFilia> filie = new Dictionary<int, CLFilia>();
+            foreach (DataRow dr in Polaczenie.Tabela("select filia_id, skrot from filie order by filia_id").Rows)
+            {
+                int filia = (int)dr["filia_id"];
+                filie.Add(filia, new CLFilia { FiliaId = filia, Skrot = dr["skrot"].ToString(), Magazyny = CLMagazyn.ZwrocMagazyny(filia) });
+            }
+            return filie;
         }
     }
 }

@@ -1,5 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using Npgsql;
+using SelroTro.Ogolne;
 using SelroTro.Ogolne.Models.Inventory;
 
 namespace SelroTro.Zwrotnica
@@ -9,29 +14,87 @@ namespace SelroTro.Zwrotnica
     /// </summary>
     public partial class ZWRemanent
     {
+        /// <summary>
+        /// Przeksięgowuje migawkę magazynów filii: różnice wierszy policzonych i zerowanych
+        /// (niepoliczony zerowany liczy się jako 0) idą po cenie zakupu do jednego PlusR
+        /// (nadwyżki) i jednego MinR (niedobory) na magazyn; potem migawka filii znika.
+        /// </summary>
         public bool UtworzDokumentyRemanent(int uzyt_id)
         {
-            throw new NotImplementedException("issue 8");
+            int filia = CLOgolne.AktualnieWybranaFilia;
+            try
+            {
+                using (NpgsqlConnection con = Polaczenie.Otworz())
+                using (NpgsqlTransaction tr = con.BeginTransaction())
+                {
+                    Dictionary<string, int> dokumenty = new Dictionary<string, int>();
+                    foreach (DataRow dr in TabelaTr(con, "select rs.nr_magazynu, rs.art_id, rs.roznica, rs.cena_zakupu from v_remanent_migawka rs " +
+                        "join magazyny g on g.nr_magazynu = rs.nr_magazynu where g.filia_id = @p0 and (rs.data_zmiany is not null or rs.zerowanie) " +
+                        "and rs.roznica <> 0 order by rs.nr_magazynu, rs.prefiks_indeks_rem", filia).Rows)
+                    {
+                        decimal roznica = (decimal)dr["roznica"];
+                        string rodzaj = roznica > 0 ? "N" : "Y";
+                        string klucz = rodzaj + dr["nr_magazynu"];
+                        int dok_id;
+                        if (!dokumenty.TryGetValue(klucz, out dok_id))
+                            dokumenty[klucz] = dok_id = NowyDokument(con, rodzaj, (int)dr["nr_magazynu"], uzyt_id, CLOgolne.WalutaDomyslna, filia);
+                        Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) select @p0, art_id, @p2, @p3, stawka_vat from artykuly where art_id = @p1",
+                            dok_id, dr["art_id"], Math.Abs(roznica), dr["cena_zakupu"]).ExecuteNonQuery();
+                    }
+                    foreach (int dok_id in dokumenty.Values)
+                        PrzeliczDokument(con, dok_id);
+                    Polaczenie.Polecenie(con, "delete from remanent_migawka where nr_magazynu in (select nr_magazynu from magazyny where filia_id = @p0)", filia).ExecuteNonQuery();
+                    tr.Commit();
+                }
+                return true;
+            }
+            catch (NpgsqlException)
+            {
+                return false;
+            }
         }
 
+        /// <summary>
+        /// Uzupełnia regenerację: części z listy ("prefiks|indeks|ilość") wchodzą nowym PlusR na
+        /// główny magazyn filii; pusta lista niczego nie zmienia. False, gdy nie wszystkie weszły.
+        /// </summary>
         public bool UzupelnijREGNaRemanencie(int uzyt_id, string[] lista)
         {
-            throw new NotImplementedException("issue 8");
+            if (lista.Length == 0)
+                return true;
+            return ImportDokumentu("N", lista.Select(l => l.Replace('|', ';')).ToArray(), uzyt_id, CLOgolne.WalutaDomyslna, 0).Length == 0;
         }
 
+        /// <summary>
+        /// Lokalizacje komisowe magazynów filii rozpoczęte, a nie zakończone (oczekujące albo
+        /// w toku): "magazyn: lokalizacja".
+        /// </summary>
         public string[] ZwrocListeNiezaokoczonychLokKomisowych()
         {
-            throw new NotImplementedException("issue 8");
+            return Polaczenie.Tabela("select g.nazwa || ': ' || l.nazwa as lok from lokalizacje l join magazyny g on g.nr_magazynu = l.nr_magazynu " +
+                "where l.komis and l.status in ('C', 'A', 'N') and g.filia_id = @p0 order by g.nr_magazynu, l.nazwa", CLOgolne.AktualnieWybranaFilia)
+                .Rows.Cast<DataRow>().Select(dr => dr["lok"].ToString()).ToArray();
         }
 
+        /// <summary>
+        /// Otwarte dokumenty remanentu częściowego filii (znacznik 16384).
+        /// </summary>
         public List<UnclosedPartialInventoryDocuments> GetUnclosedDocuments(int branchId)
         {
-            throw new NotImplementedException("issue 8");
+            return Polaczenie.Tabela("select dok_id, numer from dokumenty where filia_id = @p0 and znacznik = 16384 and status = 'Z' order by dok_id", branchId)
+                .Rows.Cast<DataRow>().Select(dr => new UnclosedPartialInventoryDocuments { DocumentId = (int)dr["dok_id"], DocumentName = dr["numer"].ToString() }).ToList();
         }
 
+        /// <summary>
+        /// Dostawy magazynu, z których coś jeszcze leży: "prefiks|indeks|nazwa|ilość|cena|numer PZ"
+        /// (liczby z przecinkiem).
+        /// </summary>
         public string[] RaportStanowMagRemanent(int nr_magazynu)
         {
-            throw new NotImplementedException("issue 8");
+            return Polaczenie.Tabela("select a.prefiks, a.indeks, a.nazwa, d.pozostalo, d.cena_zakupu, d.nr_pz from dostawy d join artykuly a on a.art_id = d.art_id " +
+                "where d.nr_magazynu = @p0 and d.pozostalo > 0 order by a.prefiks, a.indeks, d.data, d.dost_id", nr_magazynu)
+                .Rows.Cast<DataRow>().Select(dr => string.Join("|", dr["prefiks"], dr["indeks"], dr["nazwa"], Liczba(dr["pozostalo"]).Replace('.', ','),
+                    ((decimal)dr["cena_zakupu"]).ToString("0.00", CultureInfo.InvariantCulture).Replace('.', ','), dr["nr_pz"])).ToArray();
         }
     }
 }
