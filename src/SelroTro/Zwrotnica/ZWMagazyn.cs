@@ -10,14 +10,20 @@ namespace SelroTro.Zwrotnica
     /// </summary>
     public class ZWMagazyn
     {
+        /// <summary>
+        /// Lokalizacje magazynu liczone w remanencie częściowym.
+        /// </summary>
         public List<InventoryLocalisationStatus> GetAllLocalisationsBasedOnWarehouse(int warehouseId)
         {
-            throw new NotImplementedException("issue 9");
+            return new List<InventoryLocalisationStatus>(new ZWRemanent().GetWarehouseLocalisationsStatuses(warehouseId));
         }
 
         public List<WarehouseSimpleDTO> ReturnAllActiveWarehouses()
         {
-            throw new NotImplementedException("issue 11");
+            List<WarehouseSimpleDTO> magazyny = new List<WarehouseSimpleDTO>();
+            foreach (System.Data.DataRow r in Polaczenie.Tabela("select nr_magazynu, nazwa from magazyny where aktywny order by nr_magazynu").Rows)
+                magazyny.Add(new WarehouseSimpleDTO { WarehouseNumber = (int)r["nr_magazynu"], WarehouseName = r["nazwa"].ToString() });
+            return magazyny;
         }
     }
 }
