@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using SelroTro.Ogolne.Models.Inventory;
 
 namespace SelroTro.Zwrotnica
@@ -29,7 +30,15 @@ namespace SelroTro.Zwrotnica
             throw new NotImplementedException("issue 10");
         }
 
-        // Tymczasowo (issue 7): zamknięcie MinR remanentu komisu pisze issue 10.
+        // Tymczasowo (issue 7/8), do zastąpienia przez issue 10: lokalizacje komisowe filii
+        // w toku (status N) jako "magazyn: lokalizacja"; zamknięcie MinR komisu.
+        public string[] ZwrocListeNiezaokoczonychLokKomisowych()
+        {
+            return Polaczenie.Tabela("select g.nazwa || ': ' || l.nazwa as lok from lokalizacje l join magazyny g on g.nr_magazynu = l.nr_magazynu " +
+                "where g.filia_id = @p0 and l.komis and l.status = 'N' order by l.nr_magazynu, l.nazwa", Ogolne.CLOgolne.AktualnieWybranaFilia)
+                .Rows.Cast<System.Data.DataRow>().Select(dr => dr["lok"].ToString()).ToArray();
+        }
+
         private int ZamknijMinusRemKomis(int dok_id, int uzyt_id)
         {
             throw new NotImplementedException("issue 10");

@@ -66,17 +66,6 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Lokalizacje komisowe magazynów filii rozpoczęte, a nie zakończone (oczekujące albo
-        /// w toku): "magazyn: lokalizacja".
-        /// </summary>
-        public string[] ZwrocListeNiezaokoczonychLokKomisowych()
-        {
-            return Polaczenie.Tabela("select g.nazwa || ': ' || l.nazwa as lok from lokalizacje l join magazyny g on g.nr_magazynu = l.nr_magazynu " +
-                "where l.komis and l.status in ('C', 'A', 'N') and g.filia_id = @p0 order by g.nr_magazynu, l.nazwa", CLOgolne.AktualnieWybranaFilia)
-                .Rows.Cast<DataRow>().Select(dr => dr["lok"].ToString()).ToArray();
-        }
-
-        /// <summary>
         /// Otwarte dokumenty remanentu częściowego filii (znacznik 16384).
         /// </summary>
         public List<UnclosedPartialInventoryDocuments> GetUnclosedDocuments(int branchId)
