@@ -64,9 +64,12 @@ namespace SelroTro.Ogolne
             return (char)('0' + (10 - suma % 10) % 10);
         }
 
+        /// <summary>
+        /// Stan wydruku dokumentu do listy: 'T' wydrukowany, inny - jeszcze nie.
+        /// </summary>
         public static string ZwrocStatusWydrukowany(char stan, CLKomunikaty teksty)
         {
-            throw new NotImplementedException("issue 7");
+            return stan == 'T' ? "Wydrukowany" : "";
         }
     }
 

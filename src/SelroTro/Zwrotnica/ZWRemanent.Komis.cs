@@ -109,54 +109,48 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zamknięcie remanentu komisu: niedobory policzonych pozycji trafiają do wystawionego MinR
-        /// (dok_id, a przy 0 - nowego, po jednym na magazyn filii w remanencie komisu), a pozycje
-        /// remanentu zostają zamknięte. Zwraca dok_id ostatniego MinR (0, gdy nie było czego
-        /// zamykać), -1 przy błędzie.
+        /// Zamknięcie remanentu komisu magazynów filii: niedobory policzonych pozycji trafiają do
+        /// MinR komisu (dok_id, a przy 0 - nowego na magazyn), pozycje remanentu zostają zamknięte,
+        /// a MinR zamknięte jak każdy inny. Liczba zamkniętych MinR, -1 przy błędzie.
         /// </summary>
         private int ZamknijMinusRemKomis(int dok_id, int uzyt_id)
         {
+            List<int> dokumenty = new List<int>();
             try
             {
                 using (NpgsqlConnection con = Polaczenie.Otworz())
                 using (NpgsqlTransaction tr = con.BeginTransaction())
                 {
-                    List<int> magazyny = new List<int>();
-                    using (NpgsqlDataReader rd = Polaczenie.Polecenie(con, "select distinct r.nr_magazynu from remanent_komis r " +
+                    foreach (DataRow dr in TabelaTr(con, "select r.nr_magazynu, coalesce(bool_or(r.stan_stwierdzony < r.stan_calkowity), false) as niedobor from remanent_komis r " +
                         "join magazyny g on g.nr_magazynu = r.nr_magazynu where not r.zamkniety and g.filia_id = @p0 " +
-                        "and (@p1 = 0 or r.nr_magazynu = (select nr_magazynu from dokumenty where dok_id = @p1)) order by 1",
-                        CLOgolne.AktualnieWybranaFilia, dok_id).ExecuteReader())
-                        while (rd.Read())
-                            magazyny.Add(rd.GetInt32(0));
-
-                    int wynik = 0;
-                    foreach (int nr_magazynu in magazyny)
+                        "and (@p1 = 0 or r.nr_magazynu = (select nr_magazynu from dokumenty where dok_id = @p1)) group by r.nr_magazynu order by 1",
+                        CLOgolne.AktualnieWybranaFilia, dok_id).Rows)
                     {
-                        int id = dok_id;
-                        if (id == 0)
-                            id = (int)Polaczenie.Polecenie(con, "insert into dokumenty (rodzaj, filia_id, nr_magazynu, nr_waluty, komis, uzyt_id, uwagi) " +
-                                "values ('Y', @p0, @p1, @p2, true, @p3, 'Remanent komisu') returning dok_id",
-                                CLOgolne.AktualnieWybranaFilia, nr_magazynu, CLOgolne.WalutaDomyslna, uzyt_id).ExecuteScalar();
-                        Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) " +
-                            "select @p0, r.art_id, r.stan_calkowity - r.stan_stwierdzony, r.cena_zakupu, a.stawka_vat from remanent_komis r " +
-                            "join artykuly a on a.art_id = r.art_id where r.nr_magazynu = @p1 and not r.zamkniety " +
-                            "and r.stan_stwierdzony < r.stan_calkowity order by r.rk_id", id, nr_magazynu).ExecuteNonQuery();
-                        Polaczenie.Polecenie(con, "update dokumenty d set status = 'W', data_wystawienia = now(), " +
-                            "numer = case when numer = '' then 'MinR/' || dok_id else numer end, " +
-                            "netto = (select coalesce(sum(round(ilosc * cena_netto, 2)), 0) from pozycje where dok_id = d.dok_id), " +
-                            "vat = (select coalesce(sum(round(ilosc * cena_netto * stawka_vat / 100, 2)), 0) from pozycje where dok_id = d.dok_id) " +
-                            "where dok_id = @p0", id).ExecuteNonQuery();
+                        int nr_magazynu = (int)dr["nr_magazynu"];
+                        if ((bool)dr["niedobor"])
+                        {
+                            int id = dok_id != 0 ? dok_id : NowyDokument(con, "Y", nr_magazynu, uzyt_id, CLOgolne.WalutaDomyslna, CLOgolne.AktualnieWybranaFilia);
+                            Polaczenie.Polecenie(con, "update dokumenty set komis = true, uwagi = 'Remanent komisu' where dok_id = @p0", id).ExecuteNonQuery();
+                            Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) " +
+                                "select @p0, r.art_id, r.stan_calkowity - r.stan_stwierdzony, r.cena_zakupu, a.stawka_vat from remanent_komis r " +
+                                "join artykuly a on a.art_id = r.art_id where r.nr_magazynu = @p1 and not r.zamkniety " +
+                                "and r.stan_stwierdzony < r.stan_calkowity order by r.rk_id", id, nr_magazynu).ExecuteNonQuery();
+                            PrzeliczDokument(con, id);
+                            dokumenty.Add(id);
+                        }
                         Polaczenie.Polecenie(con, "update remanent_komis set zamkniety = true where nr_magazynu = @p0 and not zamkniety", nr_magazynu).ExecuteNonQuery();
-                        wynik = id;
                     }
                     tr.Commit();
-                    return wynik;
                 }
             }
             catch (NpgsqlException)
             {
                 return -1;
             }
+            foreach (int id in dokumenty)
+                if (ZamknijDokumenty("Y", id, "", uzyt_id) == -1)
+                    return -1;
+            return dokumenty.Count;
         }
 
         private static string Kwota(object o)
