@@ -177,7 +177,7 @@ namespace RemanentRynek.Tests
                 okno.Close();
             }
             // Tylko policzony niedobór (Pasek 4 -> 1.5) po cenie zakupu; niepoliczona Lampa i nadwyżka nie.
-            Assert.Equal("Y|W|True|1|25.00|5.75", BazaTestowa.Wartosc("select string_agg(rodzaj || '|' || status || '|' || komis || '|' || nr_magazynu || '|' || netto || '|' || vat, ',') from dokumenty"));
+            Assert.Equal("Y|W|true|1|25.00|5.75", BazaTestowa.Wartosc("select string_agg(rodzaj || '|' || status || '|' || komis || '|' || nr_magazynu || '|' || netto || '|' || vat, ',') from dokumenty"));
             Assert.Equal("2|2.500|10.00", BazaTestowa.Wartosc("select string_agg(art_id || '|' || ilosc || '|' || cena_netto, ',') from pozycje"));
             Assert.Equal(1.5m, BazaTestowa.Wartosc("select stan_calkowity from magazyn_artykul where art_id = 2 and nr_magazynu = 1"));
             Assert.Equal("3", BazaTestowa.Wartosc("select string_agg(nr_magazynu::text, ',') from remanent_komis where not zamkniety"));
