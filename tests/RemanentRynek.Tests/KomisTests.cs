@@ -50,8 +50,8 @@ namespace RemanentRynek.Tests
         {
             using (var okno = OknoNaKomisie())
             {
-                Assert.Equal(new[] { "K1;AA;001;Filtr;5.000;5.000;0.000;admin", "K1;AA;002;Pasek;4.000;1.500;-2.500;admin",
-                    "K2;BB;010;Lampa;3.000;0;-3.000;", "K2;BB;011;Klocki;0.000;2.000;2.000;admin", "K3;BB;011;Klocki;0.000;0;0.000;" }, Wiersze(okno));
+                Assert.Equal(new[] { "K1;AA;001;Filtr;5;5;0;admin", "K1;AA;002;Pasek;4;1.5;-2.5;admin",
+                    "K2;BB;010;Lampa;3;0;-3;", "K2;BB;011;Klocki;0;2;2;admin", "K3;BB;011;Klocki;0;0;0;" }, Wiersze(okno));
                 Assert.True(Prywatne.Pole<CLAkcja>(okno, "anZamknijRem").Visible);
                 Assert.True(Prywatne.Pole<CLAkcja>(okno, "anEksport").Enabled);
 
@@ -67,7 +67,7 @@ namespace RemanentRynek.Tests
                 Assert.Empty(Wiersze(okno));
                 Prywatne.Pole<CheckBox>(okno, "cbTylkoNiezeroweKomis").Checked = false;
                 Prywatne.Pole<RadioButton>(okno, "rbWszystkieKomis").Checked = true;
-                Assert.Equal(new[] { "X;AA;001;Filtr;9.000;9.000;0.000;admin" }, Wiersze(okno));
+                Assert.Equal(new[] { "X;AA;001;Filtr;9;9;0;admin" }, Wiersze(okno));
 
                 // Pierwsza zakładka magazynu w remanencie komisu: bez migawki i skanowania.
                 Prywatne.Pole<ComboBox>(okno, "cbMagazynKomis").SelectedIndex = 0;
@@ -97,7 +97,7 @@ namespace RemanentRynek.Tests
                 okno.Close();
             }
             Assert.Equal(new[] { "NR MAGAZYNU;PREFIKS;INDEKS;STAN_CALKOWITY_LOKALIZACJI;STAN_STWIERDZONY;ROZNICA;UZYTKOWNIK",
-                "1;AA;=\"002\";4.000;1.500;-2.500;admin", "1;BB;=\"010\";3.000;0;-3.000;", "1;BB;=\"011\";0.000;2.000;2.000;admin" },
+                "1;AA;=\"002\";4;1.5;-2.5;admin", "1;BB;=\"010\";3;0;-3;", "1;BB;=\"011\";0;2;2;admin" },
                 File.ReadAllLines(plik));
         }
 

@@ -32,8 +32,8 @@ namespace SelroTro.Zwrotnica
                     Prefix = dr["prefiks"].ToString(),
                     Index = dr["indeks"].ToString(),
                     ArticleName = dr["nazwa"].ToString(),
-                    TotalInventory = (decimal)dr["stan_calkowity"],
-                    ConfirmedInventory = dr["stan_stwierdzony"] == DBNull.Value ? 0 : (decimal)dr["stan_stwierdzony"],
+                    TotalInventory = Ilosc(dr["stan_calkowity"]),
+                    ConfirmedInventory = Ilosc(dr["stan_stwierdzony"]),
                     UserName = dr["login"].ToString(),
                     Date = dr["data"] == DBNull.Value ? (DateTime?)null : (DateTime)dr["data"]
                 });
@@ -151,6 +151,12 @@ namespace SelroTro.Zwrotnica
                 if (ZamknijDokumenty("Y", id, "", uzyt_id) == -1)
                     return -1;
             return dokumenty.Count;
+        }
+
+        // Ilość bez zer końcowych (5.000 -> 5), null jako 0.
+        private static decimal Ilosc(object o)
+        {
+            return decimal.Parse(Liczba(o), CultureInfo.InvariantCulture);
         }
 
         private static string Kwota(object o)
