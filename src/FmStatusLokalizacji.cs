@@ -239,6 +239,7 @@ namespace SelroTro.RemanentRynek
         private void ReloadData()
         {
             InventoryList = _remService.GetLocalisationStatus();
+            tvLocalisation.Columns.Clear();
             LoadDataToTree(tvLocalisation, InventoryList);
         }
 

@@ -231,6 +231,7 @@ namespace RemanentRynek.Tests
                     lista.SetItemSelected(lista.Items[1], true, true, true);
                     using (new Dialogi(Dialogi.Wynik(DialogResult.OK)))
                         menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "cmiClearSnapshot").PerformClick();
+                    Assert.Equal(3, lista.Columns.Count);
                     pokaz();
                     K<TextBox>(f, "tbFilter").Text = "02";
                     pokaz();
