@@ -45,6 +45,14 @@ namespace SelroTro.Zwrotnica
         public static System.Data.DataTable Tabela(string sql, params object[] wartosci)
         {
             using (NpgsqlConnection con = Otworz())
+                return Tabela(con, sql, wartosci);
+        }
+
+        /// <summary>
+        /// Wynik zapytania na otwartym połączeniu (w jego transakcji).
+        /// </summary>
+        public static System.Data.DataTable Tabela(NpgsqlConnection con, string sql, params object[] wartosci)
+        {
             using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(Polecenie(con, sql, wartosci)))
             {
                 System.Data.DataTable dt = new System.Data.DataTable();

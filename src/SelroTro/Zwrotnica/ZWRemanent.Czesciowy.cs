@@ -166,11 +166,9 @@ namespace SelroTro.Zwrotnica
             using (NpgsqlConnection con = Polaczenie.Otworz())
             using (NpgsqlTransaction tr = con.BeginTransaction())
             {
-                DataTable roznice = new DataTable();
-                using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(Polaczenie.Polecenie(con, "select l.nr_magazynu, l.nazwa as lokalizacja, x.art_id, sum(x.ilosc) as roznica " +
+                DataTable roznice = Polaczenie.Tabela(con, "select l.nr_magazynu, l.nazwa as lokalizacja, x.art_id, sum(x.ilosc) as roznica " +
                     "from (select lok_id, art_id, -stan as ilosc from remanent_czesciowy union all select lok_id, art_id, ilosc from remanent_czesciowy_skan) x " +
-                    "join lokalizacje l on l.lok_id = x.lok_id where l.lok_id in (" + zakonczone + ") group by l.nr_magazynu, l.nazwa, x.art_id order by 1, 2, 3", filia)))
-                    da.Fill(roznice);
+                    "join lokalizacje l on l.lok_id = x.lok_id where l.lok_id in (" + zakonczone + ") group by l.nr_magazynu, l.nazwa, x.art_id order by 1, 2, 3", filia);
                 foreach (var magazyn in roznice.Rows.Cast<DataRow>().GroupBy(dr => (int)dr["nr_magazynu"]))
                 {
                     // Sumy na artykuł (wiersze są na artykuł i lokalizację).

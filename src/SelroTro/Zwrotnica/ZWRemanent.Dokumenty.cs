@@ -144,17 +144,6 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wynik zapytania na otwartym połączeniu (w jego transakcji).
-        /// </summary>
-        private static DataTable TabelaTr(NpgsqlConnection con, string sql, params object[] wartosci)
-        {
-            DataTable dt = new DataTable();
-            using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(Polaczenie.Polecenie(con, sql, wartosci)))
-                da.Fill(dt);
-            return dt;
-        }
-
-        /// <summary>
         /// Netto i VAT dokumentu z jego pozycji.
         /// </summary>
         internal static void PrzeliczDokument(NpgsqlConnection con, int dok_id)
@@ -177,7 +166,7 @@ namespace SelroTro.Zwrotnica
                 using (NpgsqlConnection con = Polaczenie.Otworz())
                 using (NpgsqlTransaction tr = con.BeginTransaction())
                 {
-                    DataTable dok = TabelaTr(con, "select dok_id, numer, coalesce(nr_magazynu, " +
+                    DataTable dok = Polaczenie.Tabela(con, "select dok_id, numer, coalesce(nr_magazynu, " +
                         "(select nr_magazynu from magazyny g where g.filia_id = d.filia_id and g.glowny order by nr_magazynu limit 1)) as nr_magazynu " +
                         "from dokumenty d where rodzaj = @p0 and status = 'Z' and edycja_id in (0, @p3) " +
                         "and (dok_id = @p1 or @p1 = 0 and filia_id = @p2 and not komis) order by dok_id for update",
@@ -191,7 +180,7 @@ namespace SelroTro.Zwrotnica
                             Polaczenie.Polecenie(con, "insert into dostawy (art_id, nr_magazynu, nr_pz, cena_zakupu, ilosc, pozostalo) " +
                                 "select art_id, @p1, @p2, cena_netto, ilosc, ilosc from pozycje where dok_id = @p0 order by poz_id", d["dok_id"], d["nr_magazynu"], nr_pz).ExecuteNonQuery();
                         else
-                            foreach (DataRow p in TabelaTr(con, "select art_id, ilosc from pozycje where dok_id = @p0 order by poz_id", d["dok_id"]).Rows)
+                            foreach (DataRow p in Polaczenie.Tabela(con, "select art_id, ilosc from pozycje where dok_id = @p0 order by poz_id", d["dok_id"]).Rows)
                                 Polaczenie.Polecenie(con, "update dostawy s set pozostalo = s.pozostalo - least(s.pozostalo, greatest(0, @p2 - x.przed)) " +
                                     "from (select dost_id, coalesce(sum(pozostalo) over (order by data, dost_id rows between unbounded preceding and 1 preceding), 0) as przed " +
                                     "from dostawy where art_id = @p0 and nr_magazynu = @p1 and pozostalo > 0) x where s.dost_id = x.dost_id",

@@ -130,14 +130,12 @@ namespace SelroTro.Zwrotnica
                 using (NpgsqlConnection con = Polaczenie.Otworz())
                 using (NpgsqlTransaction tr = con.BeginTransaction())
                 {
-                    DataTable dt = new DataTable();
-                    using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(Polaczenie.Polecenie(con,
+                    DataTable dt = Polaczenie.Tabela(con,
                         "select rs.rs_id, rs.art_id, rs.stan_rezerwacji, rs.cena_zakupu, a.stawka_vat, " +
                         "(rs.blokada_uzyt_id is not null and rs.blokada_uzyt_id <> @p1) as zablokowany " +
                         "from remanent_migawka rs join artykuly a on a.art_id = rs.art_id " +
                         "where rs.nr_magazynu = @p0 and rs.stan_rezerwacji > 0 and rs.stan_stwierdzony < rs.stan_rezerwacji " +
-                        "order by rs.prefiks_indeks_rem", nr_magazynu, uzyt_id)))
-                        da.Fill(dt);
+                        "order by rs.prefiks_indeks_rem", nr_magazynu, uzyt_id);
                     if (dt.Rows.Count == 0)
                         return 0;
 

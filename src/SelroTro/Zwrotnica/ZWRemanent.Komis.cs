@@ -121,7 +121,7 @@ namespace SelroTro.Zwrotnica
                 using (NpgsqlConnection con = Polaczenie.Otworz())
                 using (NpgsqlTransaction tr = con.BeginTransaction())
                 {
-                    foreach (DataRow dr in TabelaTr(con, "select r.nr_magazynu, coalesce(bool_or(r.stan_stwierdzony < r.stan_calkowity), false) as niedobor from remanent_komis r " +
+                    foreach (DataRow dr in Polaczenie.Tabela(con, "select r.nr_magazynu, coalesce(bool_or(r.stan_stwierdzony < r.stan_calkowity), false) as niedobor from remanent_komis r " +
                         "join magazyny g on g.nr_magazynu = r.nr_magazynu where not r.zamkniety and g.filia_id = @p0 " +
                         "and (@p1 = 0 or r.nr_magazynu = (select nr_magazynu from dokumenty where dok_id = @p1)) group by r.nr_magazynu order by 1",
                         CLOgolne.AktualnieWybranaFilia, dok_id).Rows)

@@ -79,7 +79,7 @@ namespace SelroTro.Zwrotnica
         /// </summary>
         private static bool Zapisz(NpgsqlConnection con, int art_id, int nr_magazynu, decimal ilosc, string uwagi, int uzyt_id, bool skan)
         {
-            DataTable dt = Tabela(con, "select rs_id, stan_stwierdzony, uwagi from remanent_migawka where art_id = @p0 and nr_magazynu = @p1 for update",
+            DataTable dt = Polaczenie.Tabela(con, "select rs_id, stan_stwierdzony, uwagi from remanent_migawka where art_id = @p0 and nr_magazynu = @p1 for update",
                 art_id, nr_magazynu);
             if (dt.Rows.Count == 0)
                 return false;
@@ -97,14 +97,6 @@ namespace SelroTro.Zwrotnica
             Polaczenie.Polecenie(con, "update remanent_migawka set stan_stwierdzony = @p1, uwagi = @p2, uzyt_id = @p3, data_zmiany = now() where rs_id = @p0",
                 rs_id, ilosc, uwagi, uzyt_id).ExecuteNonQuery();
             return true;
-        }
-
-        private static DataTable Tabela(NpgsqlConnection con, string sql, params object[] wartosci)
-        {
-            DataTable dt = new DataTable();
-            using (NpgsqlDataAdapter da = new NpgsqlDataAdapter(Polaczenie.Polecenie(con, sql, wartosci)))
-                da.Fill(dt);
-            return dt;
         }
 
         public int OdczytajRS_ID(int art_id, int nr_magazynu, int mig_id)
@@ -137,7 +129,7 @@ namespace SelroTro.Zwrotnica
                         art_id = (int)art;
                     }
 
-                    DataTable dt = Tabela(con, "select r.rs_id, r.blokada_uzyt_id, coalesce(b.login, '') as login, r.stan_stwierdzony, " +
+                    DataTable dt = Polaczenie.Tabela(con, "select r.rs_id, r.blokada_uzyt_id, coalesce(b.login, '') as login, r.stan_stwierdzony, " +
                         "r.stan_calkowity - r.stan_wz as stan, r.data_zmiany, exists(select 1 from remanent_skany s where s.rs_id = r.rs_id) as skany " +
                         "from remanent_migawka r left join uzytkownicy b on b.uzyt_id = r.blokada_uzyt_id " +
                         "where r.art_id = @p0 and r.nr_magazynu = @p1 for update of r", art_id, nr_magazynu);

@@ -28,7 +28,7 @@ namespace SelroTro.Zwrotnica
                 using (NpgsqlTransaction tr = con.BeginTransaction())
                 {
                     Dictionary<string, int> dokumenty = new Dictionary<string, int>();
-                    foreach (DataRow dr in TabelaTr(con, "select rs.nr_magazynu, rs.art_id, rs.roznica, rs.cena_zakupu from v_remanent_migawka rs " +
+                    foreach (DataRow dr in Polaczenie.Tabela(con, "select rs.nr_magazynu, rs.art_id, rs.roznica, rs.cena_zakupu from v_remanent_migawka rs " +
                         "join magazyny g on g.nr_magazynu = rs.nr_magazynu where g.filia_id = @p0 and (rs.data_zmiany is not null or rs.zerowanie) " +
                         "and rs.roznica <> 0 order by rs.nr_magazynu, rs.prefiks_indeks_rem", filia).Rows)
                     {
