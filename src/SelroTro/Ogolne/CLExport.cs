@@ -15,10 +15,18 @@ namespace SelroTro.Ogolne
         /// </summary>
         public string Export_SciezkaCSV(string nazwaPliku, bool pytajONadpisanie)
         {
+            return Sciezka("Pliki CSV (*.csv)|*.csv", "csv", nazwaPliku, pytajONadpisanie);
+        }
+
+        /// <summary>
+        /// Okno zapisu pliku o rozszerzeniu; wybrana ścieżka albo "", gdy anulowano.
+        /// </summary>
+        private static string Sciezka(string filtr, string rozszerzenie, string nazwaPliku, bool pytajONadpisanie)
+        {
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
-                dialog.Filter = "Pliki CSV (*.csv)|*.csv";
-                dialog.DefaultExt = "csv";
+                dialog.Filter = filtr;
+                dialog.DefaultExt = rozszerzenie;
                 dialog.AddExtension = true;
                 dialog.RestoreDirectory = true;
                 dialog.OverwritePrompt = pytajONadpisanie;
@@ -41,18 +49,10 @@ namespace SelroTro.Ogolne
         {
             if (string.IsNullOrEmpty(nazwaPliku))
             {
-                using (SaveFileDialog dialog = new SaveFileDialog())
+                nazwaPliku = Sciezka("Pliki Excel (*.xlsx)|*.xlsx", "xlsx", "", pytajONadpisanie);
+                if (nazwaPliku == "")
                 {
-                    dialog.Filter = "Pliki Excel (*.xlsx)|*.xlsx";
-                    dialog.DefaultExt = "xlsx";
-                    dialog.AddExtension = true;
-                    dialog.RestoreDirectory = true;
-                    dialog.OverwritePrompt = pytajONadpisanie;
-                    if (dialog.ShowDialog() != DialogResult.OK)
-                    {
-                        return;
-                    }
-                    nazwaPliku = dialog.FileName;
+                    return;
                 }
             }
 
