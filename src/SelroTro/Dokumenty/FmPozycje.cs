@@ -102,8 +102,8 @@ namespace SelroTro.Dokumenty
             if (fmArtykuly.ShowDialog() != DialogResult.OK)
                 return;
             CLArtykul art = fmArtykuly.ZwrocWybranyArtykul();
-            DataRow dane = Polaczenie.Tabela("select a.stawka_vat, coalesce((select s.cena_zakupu from dostawy s where s.art_id = a.art_id and s.nr_magazynu = @p1 " +
-                "order by s.data desc, s.dost_id desc limit 1), 0) as cena from artykuly a where a.art_id = @p0", art.Art_id, dokument.NrMagazynu).Rows[0];
+            DataRow dane = Polaczenie.Tabela("select a.stawka_vat, cena_ostatniej_pz(a.art_id, @p1) as cena from artykuly a where a.art_id = @p0",
+                art.Art_id, dokument.NrMagazynu).Rows[0];
 
             decimal ilosc = 1, cena = (decimal)dane["cena"];
             if (!PodajIloscCene(art.PrefiksIndeks + " " + art.Nazwa, ref ilosc, ref cena))

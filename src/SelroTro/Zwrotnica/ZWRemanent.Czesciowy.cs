@@ -17,8 +17,7 @@ namespace SelroTro.Zwrotnica
         /// <summary>
         /// Cena zakupu artykułu r.art_id z ostatniej PZ magazynu @p0 (0 bez dostaw).
         /// </summary>
-        private const string CenaOstatniejPZ = "coalesce((select d.cena_zakupu from dostawy d where d.art_id = r.art_id and d.nr_magazynu = @p0 " +
-            "order by d.data desc, d.dost_id desc limit 1), 0)";
+        private const string CenaOstatniejPZ = "cena_ostatniej_pz(r.art_id, @p0)";
 
         public List<InventoryPartial> GetAllPositionFromSnapShot(int warehouseId, int branchId, string filter)
         {

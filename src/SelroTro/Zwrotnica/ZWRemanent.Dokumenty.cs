@@ -124,8 +124,7 @@ namespace SelroTro.Zwrotnica
         internal static int DodajPozycje(NpgsqlConnection con, int dok_id, string prefiks, string indeks, decimal ilosc)
         {
             return Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) " +
-                "select d.dok_id, a.art_id, @p3, coalesce((select s.cena_zakupu from dostawy s where s.art_id = a.art_id and s.nr_magazynu = d.nr_magazynu " +
-                "order by s.data desc, s.dost_id desc limit 1), 0), a.stawka_vat from artykuly a, dokumenty d " +
+                "select d.dok_id, a.art_id, @p3, cena_ostatniej_pz(a.art_id, d.nr_magazynu), a.stawka_vat from artykuly a, dokumenty d " +
                 "where d.dok_id = @p0 and a.prefiks = @p1::citext and a.indeks = @p2::citext", dok_id, prefiks, indeks, ilosc).ExecuteNonQuery();
         }
 

@@ -53,8 +53,7 @@ namespace SelroTro.Zwrotnica
             string sql = "insert into remanent_migawka (mig_id, nr_magazynu, art_id, prefiks_rem, indeks_rem, prefiks_indeks_rem, nazwa_rem, " +
                 "strefa_rem, regal_rem, stan_calkowity, stan_wz, stan_rezerwacji, cena_zakupu, uzyt_id, data_wpisu, zerowanie) " +
                 "select @p1, m.nr_magazynu, a.art_id, a.prefiks, a.indeks, a.prefiks || a.indeks, a.nazwa, m.lokalizacja, m.lokalizacja_strefa, " +
-                "m.stan_calkowity, m.stan_wz, m.stan_rezerwacji, coalesce((select d.cena_zakupu from dostawy d where d.art_id = a.art_id " +
-                "and d.nr_magazynu = m.nr_magazynu order by d.data desc, d.dost_id desc limit 1), 0), @p2, now(), @p3 " +
+                "m.stan_calkowity, m.stan_wz, m.stan_rezerwacji, cena_ostatniej_pz(a.art_id, m.nr_magazynu), @p2, now(), @p3 " +
                 "from artykuly a join magazyn_artykul m on m.art_id = a.art_id and m.nr_magazynu = @p0 where " +
                 (art_id != 0 ? "a.art_id = @p4" : warunek);
             if (tylko_niezerowe)

@@ -97,6 +97,13 @@ CREATE TABLE dostawy (
     kontr_id     integer REFERENCES kontrahenci
 );
 
+-- Cena zakupu artykułu z ostatniej PZ magazynu (0 bez dostaw).
+CREATE FUNCTION cena_ostatniej_pz(p_art_id integer, p_nr_magazynu integer) RETURNS numeric
+LANGUAGE sql STABLE AS $$
+    SELECT coalesce((SELECT cena_zakupu FROM dostawy WHERE art_id = p_art_id AND nr_magazynu = p_nr_magazynu
+                     ORDER BY data DESC, dost_id DESC LIMIT 1), 0)
+$$;
+
 -- Rezerwacje klientów (RZ).
 CREATE TABLE rezerwacje (
     rez_id       serial PRIMARY KEY,
