@@ -7,8 +7,6 @@ namespace SelroTro.ObiektyDanych
     /// </summary>
     public class CLFilia
     {
-        public int FiliaId { get; set; }
-
         public string Skrot { get; set; }
 
         public List<CLMagazyn> Magazyny { get; set; } = new List<CLMagazyn>();

@@ -18,7 +18,7 @@ namespace SelroTro.ObiektyDanych
             foreach (DataRow dr in Polaczenie.Tabela("select filia_id, skrot from filie order by filia_id").Rows)
             {
                 int filia = (int)dr["filia_id"];
-                filie.Add(filia, new CLFilia { FiliaId = filia, Skrot = dr["skrot"].ToString(), Magazyny = CLMagazyn.ZwrocMagazyny(filia) });
+                filie.Add(filia, new CLFilia { Skrot = dr["skrot"].ToString(), Magazyny = CLMagazyn.ZwrocMagazyny(filia) });
             }
             return filie;
         }

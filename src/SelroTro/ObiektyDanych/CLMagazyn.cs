@@ -10,8 +10,6 @@ namespace SelroTro.ObiektyDanych
     public class CLMagazyn
     {
         public int NrMagazynu;
-        public string Nazwa = "";
-        public int FiliaId;
         public bool Glowny;
         public bool ObslugaTerminali;
 
@@ -20,8 +18,6 @@ namespace SelroTro.ObiektyDanych
             return new CLMagazyn
             {
                 NrMagazynu = (int)dr["nr_magazynu"],
-                Nazwa = dr["nazwa"].ToString(),
-                FiliaId = (int)dr["filia_id"],
                 Glowny = (bool)dr["glowny"],
                 ObslugaTerminali = (bool)dr["obsluga_terminali"]
             };

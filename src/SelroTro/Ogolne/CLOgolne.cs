@@ -75,7 +75,6 @@ namespace SelroTro.Ogolne
 
     public enum SposobPodsumowaniaDokumentu
     {
-        OdNetto,
-        OdBrutto
+        OdNetto
     }
 }

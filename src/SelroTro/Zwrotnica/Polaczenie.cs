@@ -10,7 +10,7 @@ namespace SelroTro.Zwrotnica
     /// </summary>
     public static class Polaczenie
     {
-        public static string ConnectionString
+        private static string ConnectionString
         {
             get
             {

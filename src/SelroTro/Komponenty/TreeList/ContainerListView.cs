@@ -916,7 +916,7 @@ namespace SelroTro.Komponenty.TreeList
                     ContainerListViewSubItem komorka = element.SubItems[i];
                     komorkaListy.Text = komorka.Text;
                     komorkaListy.ForeColor = komorka.ForeColor;
-                    komorkaListy.BackColor = komorka.WlasneTlo.IsEmpty ? tlo : komorka.WlasneTlo;
+                    komorkaListy.BackColor = tlo;
                     komorkaListy.Font = komorka.Font;
                 }
                 else

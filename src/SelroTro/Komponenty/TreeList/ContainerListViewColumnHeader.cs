@@ -59,19 +59,6 @@ namespace SelroTro.Komponenty.TreeList
             }
         }
 
-        public int Width
-        {
-            get { return visible ? Naglowek.Width : width; }
-            set
-            {
-                width = value;
-                if (visible)
-                {
-                    Naglowek.Width = value;
-                }
-            }
-        }
-
         /// <summary>
         /// A hidden column keeps its cells (for sorting and for code that reads rows) and is shown
         /// with width 0.

@@ -10,7 +10,6 @@ namespace SelroTro.Komponenty.TreeList
     public enum GridLines
     {
         None,
-        Horizontal,
         Vertical,
         Both
     }

@@ -24,11 +24,6 @@ namespace SelroTro.Komponenty.TreeList
         internal int ObrazIndeks;
         internal int ObrazWersja;
 
-        public ContainerListViewItem()
-            : this("")
-        {
-        }
-
         public ContainerListViewItem(string text)
         {
             SubItems = new ContainerListViewSubItemCollection(this);
@@ -160,7 +155,6 @@ namespace SelroTro.Komponenty.TreeList
         private readonly ContainerListViewItem element;
         private string text = "";
         private Color foreColor = Color.Empty;
-        private Color backColor = Color.Empty;
         private Font font;
 
         internal ContainerListViewSubItem(ContainerListViewItem element)
@@ -191,16 +185,6 @@ namespace SelroTro.Komponenty.TreeList
             }
         }
 
-        public Color BackColor
-        {
-            get { return backColor.IsEmpty ? element.BackColor : backColor; }
-            set
-            {
-                backColor = value;
-                element.Zmieniony(false);
-            }
-        }
-
         public Font Font
         {
             get { return font ?? element.Font; }
@@ -209,11 +193,6 @@ namespace SelroTro.Komponenty.TreeList
                 font = value;
                 element.Zmieniony(false);
             }
-        }
-
-        internal Color WlasneTlo
-        {
-            get { return backColor; }
         }
     }
 

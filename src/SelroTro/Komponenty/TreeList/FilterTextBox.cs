@@ -8,37 +8,9 @@ namespace SelroTro.Komponenty.TreeList
     /// </summary>
     public class FilterTextBox : TextBox
     {
-        private string toolTipEraseText;
-        private ToolTip podpowiedz;
-
         /// <summary>
-        /// Tooltip shown over the box; null or empty shows none.
+        /// Set by the designers (to null); nothing shows it.
         /// </summary>
-        public string ToolTipEraseText
-        {
-            get { return toolTipEraseText; }
-            set
-            {
-                toolTipEraseText = value;
-                if (podpowiedz == null && !string.IsNullOrEmpty(value))
-                {
-                    podpowiedz = new ToolTip();
-                }
-                if (podpowiedz != null)
-                {
-                    podpowiedz.SetToolTip(this, value ?? "");
-                }
-            }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && podpowiedz != null)
-            {
-                podpowiedz.Dispose();
-                podpowiedz = null;
-            }
-            base.Dispose(disposing);
-        }
+        public string ToolTipEraseText { get; set; }
     }
 }
