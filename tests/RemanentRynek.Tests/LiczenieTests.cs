@@ -267,7 +267,7 @@ namespace RemanentRynek.Tests
         }
 
         [Fact]
-        public void EtykietaBezDrukarkiOstrzegaABezKoduDajeKodMPKtorySieSkanuje()
+        public void EtykietaBezDrukarkiOstrzega()
         {
             using (var okno = new FmRemanentRynek(null))
             {
@@ -277,12 +277,6 @@ namespace RemanentRynek.Tests
                     Prywatne.Klik(okno, "btSkanArtykul_Click");
                     Assert.Contains("Nie ustawiono drukarki etykiet Zebra.", d.Teksty.Last());
                 }
-                CLOgolne.Drukarka_Zebra = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "zebra" + Guid.NewGuid().ToString("N"))).FullName;
-                using (new Dialogi(Wybierz("CD300"), Dialogi.Wynik(DialogResult.Yes), f => ((Button)f.AcceptButton).PerformClick()))
-                    Prywatne.Klik(okno, "btSkanArtykul_Click");
-                Assert.Contains("^FDMP00000031^FS", File.ReadAllText(Directory.GetFiles(CLOgolne.Drukarka_Zebra).Single()));
-                Skanuj(okno, "MP00000031", 2);
-                Assert.Equal(3, Stan(3));
                 okno.Close();
             }
         }

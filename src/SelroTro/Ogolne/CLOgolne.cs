@@ -56,7 +56,7 @@ namespace SelroTro.Ogolne
         /// Cyfra kontrolna EAN: cyfry od prawej z wagami 3, 1, 3, ...; dopełnia sumę do
         /// wielokrotności 10.
         /// </summary>
-        public static char CyfraKontrolna(string cyfry)
+        private static char CyfraKontrolna(string cyfry)
         {
             int suma = 0;
             for (int i = 0; i < cyfry.Length; i++)

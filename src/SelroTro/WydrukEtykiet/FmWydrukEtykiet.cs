@@ -20,7 +20,6 @@ namespace SelroTro.WydrukEtykiet
         private readonly Button btDrukuj = new Button { Name = "btDrukuj" };
         private readonly Button btAnuluj = new Button { Name = "btAnuluj", Text = ProfiResource.Anuluj, DialogResult = DialogResult.Cancel };
         private CLArtykul artykul;
-        private string kod;
 
         public FmWydrukEtykiet(object par)
         {
@@ -42,19 +41,12 @@ namespace SelroTro.WydrukEtykiet
         }
 
         /// <summary>
-        /// Artykuł etykiety. Bez kodu kreskowego dostaje własny kod MP z numeru artykułu (7 cyfr i
-        /// cyfra kontrolna: zapisany bez prefiksu jest też poprawnym EAN-8).
+        /// The article of the label, printed with its barcode as it is.
         /// </summary>
         public void WybranyArtykul(CLArtykul artykul)
         {
             this.artykul = artykul;
-            kod = artykul.KodKreskowy;
-            if (kod == "")
-            {
-                string cyfry = artykul.Art_id.ToString("D7");
-                kod = "MP" + cyfry + CLOgolne.CyfraKontrolna(cyfry);
-            }
-            lbEtykieta.Text = artykul.PrefiksIndeks + "\n" + artykul.Nazwa + "\n" + Cena() + "\n" + kod;
+            lbEtykieta.Text = artykul.PrefiksIndeks + "\n" + artykul.Nazwa + "\n" + Cena() + "\n" + artykul.KodKreskowy;
         }
 
         private string Cena()
@@ -65,14 +57,11 @@ namespace SelroTro.WydrukEtykiet
 
         private void btDrukuj_Click(object sender, EventArgs e)
         {
-            // Kod MP zapisany przy artykule bez prefiksu, tak jak go szuka skanowanie.
-            if (kod != artykul.KodKreskowy)
-                artykul.DodajKodKreskowy(kod.Substring(2));
             string zpl = "^XA\n^CI28\n" +
                 "^FO20,20^A0N,32,32^FD" + artykul.PrefiksIndeks + "^FS\n" +
                 "^FO20,60^A0N,24,24^FD" + artykul.Nazwa + "^FS\n" +
                 "^FO20,95^A0N,28,28^FD" + Cena() + "^FS\n" +
-                "^FO20,135^BY2^BCN,70,Y,N,N^FD" + kod + "^FS\n" +
+                "^FO20,135^BY2^BCN,70,Y,N,N^FD" + artykul.KodKreskowy + "^FS\n" +
                 "^PQ" + edIlosc.Value + "\n^XZ\n";
             File.WriteAllText(Path.Combine(CLOgolne.Drukarka_Zebra, "etykieta_" + artykul.Art_id + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".zpl"), zpl);
             DialogResult = DialogResult.OK;
