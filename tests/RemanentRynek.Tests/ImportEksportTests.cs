@@ -208,7 +208,7 @@ namespace RemanentRynek.Tests
                 Assert.Contains("Niepewne artykuły przeniesiono na MinR", PrzeniesRZ(okno));
                 okno.Close();
             }
-            Assert.Equal("Y Z 1 1", BazaTestowa.Wartosc("select rodzaj || ' ' || status || ' ' || nr_magazynu || ' ' || uzyt_id from dokumenty"));
+            Assert.Equal("Y Z 1 1 MinR/1/" + DateTime.Now.Year, BazaTestowa.Wartosc("select rodzaj || ' ' || status || ' ' || nr_magazynu || ' ' || uzyt_id || ' ' || numer from dokumenty"));
             Assert.Equal("555 3.000 20.00", BazaTestowa.Wartosc("select a.indeks || ' ' || p.ilosc || ' ' || p.cena_netto from pozycje p join artykuly a using (art_id)"));
             Assert.Equal(60m, Liczba("select netto from dokumenty"));
             // RZ wyszło z migawki: stan całkowity 4 - 3, RZ zero.

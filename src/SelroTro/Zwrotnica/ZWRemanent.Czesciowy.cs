@@ -178,14 +178,12 @@ namespace SelroTro.Zwrotnica
                         var pozycje = artykuly.Where(a => rodzaj == "N" ? a.roznica > 0 : a.roznica < 0).ToList();
                         if (pozycje.Count == 0)
                             continue;
-                        int dok_id = (int)Polaczenie.Polecenie(con, "insert into dokumenty (rodzaj, filia_id, nr_magazynu, znacznik, nr_waluty, uwagi, uzyt_id) " +
-                            "values (@p0, @p1, @p2, 16384, @p3, @p4, @p5) returning dok_id", rodzaj, filia, magazyn.Key, nr_waluty, uwagi, uzyt_id).ExecuteScalar();
+                        int dok_id = NowyDokument(con, rodzaj, magazyn.Key, uzyt_id, nr_waluty, filia);
+                        Polaczenie.Polecenie(con, "update dokumenty set znacznik = 16384, uwagi = @p1 where dok_id = @p0", dok_id, uwagi).ExecuteNonQuery();
                         foreach (var p in pozycje)
                             Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) select @p1, r.art_id, @p2, " + CenaOstatniejPZ +
                                 ", r.stawka_vat from artykuly r where r.art_id = @p3", magazyn.Key, dok_id, Math.Abs(p.roznica), p.art_id).ExecuteNonQuery();
-                        Polaczenie.Polecenie(con, "update dokumenty set numer = @p1, netto = (select sum(round(ilosc * cena_netto, 2)) from pozycje where dok_id = @p0), " +
-                            "vat = (select sum(round(ilosc * cena_netto * stawka_vat / 100, 2)) from pozycje where dok_id = @p0) where dok_id = @p0",
-                            dok_id, (rodzaj == "N" ? "PlusR/" : "MinR/") + dok_id + "/" + DateTime.Now.Year).ExecuteNonQuery();
+                        PrzeliczDokument(con, dok_id);
                     }
                 }
                 Polaczenie.Polecenie(con, "delete from remanent_czesciowy_skan where lok_id in (" + zakonczone + "); delete from remanent_czesciowy where lok_id in (" + zakonczone + "); " +

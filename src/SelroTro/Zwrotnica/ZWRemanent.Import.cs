@@ -132,7 +132,8 @@ namespace SelroTro.Zwrotnica
                 {
                     DataTable dt = Polaczenie.Tabela(con,
                         "select rs.rs_id, rs.art_id, rs.stan_rezerwacji, rs.cena_zakupu, a.stawka_vat, " +
-                        "(rs.blokada_uzyt_id is not null and rs.blokada_uzyt_id <> @p1) as zablokowany " +
+                        "(rs.blokada_uzyt_id is not null and rs.blokada_uzyt_id <> @p1) as zablokowany, " +
+                        "(select filia_id from magazyny where nr_magazynu = @p0) as filia_id " +
                         "from remanent_migawka rs join artykuly a on a.art_id = rs.art_id " +
                         "where rs.nr_magazynu = @p0 and rs.stan_rezerwacji > 0 and rs.stan_stwierdzony < rs.stan_rezerwacji " +
                         "order by rs.prefiks_indeks_rem", nr_magazynu, uzyt_id);
@@ -150,10 +151,8 @@ namespace SelroTro.Zwrotnica
                         }
                         if (dok_id == 0)
                         {
-                            dok_id = (int)Polaczenie.Polecenie(con, "insert into dokumenty (rodzaj, filia_id, nr_magazynu, uzyt_id, uwagi, nr_waluty) " +
-                                "select 'Y', filia_id, nr_magazynu, @p1, 'RZ z remanentu', coalesce((select nr_waluty from waluty where domyslna limit 1), 1) " +
-                                "from magazyny where nr_magazynu = @p0 returning dok_id", nr_magazynu, uzyt_id).ExecuteScalar();
-                            Polaczenie.Polecenie(con, "update dokumenty set numer = 'MinR/' || dok_id where dok_id = @p0", dok_id).ExecuteNonQuery();
+                            dok_id = NowyDokument(con, "Y", nr_magazynu, uzyt_id, CLOgolne.WalutaDomyslna, (int)dr["filia_id"]);
+                            Polaczenie.Polecenie(con, "update dokumenty set uwagi = 'RZ z remanentu' where dok_id = @p0", dok_id).ExecuteNonQuery();
                         }
                         Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) values (@p0, @p1, @p2, @p3, @p4)",
                             dok_id, dr["art_id"], dr["stan_rezerwacji"], dr["cena_zakupu"], dr["stawka_vat"]).ExecuteNonQuery();
@@ -161,8 +160,7 @@ namespace SelroTro.Zwrotnica
                             "where rs_id = @p0", dr["rs_id"]).ExecuteNonQuery();
                     }
                     if (dok_id != 0)
-                        Polaczenie.Polecenie(con, "update dokumenty d set netto = p.netto, vat = p.vat from (select sum(round(ilosc * cena_netto, 2)) as netto, " +
-                            "sum(round(ilosc * cena_netto * stawka_vat / 100, 2)) as vat from pozycje where dok_id = @p0) p where d.dok_id = @p0", dok_id).ExecuteNonQuery();
+                        PrzeliczDokument(con, dok_id);
                     tr.Commit();
                     return pominiete ? -1 : 1;
                 }
