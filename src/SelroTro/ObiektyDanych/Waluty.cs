@@ -1,5 +1,4 @@
 using SelroTro.Ogolne;
-using SelroTro.Zwrotnica;
 
 namespace SelroTro.ObiektyDanych
 {
@@ -8,9 +7,12 @@ namespace SelroTro.ObiektyDanych
     /// </summary>
     public static class Waluty
     {
+        /// <summary>
+        /// The default currency, as read at the start (CLOgolne.WalutaDomyslna).
+        /// </summary>
         public static CLWaluta ZwrocWaluteDomyslna()
         {
-            return new CLWaluta { NrWaluty = Polaczenie.Wartosc("select nr_waluty from waluty where domyslna order by nr_waluty limit 1").ToInt() };
+            return new CLWaluta { NrWaluty = CLOgolne.WalutaDomyslna };
         }
     }
 }
