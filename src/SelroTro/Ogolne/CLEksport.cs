@@ -26,12 +26,8 @@ namespace SelroTro.Ogolne
             // Written in the system's default code page, like the module's other CSV files.
             using (StreamWriter sw = new StreamWriter(sciezka, false, Encoding.Default))
             {
+                sw.WriteLine(string.Join(";", dane.Kolumny));
                 List<string> pola = new List<string>();
-                foreach (string kolumna in dane.Kolumny)
-                {
-                    pola.Add(Pole(kolumna));
-                }
-                sw.WriteLine(string.Join(";", pola));
 
                 foreach (Dictionary<string, string> wiersz in dane.Wiersze)
                 {
@@ -39,7 +35,7 @@ namespace SelroTro.Ogolne
                     foreach (string kolumna in dane.Kolumny)
                     {
                         string wartosc;
-                        pola.Add(wiersz.TryGetValue(kolumna, out wartosc) ? Pole(wartosc) : "");
+                        pola.Add(wiersz.TryGetValue(kolumna, out wartosc) ? wartosc : "");
                     }
                     sw.WriteLine(string.Join(";", pola));
                 }
@@ -49,18 +45,6 @@ namespace SelroTro.Ogolne
             {
                 new CLKomunikaty().Informacja("Zapisano plik: " + sciezka);
             }
-        }
-
-        /// <summary>
-        /// A value holding ';', a quote or a line break is put in quotes, with its quotes doubled.
-        /// </summary>
-        private static string Pole(string wartosc)
-        {
-            if (wartosc.IndexOfAny(new char[] { ';', '"', '\r', '\n' }) < 0)
-            {
-                return wartosc;
-            }
-            return "\"" + wartosc.Replace("\"", "\"\"") + "\"";
         }
     }
 }

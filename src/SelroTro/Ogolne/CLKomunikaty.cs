@@ -16,7 +16,6 @@ namespace SelroTro.Ogolne
         private const string Tytul = "Remanent";
 
         private static Dictionary<int, string> teksty;
-        private static readonly object blokada = new object();
 
         /// <summary>
         /// Text with the given number; an unknown number gives "#number".
@@ -77,14 +76,11 @@ namespace SelroTro.Ogolne
 
         private static Dictionary<int, string> ZwrocTeksty()
         {
-            lock (blokada)
+            if (teksty == null)
             {
-                if (teksty == null)
-                {
-                    teksty = WczytajTeksty(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, NazwaPliku));
-                }
-                return teksty;
+                teksty = WczytajTeksty(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, NazwaPliku));
             }
+            return teksty;
         }
 
         /// <summary>

@@ -40,10 +40,6 @@ namespace SelroTro.Ogolne
         /// </summary>
         public void Pokaz()
         {
-            if (IsDisposed)
-            {
-                return;
-            }
             Show();
             Refresh();
             Application.DoEvents();
@@ -54,30 +50,18 @@ namespace SelroTro.Ogolne
         /// </summary>
         public void Krok()
         {
-            if (IsDisposed)
-            {
-                return;
-            }
             pbPostep.PerformStep();
             Application.DoEvents();
         }
 
         public void ZmienTekst(string tekst)
         {
-            if (IsDisposed)
-            {
-                return;
-            }
             lbTekst.Text = tekst;
             lbTekst.Refresh();
         }
 
         public void Zamknij()
         {
-            if (IsDisposed)
-            {
-                return;
-            }
             Close();
             Dispose();
         }

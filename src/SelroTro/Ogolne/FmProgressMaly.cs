@@ -23,10 +23,6 @@ namespace SelroTro.Ogolne
         /// </summary>
         public void Pokaz()
         {
-            if (IsDisposed)
-            {
-                return;
-            }
             Show();
             Refresh();
             Application.DoEvents();
@@ -34,10 +30,6 @@ namespace SelroTro.Ogolne
 
         public void Zamknij()
         {
-            if (IsDisposed)
-            {
-                return;
-            }
             Close();
             Dispose();
         }

@@ -95,25 +95,17 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Nowa lokalizacja artykułu w magazynie i w jego wierszu migawki; false przy błędzie.
+        /// Sets the article's location in the warehouse and in its snapshot row.
         /// </summary>
-        public bool AktualizujLokalizacje(int nr_magazynu, int uzyt_id, string lokalizacja, int rs_id, int art_id)
+        public void AktualizujLokalizacje(int nr_magazynu, int uzyt_id, string lokalizacja, int rs_id, int art_id)
         {
-            try
+            using (NpgsqlConnection con = Polaczenie.Otworz())
+            using (NpgsqlTransaction tr = con.BeginTransaction())
             {
-                using (NpgsqlConnection con = Polaczenie.Otworz())
-                using (NpgsqlTransaction tr = con.BeginTransaction())
-                {
-                    Polaczenie.Polecenie(con, "update magazyn_artykul set lokalizacja = @p2 where art_id = @p0 and nr_magazynu = @p1",
-                        art_id, nr_magazynu, lokalizacja).ExecuteNonQuery();
-                    Polaczenie.Polecenie(con, "update remanent_migawka set strefa_rem = @p1 where rs_id = @p0", rs_id, lokalizacja).ExecuteNonQuery();
-                    tr.Commit();
-                }
-                return true;
-            }
-            catch (NpgsqlException)
-            {
-                return false;
+                Polaczenie.Polecenie(con, "update magazyn_artykul set lokalizacja = @p2 where art_id = @p0 and nr_magazynu = @p1",
+                    art_id, nr_magazynu, lokalizacja).ExecuteNonQuery();
+                Polaczenie.Polecenie(con, "update remanent_migawka set strefa_rem = @p1 where rs_id = @p0", rs_id, lokalizacja).ExecuteNonQuery();
+                tr.Commit();
             }
         }
 

@@ -328,14 +328,11 @@ namespace SelroTro.Komponenty.TreeList
         }
 
         /// <summary>
-        /// Ends a BeginUpdate; the last one brings the ListView up to date. Extra calls do nothing.
+        /// Ends a BeginUpdate; the last one brings the ListView up to date.
         /// </summary>
         public void EndUpdate()
         {
-            if (licznikAktualizacji > 0)
-            {
-                licznikAktualizacji--;
-            }
+            licznikAktualizacji--;
             if (licznikAktualizacji == 0)
             {
                 Synchronizuj();
@@ -361,15 +358,11 @@ namespace SelroTro.Komponenty.TreeList
 
         /// <summary>
         /// Selects or deselects a row. With odznaczPozostale the other rows are deselected (always
-        /// so without AllowMultiSelect); with pokaz the row is scrolled into view. A null row or a
-        /// row not shown is ignored.
+        /// so without AllowMultiSelect); with pokaz the row is scrolled into view. Selecting a row
+        /// that is not shown (or null) does nothing.
         /// </summary>
         public void SetItemSelected(ContainerListViewItem item, bool zaznacz, bool odznaczPozostale, bool pokaz)
         {
-            if (item == null || item.Wlasciciel != this)
-            {
-                return;
-            }
             if (zaznacz && !Widok().Contains(item))
             {
                 return;
@@ -454,10 +447,6 @@ namespace SelroTro.Komponenty.TreeList
         /// </summary>
         public void Sort(int column, SortOrder order, bool newSort)
         {
-            if (column < 0 || column >= columns.Count)
-            {
-                return;
-            }
             ContainerListViewColumnHeader kolumna = columns[column];
             if (newSort || !MultipleColumnSort)
             {

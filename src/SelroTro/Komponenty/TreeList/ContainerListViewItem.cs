@@ -309,10 +309,6 @@ namespace SelroTro.Komponenty.TreeList
 
         public void Remove(ContainerListViewItem item)
         {
-            if (item == null || item.Wlasciciel != wlasciciel)
-            {
-                return;
-            }
             Lista.Remove(item);
             Odlacz(item);
             wlasciciel.ElementyZmienione();
@@ -320,14 +316,7 @@ namespace SelroTro.Komponenty.TreeList
 
         public void RemoveRange(IEnumerable<ContainerListViewItem> items)
         {
-            HashSet<ContainerListViewItem> doUsuniecia = new HashSet<ContainerListViewItem>();
-            foreach (ContainerListViewItem item in items)
-            {
-                if (item != null && item.Wlasciciel == wlasciciel)
-                {
-                    doUsuniecia.Add(item);
-                }
-            }
+            HashSet<ContainerListViewItem> doUsuniecia = new HashSet<ContainerListViewItem>(items);
             if (doUsuniecia.Count == 0)
             {
                 return;
