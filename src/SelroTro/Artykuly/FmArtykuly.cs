@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelroTro.Komponenty.TreeList;
 using SelroTro.ObiektyDanych;
+using SelroTro.Ogolne;
 using SelroTro.Zwrotnica;
 
 namespace SelroTro.Artykuly
@@ -16,13 +17,15 @@ namespace SelroTro.Artykuly
     {
         private readonly TextBox edSzukaj = new TextBox { Name = "edSzukaj", Dock = DockStyle.Top };
         private readonly ContainerListView tvArtykuly = new ContainerListView { Name = "tvArtykuly", Dock = DockStyle.Fill };
-        private readonly Button btWybierz = new Button { Name = "btWybierz", Text = "Wybierz", DialogResult = DialogResult.OK };
-        private readonly Button btAnuluj = new Button { Name = "btAnuluj", Text = "Anuluj", DialogResult = DialogResult.Cancel };
+        private readonly Button btWybierz = new Button { Name = "btWybierz", DialogResult = DialogResult.OK };
+        private readonly Button btAnuluj = new Button { Name = "btAnuluj", Text = ProfiResource.Anuluj, DialogResult = DialogResult.Cancel };
         private int nr_magazynu;
 
         public FmArtykuly(object par)
         {
-            Text = "Artykuły";
+            CLKomunikaty teksty = new CLKomunikaty();
+            Text = teksty.ZwrocTekst(104);
+            btWybierz.Text = teksty.ZwrocTekst(106);
             ClientSize = new Size(700, 450);
             StartPosition = FormStartPosition.CenterScreen;
             FlowLayoutPanel przyciski = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
@@ -32,11 +35,11 @@ namespace SelroTro.Artykuly
             Controls.Add(edSzukaj);
             Controls.Add(przyciski);
             CancelButton = btAnuluj;
-            tvArtykuly.Columns.Add("Prefiks", 80);
-            tvArtykuly.Columns.Add("Indeks", 150);
-            tvArtykuly.Columns.Add("Nazwa", 250);
-            tvArtykuly.Columns.Add("Lokalizacja", 100);
-            tvArtykuly.Columns.Add("Stan", 80, ContentAlignment.MiddleRight);
+            tvArtykuly.Columns.Add(teksty.ZwrocTekst(140), 80);
+            tvArtykuly.Columns.Add(teksty.ZwrocTekst(141), 150);
+            tvArtykuly.Columns.Add(ProfiResource.Nazwa, 250);
+            tvArtykuly.Columns.Add(teksty.ZwrocTekst(687), 100);
+            tvArtykuly.Columns.Add(teksty.ZwrocTekst(215), 90, ContentAlignment.MiddleRight);
             edSzukaj.TextChanged += (s, e) => Zaladuj();
             tvArtykuly.DoubleClick += (s, e) => Wybierz();
             btWybierz.Click += (s, e) => { if (tvArtykuly.SelectedItems.Count == 0) DialogResult = DialogResult.None; };
