@@ -3,7 +3,8 @@ using System.Windows.Forms;
 namespace SelroTro.Komponenty
 {
     /// <summary>
-    /// Linia oddzielająca w oknie: kontrolka wysokości 1 w kolorze tła.
+    /// Separator line in a window: a plain control that draws only its background, so the
+    /// designer makes it a line by its size (height 1) and BackColor.
     /// </summary>
     public class kLinia : Control
     {

@@ -209,14 +209,7 @@ CREATE TABLE pozycje (
     stawka_vat   numeric(5,2) NOT NULL DEFAULT 23
 );
 
--- Wiersze potrzebne do startu programu: filia, magazyn, waluta, firma, administrator.
-INSERT INTO filie VALUES (1, 'CEN', 'Centrala');
-INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magazyn główny', true);
-INSERT INTO waluty VALUES (1, 'PLN', true);
-INSERT INTO podmiot (nazwa) VALUES ('Firma');
-INSERT INTO uzytkownicy (login, nazwisko_imie, admin, filia_id) VALUES ('admin', 'Administrator', true, 1);
-
--- issue 5: skany artykułów migawki i historia zmian rekordów.
+-- Scans of snapshot rows and the change history of records.
 -- Skan: ilość dodana do stanu stwierdzonego wiersza migawki.
 CREATE TABLE remanent_skany (
     rskan_id    serial PRIMARY KEY,
@@ -237,8 +230,9 @@ CREATE TABLE historia_zmian (
     data        timestamp(0) NOT NULL DEFAULT now()
 );
 
--- issue 9: remanent częściowy. Terminale zapisują migawkę lokalizacji (stan artykułu w lokalizacji
--- na początku liczenia) i skany; okno blokuje wiersz migawki na czas przeglądania skanów.
+-- Partial stocktake. The terminals write the location's snapshot (the article's quantity in the
+-- location when counting starts) and the scans; the window locks a snapshot row while its scans
+-- are shown.
 CREATE TABLE remanent_czesciowy (
     rc_id           serial PRIMARY KEY,
     lok_id          integer NOT NULL REFERENCES lokalizacje,
@@ -258,3 +252,10 @@ CREATE TABLE remanent_czesciowy_skan (
     uzyt_id     integer REFERENCES uzytkownicy,
     data        timestamp(0) NOT NULL DEFAULT now()
 );
+
+-- Wiersze potrzebne do startu programu: filia, magazyn, waluta, firma, administrator.
+INSERT INTO filie VALUES (1, 'CEN', 'Centrala');
+INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magazyn główny', true);
+INSERT INTO waluty VALUES (1, 'PLN', true);
+INSERT INTO podmiot (nazwa) VALUES ('Firma');
+INSERT INTO uzytkownicy (login, nazwisko_imie, admin, filia_id) VALUES ('admin', 'Administrator', true, 1);
