@@ -121,6 +121,11 @@ namespace RemanentRynek.Tests
                 Prywatne.Wywolaj(okno, "tvArtykul_ColumnClick", null, new ContainerListViewEventArgs(lista.Columns[5]));
                 Assert.Equal("Artykuł 1", lista.Items[0].SubItems[5].Text);
                 Assert.Equal("Artykuł 10", lista.Items[1].SubItems[5].Text);
+
+                Prywatne.Wywolaj(okno, "tvArtykul_ColumnClick", null, new ContainerListViewEventArgs(lista.Columns[7]));
+                przed = Indeksy(lista);
+                Prywatne.Wywolaj(okno, "tvArtykul_ZmianaStrony", null, new StronaEventArgs(Keys.Next));
+                Assert.Equal(przed.Skip(50), Indeksy(lista).Take(150));
             }
         }
 

@@ -46,8 +46,9 @@ namespace SelroTro.Zwrotnica
                 wyr = "(" + sortKolumna + ")::citext";
 
             List<object> par = new List<object> { nr_magazynu };
-            string sql = "select rs.*, coalesce(m.stan_rezerwacji, 0) as rez_teraz from v_remanent_migawka rs " +
-                "left join magazyn_artykul m on m.art_id = rs.art_id and m.nr_magazynu = rs.nr_magazynu where rs.nr_magazynu = @p0";
+            // Reservation as a subquery: a join would make the bare sort keys ambiguous.
+            string sql = "select rs.*, coalesce((select m.stan_rezerwacji from magazyn_artykul m where m.art_id = rs.art_id " +
+                "and m.nr_magazynu = rs.nr_magazynu), 0) as rez_teraz from v_remanent_migawka rs where rs.nr_magazynu = @p0";
             if (tryb == 2)
                 sql += " and roznica <> 0";
             if (tryb == 3)
