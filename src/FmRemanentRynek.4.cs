@@ -813,7 +813,7 @@ namespace SelroTro.RemanentRynek
             anImport.Enabled = false;
             anEdytuj.Enabled = false;
             anEksport.Enabled = false;
-            if (tvArtykul.Items.Count > 0)
+            if (tvArtykulCz.Items.Count > 0 || tvArtykulCzPlus.Items.Count > 0)
                 anEksport.Enabled = true;
             anSkanowanie.Enabled = false;
             anPrzeniesRZ.Enabled = false;
