@@ -964,6 +964,7 @@ namespace SelroTro.RemanentRynek
 			byl_klawisz = false;
 			nr_magazynu = ((KeyValuePair<int, string>)cbMagazyn.SelectedItem).Key;
 			ZmianaStrony(ZapytanieStrona.STRONA_FIRST);
+			UstawPrzyciski();
 		}
 	}
 }

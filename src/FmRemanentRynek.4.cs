@@ -888,6 +888,7 @@ namespace SelroTro.RemanentRynek
             nr_magazynu = (int) ((KeyValuePair<int, string>)cbMagazynCz.SelectedItem).Key;
             PartialInventoryPage.SelectedWarehouseLocalisation = PartialLocalisationHelpers.GetSelectedWarehouseLocalisations(nr_magazynu);
             SetPage();
+            UstawPrzyciski();
         }
 
         PartialInventoryPage CreateObjectPartialInvetoryPage()

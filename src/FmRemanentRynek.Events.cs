@@ -286,6 +286,7 @@ namespace SelroTro.RemanentRynek
 			// nr_magazynu.
 			nr_magazynu = ((KeyValuePair<int, string>)cbMagazynKomis.SelectedItem).Key;
 			FillListWithArticlesCommission();
+			UstawPrzyciski();
 		}
 
         protected override void Dispose(bool disposing)

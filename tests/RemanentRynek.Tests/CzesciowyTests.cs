@@ -173,6 +173,7 @@ namespace RemanentRynek.Tests
             string plik = Path.GetTempFileName() + ".csv";
             using (var okno = Otworz())
             {
+                Assert.True(Prywatne.Pole<ToolStripButton>(okno, "btEksport").Enabled);
                 using (new Dialogi(f =>
                 {
                     var kolumny = K<CheckedListBox>(f, "clbColumn");

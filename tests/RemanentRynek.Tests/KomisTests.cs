@@ -79,6 +79,26 @@ namespace RemanentRynek.Tests
         }
 
         [Fact]
+        public void PrzyciskiZaWyboremMagazynu()
+        {
+            BazaTestowa.Sql("update remanent_komis set zamkniety = true where nr_magazynu = 1");
+            using (var okno = OknoNaKomisie())
+            {
+                Assert.False(Prywatne.Pole<CLAkcja>(okno, "anZamknijRem").Visible);
+                Prywatne.Pole<ComboBox>(okno, "cbMagazynKomis").SelectedIndex = 1;
+                Assert.True(Prywatne.Pole<CLAkcja>(okno, "anEksport").Enabled);
+                Assert.True(Prywatne.Pole<CLAkcja>(okno, "anZamknijRem").Visible);
+
+                Prywatne.Pole<TabControl>(okno, "tabControl1").SelectedIndex = 0;
+                Prywatne.Pole<ComboBox>(okno, "cbMagazyn").SelectedIndex = 1;
+                Assert.False(Prywatne.Pole<CLAkcja>(okno, "anSnapshot").Enabled);
+                Prywatne.Pole<ComboBox>(okno, "cbMagazyn").SelectedIndex = 0;
+                Assert.True(Prywatne.Pole<CLAkcja>(okno, "anSnapshot").Enabled);
+                okno.Close();
+            }
+        }
+
+        [Fact]
         public void EksportZakladkiZapisujeWybraneKolumny()
         {
             string plik = Path.Combine(Path.GetTempPath(), "komis_eksport.csv");
