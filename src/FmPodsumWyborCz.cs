@@ -135,6 +135,9 @@ namespace SelroTro.RemanentRynek
 
         private void InitializeComponent()
         {
+            // Layout suspended as in a designer form, so the window scales to the font as its twin
+            // FmPodsumWybor does; unscaled, the bold value labels are too low for Mono to draw.
+            SuspendLayout();
             gbPodsumowanie = new GroupBox { Name = "gbPodsumowanie", Location = new Point(12, 13), Size = new Size(389, 135) };
             lbNadwyzka = Etykieta(gbPodsumowanie, "lbNadwyzka", 16, 32, false);
             lbIloscNadOpis = Etykieta(gbPodsumowanie, "lbIloscNadOpis", 35, 58, false);
@@ -171,6 +174,7 @@ namespace SelroTro.RemanentRynek
             MinimizeBox = false;
             Name = "FmPodsumWyborCz";
             StartPosition = FormStartPosition.CenterParent;
+            ResumeLayout(false);
         }
     }
 }
