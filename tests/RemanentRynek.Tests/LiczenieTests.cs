@@ -156,7 +156,7 @@ namespace RemanentRynek.Tests
         [Fact]
         public void SkanowanieDodajeDoStanuPrzypisujeKodIDrukujeEtykiete()
         {
-            CLOgolne.Drukarka_Zebra = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "zebra" + Guid.NewGuid().ToString("N"))).FullName;
+            CLOgolne.Drukarka_Zebra = Path.Combine(Path.GetTempPath(), "zebra" + Guid.NewGuid().ToString("N"));
             using (var okno = new FmRemanentRynek(null))
             {
                 okno.Show();

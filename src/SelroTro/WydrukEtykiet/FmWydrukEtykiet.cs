@@ -74,6 +74,7 @@ namespace SelroTro.WydrukEtykiet
                 "^FO20,95^A0N,28,28^FD" + Cena() + "^FS\n" +
                 "^FO20,135^BY2^BCN,70,Y,N,N^FD" + kod + "^FS\n" +
                 "^PQ" + edIlosc.Value + "\n^XZ\n";
+            Directory.CreateDirectory(CLOgolne.Drukarka_Zebra);
             File.WriteAllText(Path.Combine(CLOgolne.Drukarka_Zebra, "etykieta_" + artykul.Art_id + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".zpl"), zpl);
             DialogResult = DialogResult.OK;
         }
