@@ -75,10 +75,11 @@ namespace SelroTro.RemanentRynek
 
 			try
 			{
-				// The progress window is shown before the report runs. It is closed here only when
-				// the report throws, and then the exception is rethrown.
+				// The progress window is shown while the report runs and closed when it is done.
+				// When the report throws, it is closed and the exception is rethrown.
 				progress.Pokaz();
 				GenerujRaportStanow();
+				progress.Zamknij();
 			}
 			catch (Exception ex)
 			{
