@@ -317,8 +317,7 @@ namespace SelroTro.RemanentRynek
             if (this.anNiedR.Enabled != true & this.anNadwR.Enabled != true)
             {
                 // The documents tab is shown only if at least one of the shortage or surplus
-                // actions is enabled. Removing it here changes the tab indexes used later in
-                // SetPartialInventoryVisibility.
+                // actions is enabled. Removing it shifts the indexes of the tabs after it.
                 this.tabControl1.TabPages.Remove(this.pageDok);
             }
 
@@ -580,10 +579,8 @@ namespace SelroTro.RemanentRynek
             if (!anyPartialInventory)
             {
                 // Removes the partial-count and consignment tabs when no warehouse of the current
-                // branch supports terminals. Index 3 goes before index 1 because each RemoveAt
-                // shifts the later pages down. Removing 1 first would make index 3 point at a
-                // different page or fall out of range. This relies on pageDok still being present,
-                // since the constructor may already have removed it.
+                // branch supports terminals. The pages are removed by reference, so it does not
+                // matter whether the constructor has already removed pageDok.
                 this.tabControl1.TabPages.Remove(this.pageRemKom);
                 this.tabControl1.TabPages.Remove(this.pageRemCz);
             }
