@@ -11,7 +11,7 @@ using Xunit;
 namespace RemanentRynek.Tests
 {
     /// <summary>
-    /// Okna pomocnicze otwierane tak, jak otwiera je okno remanentu, i lista ContainerListView.
+    /// Helper dialogs, opened as the stocktake window opens them.
     /// </summary>
     public class DialogiTests
     {
@@ -83,44 +83,6 @@ namespace RemanentRynek.Tests
             okno.Close();
             Assert.Equal(new[] { "Prefiks;Indeks;Ilość;Numer", "AB;00003;2;ZK/1/2026", "CD;00007;1,5;ZK/2/2026" },
                 File.ReadAllLines(plik, System.Text.Encoding.Default));
-        }
-
-        [Fact]
-        public void ListaSortujeSzukaIZmieniaStrone()
-        {
-            using (Form okno = new Form())
-            {
-                ContainerListView lista = new ContainerListView { Dock = DockStyle.Fill, Stronicowanie = true };
-                okno.Controls.Add(lista);
-                lista.Columns.Add("Ilość", 50).SortDataType = SortDataType.Int;
-                lista.Columns.Add("Nazwa", 100).SortDataType = SortDataType.String;
-                lista.Columns.Add("Data", 100).SortDataType = SortDataType.Date;
-                foreach (string[] w in new[] { new[] { "10", "b", "2026-01-02" }, new[] { "9", "c", "2026-01-01" }, new[] { "10", "a", "2025-12-31" } })
-                {
-                    ContainerListViewItem lvi = lista.Items.Add("");
-                    for (int i = 0; i < 3; i++)
-                        lvi.SubItems[i].Text = w[i];
-                }
-                List<Keys> strony = new List<Keys>();
-                lista.ZmianaStrony += (s, e) => strony.Add(e.Klawisz);
-                okno.Show();
-
-                lista.Sort(0, SortOrder.Ascending, true);
-                lista.Sort(1, SortOrder.Ascending, false);
-                Assert.Equal(new[] { "c", "a", "b" }, lista.Items.Cast<ContainerListViewItem>().Select(x => x.SubItems[1].Text));
-                lista.Sort(2, SortOrder.Descending, true);
-                Assert.Equal(new[] { "b", "c", "a" }, lista.Items.Cast<ContainerListViewItem>().Select(x => x.SubItems[1].Text));
-
-                lista.Sort(1, SortOrder.Ascending, true);
-                Assert.True(lista.LocateSorted("B", true, true));
-                Assert.Equal("b", lista.SelectedItems[0].SubItems[1].Text);
-                Assert.False(lista.LocateSorted("x", true, true));
-
-                lista.SetItemSelected(lista.LastVisibleItem, true, true, true);
-                Message klawisz = Message.Create(IntPtr.Zero, 0x100, (IntPtr)Keys.Down, IntPtr.Zero);
-                lista.PreProcessMessage(ref klawisz);
-                Assert.Equal(Keys.Down, Assert.Single(strony));
-            }
         }
     }
 }

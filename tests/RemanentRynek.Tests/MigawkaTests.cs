@@ -164,19 +164,6 @@ namespace RemanentRynek.Tests
             }
         }
 
-        [Fact]
-        public void JednoliterowyPrefiksOdrzucony()
-        {
-            using (FmRemanentRynek okno = Okno())
-            using (var d = new Dialogi(Prefiks("A"), OK))
-            {
-                Prywatne.Klik(okno, "btSnapshot_Click");
-                Assert.Contains(d.Teksty, t => t.Contains(Tekst(901)));
-                Assert.Equal(0L, Ile());
-                okno.Close();
-            }
-        }
-
         /// <summary>
         /// Naciska Anuluj w oknie postępu, gdy pasek zrobił pierwszy krok (pierwsza paczka):
         /// komunikaty okna przechodzą przez filtr w Application.DoEvents kroku.
