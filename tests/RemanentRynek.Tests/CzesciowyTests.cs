@@ -213,6 +213,11 @@ namespace RemanentRynek.Tests
         [Fact]
         public void LokalizacjeStatusyCzyszczenieIZamkniecie()
         {
+            // R04: one more finished location of warehouse 2; W01: a finished location of another branch's warehouse.
+            BazaTestowa.Sql(@"insert into filie values (2, 'WSC', 'Wschód'); insert into magazyny (nr_magazynu, filia_id, nazwa) values (3, 2, 'Wschód');
+                insert into lokalizacje (nr_magazynu, nazwa, status) values (2, 'R04', 'F'), (3, 'W01', 'F');
+                insert into remanent_czesciowy (lok_id, art_id, stan) values (4, 2, 0), (5, 1, 1);
+                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc) values (4, 2, 1);");
             var widok = new List<string>();
             string xlsx = Path.GetTempFileName() + ".xlsx";
             using (var okno = Otworz())
@@ -244,30 +249,18 @@ namespace RemanentRynek.Tests
                         K<Button>(f, "button1").PerformClick();
                 });
                 Assert.Equal(new[] { "R02 W toku", "R02 Oczekuje na skanowanie,R03 Oczekuje na skanowanie", "R02 Oczekuje na skanowanie,R03 Niepoliczona",
-                    "R02 Oczekuje na skanowanie", "R01 Zakończona" }, widok);
+                    "R02 Oczekuje na skanowanie", "R01 Zakończona,R04 Zakończona" }, widok);
                 using (var wb = new ClosedXML.Excel.XLWorkbook(xlsx))
-                    Assert.Equal("Magazyn,Nazwa lokalizacji,Status remanentu,Terminale,R01,Zakończona", string.Join(",", wb.Worksheet(1).CellsUsed().Select(c => c.GetString())));
-                Assert.Equal("0 1 O", BazaTestowa.Wartosc("select (select count(*) from remanent_czesciowy_skan) || ' ' || (select count(*) from remanent_czesciowy) || ' ' || status from lokalizacje where lok_id = 1"));
-                Assert.Equal(string.Format("N PlusR/1/{0} 16384 8.00 Z|Y MinR/2/{0} 16384 60.00 Z", DateTime.Now.Year), BazaTestowa.Wartosc(
-                    "select string_agg(rodzaj || ' ' || numer || ' ' || znacznik || ' ' || netto || ' ' || status, '|' order by dok_id) from dokumenty"));
+                    Assert.Equal("Magazyn,Nazwa lokalizacji,Status remanentu,Terminale,R01,Zakończona,Terminale,R04,Zakończona", string.Join(",", wb.Worksheet(1).CellsUsed().Select(c => c.GetString())));
+                // R01 and R04 closed, W01 not: two rows left, R02's and W01's.
+                Assert.Equal("0 2 O O F", BazaTestowa.Wartosc("select (select count(*) from remanent_czesciowy_skan) || ' ' || (select count(*) from remanent_czesciowy) || ' ' || string_agg(status, ' ' order by lok_id) from lokalizacje where lok_id in (1, 4, 5)"));
+                // Klocki summed over R01 (-3) and R04 (+1).
+                Assert.Equal(string.Format("N PlusR/1/{0} 16384 8.00 1.84 Z|Y MinR/2/{0} 16384 40.00 9.20 Z", DateTime.Now.Year), BazaTestowa.Wartosc(
+                    "select string_agg(rodzaj || ' ' || numer || ' ' || znacznik || ' ' || netto || ' ' || vat || ' ' || status, '|' order by dok_id) from dokumenty"));
                 Prywatne.Klik(okno, "btOdswiez_Click");
                 Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|0|-2|admin" }, Wiersze(okno, "tvArtykulCz"));
                 okno.Close();
             }
-        }
-            [Fact]
-        public void ZamkniecieSumujeRozniceMagazynuIZostawiaInneLokalizacje()
-        {
-            BazaTestowa.Sql(@"insert into filie values (2, 'WSC', 'Wschód'); insert into magazyny (nr_magazynu, filia_id, nazwa) values (3, 2, 'Wschód');
-                insert into lokalizacje (nr_magazynu, nazwa, status) values (2, 'R04', 'F'), (3, 'W01', 'F');
-                insert into remanent_czesciowy (lok_id, art_id, stan) values (4, 2, 0), (5, 1, 1);
-                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc) values (4, 2, 3);");
-            Assert.True(Program.Start());
-            new SelroTro.MotoDB.Remanent.Services.PartialInventoryLocalisationStatusHandler().RemoveBFinisedLocalization();
-            Assert.Equal("N 2 8.00 1.84 | 4 2.000 4.00", BazaTestowa.Wartosc("select string_agg(d.rodzaj || ' ' || d.nr_magazynu || ' ' || d.netto || ' ' || d.vat " +
-                "|| ' | ' || p.art_id || ' ' || p.ilosc || ' ' || p.cena_netto, ',') from dokumenty d join pozycje p using (dok_id)"));
-            Assert.Equal("R01 O,R02 A,R03 C,R04 O,W01 F", BazaTestowa.Wartosc("select string_agg(nazwa || ' ' || status, ',' order by nazwa) from lokalizacje"));
-            Assert.Equal(3L, BazaTestowa.Wartosc("select count(*) from remanent_czesciowy"));
         }
     }
 }
