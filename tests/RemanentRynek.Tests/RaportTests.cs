@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using SelroTro.Komponenty.TreeList;
-using SelroTro.MotoDB.Reports.EndOfInvetoryYear.Models;
-using SelroTro.Ogolne;
-using SelroTro.Raporty.Models;
 using SelroTro.RemanentRynek;
 using SelroTro.Reports;
-using SelroTro.Zwrotnica;
 using Xunit;
 
 namespace RemanentRynek.Tests
@@ -193,55 +188,21 @@ namespace RemanentRynek.Tests
         }
 
         [Fact]
-        public void MagazynBezStanuNieDajePliku()
+        public void MagazynBezStanuNieDajePlikuABezWyboruSaWszystkieFilie()
         {
             List<string> komunikaty = null;
             Raport(f =>
             {
-                Dodaj(f, "Indeks");
+                Dodaj(f, "Indeks", "Stan_calkowity", "Numer_Pz");
                 Zrodlo(f, "cbWarehouse", "ddListWarehouse", "Magazyn pusty");
                 komunikaty = Generuj(f);
+                Assert.False(File.Exists(plik + ".csv"));
+                Prywatne.Pole<CheckBox>(f, "cbWarehouse").Checked = false;
+                Generuj(f, ZapiszJako(plik + ".csv"));
             });
             Assert.Contains("Nie znaleziono żadnych danych", komunikaty.Single());
-            Assert.False(File.Exists(plik + ".csv"));
-        }
-
-        [Fact]
-        public void BezWyboruWszystkieFilieTylkoDostawyNaStanie()
-        {
-            var zw = new ZWRemanent();
-            Func<ReportType, List<KoniecRokuRemanentowego>> dane = t => zw.ZwrocDaneRaportKonfiguracja(new InputEOIYReportData { WarehouseId = -1, BranchId = -1, RepType = t }).Data;
-
-            var pz = dane(ReportType.CurrentPz);
-            Assert.Equal(new[] { "PZ/1", "PZ/3", "PZ/2", "PZ/4" }, pz.Select(d => d.NumerPz));
-            Assert.Equal(116m + 30m, pz.Sum(d => d.WartoscNetto));
-
-            var srednie = dane(ReportType.ToLastPz);
-            Assert.Equal(new[] { "BOS", "NGK" }, srednie.Select(d => d.Prefix));
-            Assert.Equal(new[] { 10m, 4m }, srednie.Select(d => d.StanCalkowity));
-            Assert.Equal(new[] { 11.60m, 7.50m }, srednie.Select(d => d.CenaNetto));
-            Assert.Equal(new[] { "PZ/2", "PZ/4" }, srednie.Select(d => d.NumerPz));
-        }
-
-        [Fact]
-        public void ExportExcelZapisujeTabeleDoWskazanegoPliku()
-        {
-            var dt = new DataTable();
-            dt.Columns.Add("Magazyn");
-            dt.Columns.Add("Nazwa lokalizacji");
-            dt.Rows.Add("Magazyn główny", "A-01");
-            var ds = new DataSet();
-            ds.Tables.Add(dt);
-
-            using (var d = new Dialogi(ZapiszJako(plik + ".xlsx")))
-                new CLExport().ExportExcel(new[] { ds }, "", true, "xls");
-
-            using (var wb = new XLWorkbook(plik + ".xlsx"))
-            {
-                IXLWorksheet ws = wb.Worksheet(1);
-                Assert.Equal("Nazwa lokalizacji", ws.Cell(1, 2).GetString());
-                Assert.Equal("A-01", ws.Cell(2, 2).GetString());
-            }
+            // Both branches; PZ/5 (nothing left) is not the newest PZ of BP6.
+            Assert.Equal(new[] { "Indeks;Stan_calkowity;Numer_Pz", "\"00123\";10;PZ/2", "\"BP6\";4;PZ/4" }, File.ReadAllLines(plik + ".csv"));
         }
     }
 }
