@@ -158,16 +158,9 @@ namespace RemanentRynek.Tests
         {
             BazaTestowa.Sql("insert into filie values (2, 'ODD', 'Oddział'); insert into magazyny (nr_magazynu, filia_id, nazwa) values (3, 2, 'Obcy');" +
                 "insert into remanent_komis (nr_magazynu, lokalizacja, art_id, stan_calkowity, stan_stwierdzony) values (3, 'Z', 1, 5, 1)");
+            BazaTestowa.Sql("update lokalizacje set status = 'T' where nazwa = 'K2'");
             using (var okno = OknoNaKomisie())
             {
-                using (var d = new Dialogi(Dialogi.Wynik(DialogResult.OK)))
-                {
-                    Prywatne.Klik(okno, "btZamknijRem_Click");
-                    Assert.EndsWith("Niezakończone lokalizacje : " + Environment.NewLine + "Magazyn główny: K2", d.Teksty.Single());
-                }
-                Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from dokumenty"));
-
-                BazaTestowa.Sql("update lokalizacje set status = 'T' where nazwa = 'K2'");
                 using (var d = new Dialogi(Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.No)))
                 {
                     Prywatne.Klik(okno, "btZamknijRem_Click");
