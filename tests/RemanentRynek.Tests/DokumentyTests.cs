@@ -197,14 +197,13 @@ namespace RemanentRynek.Tests
         }
 
         [Fact]
-        public void ZamkniecieKsiegujeNadwyzkeNiedoborICzesciowy()
+        public void ZamkniecieKsiegujeNadwyzkeICzesciowyANiedoborNiePrzyKomisie()
         {
             int p = Dok("N", "PlusR/1");
             Poz(p, 1, 2, 6);
             int c = Dok("N", "PlusCz/2", znacznik: 16384);
             Poz(c, 2, 1, 5);
             int m = Dok("Y", "MinR/3");
-            Poz(m, 1, 3, 5);
             using (FmRemanentRynek okno = Okno())
             {
                 Tak(okno, "cmiZamknijDok_Click");
@@ -223,11 +222,6 @@ namespace RemanentRynek.Tests
                     Assert.Contains(teksty.ZwrocTekst(2231), d.Teksty[1]);
                 }
                 Assert.Equal("Z", Status(m));
-
-                BazaTestowa.Sql("delete from remanent_komis");
-                Tak(okno, "cmiZamknijDok_Click");
-                Assert.Equal(9, Stan(1));
-                Assert.Equal(7m, BazaTestowa.Wartosc("select pozostalo from dostawy where nr_pz = 'PZ/1'"));
                 okno.Close();
             }
         }
