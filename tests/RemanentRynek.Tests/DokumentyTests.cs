@@ -87,7 +87,7 @@ namespace RemanentRynek.Tests
             Dok("N", "PlusR/2", edycja: 1);
             Dok("N", "PlusR/3", "S");
             int w = Dok("N", "PlusR/4", "W");
-            BazaTestowa.Sql("update dokumenty set stan_wydrukowania = 'T', nr_dok_powiazanego = 'PZ/9' where dok_id = " + w);
+            BazaTestowa.Sql("update dokumenty set stan_wydrukowania = 'T', nr_dok_powiazanego = 'PZ/9' where dok_id = @p0", w);
             Dok("Y", "MinR/5");
             using (FmRemanentRynek okno = Okno())
             {
