@@ -43,20 +43,15 @@ namespace RemanentRynek.Tests
             return okno;
         }
 
-        private static T K<T>(Control f, string nazwa) where T : Control
-        {
-            return (T)Dialogi.Wszystkie(f).First(c => c.Name == nazwa);
-        }
-
         private static string[] Wiersze(Control okno, string lista)
         {
-            return K<ContainerListView>(okno, lista).Items.Cast<ContainerListViewItem>()
+            return Dialogi.Kontrolka<ContainerListView>(okno, lista).Items.Cast<ContainerListViewItem>()
                 .Select(i => string.Join("|", i.SubItems.Cast<ContainerListViewSubItem>().Select(s => s.Text))).OrderBy(s => s).ToArray();
         }
 
         private static ContainerListViewItem Zaznacz(Control okno, string lista, string lokalizacja, string indeks)
         {
-            var l = K<ContainerListView>(okno, lista);
+            var l = Dialogi.Kontrolka<ContainerListView>(okno, lista);
             var w = l.Items.Cast<ContainerListViewItem>().First(i => i.SubItems[0].Text == lokalizacja && i.SubItems[2].Text == indeks);
             l.SetItemSelected(w, true, true, true);
             return w;
@@ -88,20 +83,20 @@ namespace RemanentRynek.Tests
                 Assert.Equal(Color.Green, Zaznacz(okno, "tvArtykulCz", "R01", "100").SubItems[7].ForeColor);
                 Assert.Equal(Color.Red, Zaznacz(okno, "tvArtykulCz", "R01", "200").SubItems[6].ForeColor);
 
-                K<RadioButton>(okno, "rbTylkoRozniceCz").Checked = true;
+                Dialogi.Kontrolka<RadioButton>(okno, "rbTylkoRozniceCz").Checked = true;
                 Assert.Equal(3, Wiersze(okno, "tvArtykulCz").Length);
                 Assert.Single(Wiersze(okno, "tvArtykulCzPlus"));
-                K<RadioButton>(okno, "rbTylkoNiepoliczoneCz").Checked = true;
+                Dialogi.Kontrolka<RadioButton>(okno, "rbTylkoNiepoliczoneCz").Checked = true;
                 Assert.Equal(new[] { "R01|AB|200|AB200|Klocki|3|0|-3|jan", "R03|CD|400|CD400|Świeca|4|0|-4|admin" }, Wiersze(okno, "tvArtykulCz"));
-                K<RadioButton>(okno, "rbWszystkieCz").Checked = true;
-                K<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = true;
+                Dialogi.Kontrolka<RadioButton>(okno, "rbWszystkieCz").Checked = true;
+                Dialogi.Kontrolka<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = true;
                 Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|3|1|admin" }, Wiersze(okno, "tvArtykulCz"));
                 Assert.Empty(Wiersze(okno, "tvArtykulCzPlus"));
-                K<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = false;
+                Dialogi.Kontrolka<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = false;
 
-                K<TextBox>(okno, "edFiltrCz").Text = "300";
+                Dialogi.Kontrolka<TextBox>(okno, "edFiltrCz").Text = "300";
                 Prywatne.Klik(okno, "timKlawisz_Tick");
-                Assert.Equal("300", K<ContainerListView>(okno, "tvArtykulCz").SelectedItems[0].SubItems[2].Text);
+                Assert.Equal("300", Dialogi.Kontrolka<ContainerListView>(okno, "tvArtykulCz").SelectedItems[0].SubItems[2].Text);
 
                 BazaTestowa.Sql("insert into remanent_czesciowy_skan (lok_id, art_id, ilosc, uzyt_id) values (3, 4, 4, 1)");
                 Prywatne.Klik(okno, "btOdswiez_Click");
@@ -131,8 +126,8 @@ namespace RemanentRynek.Tests
                 WOknie(() => Prywatne.Klik(okno, "btSzczegoly_Click"), f => skany = Wiersze(f, "tvSkan"));
                 Assert.EndsWith("|2|Jan Kowalski", skany.Single());
 
-                K<ContainerListView>(okno, "tvArtykulCz").SelectedItems.Clear();
-                K<ContainerListView>(okno, "tvArtykulCzPlus").SelectedItems.Clear();
+                Dialogi.Kontrolka<ContainerListView>(okno, "tvArtykulCz").SelectedItems.Clear();
+                Dialogi.Kontrolka<ContainerListView>(okno, "tvArtykulCzPlus").SelectedItems.Clear();
                 using (var d = new Dialogi(Dialogi.Wynik(DialogResult.OK)))
                 {
                     Prywatne.Klik(okno, "btSzczegoly_Click");
@@ -175,7 +170,7 @@ namespace RemanentRynek.Tests
             {
                 using (new Dialogi(f =>
                 {
-                    var kolumny = K<CheckedListBox>(f, "clbColumn");
+                    var kolumny = Dialogi.Kontrolka<CheckedListBox>(f, "clbColumn");
                     for (int i = 0; i < kolumny.Items.Count; i++)
                         kolumny.SetItemChecked(i, new[] { "LOKALIZACJA", "INDEKS", "STAN_STWIERDZONY", "ROZNICA" }.Contains(kolumny.Items[i]));
                     ((Button)f.AcceptButton).PerformClick();
@@ -197,10 +192,10 @@ namespace RemanentRynek.Tests
             {
                 WOknie(() => Prywatne.Klik(okno, "btPodsumuj_Click"), f =>
                 {
-                    liczby = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => K<Label>(f, n).Text).ToArray();
-                    K<RadioButton>(f, "rbRoznice").Checked = true;
+                    liczby = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Dialogi.Kontrolka<Label>(f, n).Text).ToArray();
+                    Dialogi.Kontrolka<RadioButton>(f, "rbRoznice").Checked = true;
                     using (new Dialogi(Dialogi.Plik(plik)))
-                        K<Button>(f, "btEksport").PerformClick();
+                        Dialogi.Kontrolka<Button>(f, "btEksport").PerformClick();
                 });
                 okno.Close();
             }
@@ -224,29 +219,29 @@ namespace RemanentRynek.Tests
             {
                 WOknie(() => Prywatne.Klik(okno, "btLokalizacje_Click"), f =>
                 {
-                    var lista = K<ContainerListView>(f, "tvLocalisation");
+                    var lista = Dialogi.Kontrolka<ContainerListView>(f, "tvLocalisation");
                     Action pokaz = () => widok.Add(string.Join(",", lista.Items.Cast<ContainerListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text)));
                     var menu = Prywatne.Pole<ContextMenuStrip>(f, "cmAction");
                     pokaz();
                     lista.SetItemSelected(lista.Items[0], true, true, true);
                     using (new Dialogi(Dialogi.Wynik(DialogResult.OK)))
                         menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "cmiClearScans").PerformClick();
-                    K<RadioButton>(f, "rbNiePoliczone").Checked = true;
+                    Dialogi.Kontrolka<RadioButton>(f, "rbNiePoliczone").Checked = true;
                     pokaz();
                     lista.SetItemSelected(lista.Items[1], true, true, true);
                     using (new Dialogi(Dialogi.Wynik(DialogResult.OK)))
                         menu.Items.Cast<ToolStripItem>().Single(i => i.Name == "cmiClearSnapshot").PerformClick();
                     Assert.Equal(3, lista.Columns.Count);
                     pokaz();
-                    K<TextBox>(f, "tbFilter").Text = "02";
+                    Dialogi.Kontrolka<TextBox>(f, "tbFilter").Text = "02";
                     pokaz();
-                    K<TextBox>(f, "tbFilter").Text = "";
-                    K<RadioButton>(f, "rbZakonczone").Checked = true;
+                    Dialogi.Kontrolka<TextBox>(f, "tbFilter").Text = "";
+                    Dialogi.Kontrolka<RadioButton>(f, "rbZakonczone").Checked = true;
                     pokaz();
                     using (new Dialogi(Dialogi.Plik(xlsx), Dialogi.Wynik(DialogResult.OK)))
-                        K<Button>(f, "btnExportExcel").PerformClick();
+                        Dialogi.Kontrolka<Button>(f, "btnExportExcel").PerformClick();
                     using (new Dialogi(Dialogi.Wynik(DialogResult.Yes)))
-                        K<Button>(f, "button1").PerformClick();
+                        Dialogi.Kontrolka<Button>(f, "button1").PerformClick();
                 });
                 Assert.Equal(new[] { "R02 W toku", "R02 Oczekuje na skanowanie,R03 Oczekuje na skanowanie", "R02 Oczekuje na skanowanie,R03 Niepoliczona",
                     "R02 Oczekuje na skanowanie", "R01 Zakończona,R04 Zakończona" }, widok);

@@ -57,21 +57,6 @@ namespace RemanentRynek.Tests
             Prywatne.Pole<ContainerListView>(okno, "tvArtykul").SetItemSelected(Wiersz(okno, indeks), true, true, true);
         }
 
-        private static T Kontrolka<T>(Form f, string nazwa) where T : Control
-        {
-            return (T)Dialogi.Wszystkie(f).First(c => c.Name == nazwa);
-        }
-
-        /// <summary>Okno wyboru pliku (Mono): nazwa pliku i przycisk Otwórz/Zapisz.</summary>
-        private static Action<Form> Plik(string sciezka)
-        {
-            return f =>
-            {
-                Dialogi.Wszystkie(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = sciezka;
-                Dialogi.Wszystkie(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            };
-        }
-
         private static decimal Liczba(string sql)
         {
             return (decimal)BazaTestowa.Wartosc(sql);
@@ -84,7 +69,7 @@ namespace RemanentRynek.Tests
             File.WriteAllText(plik, "Indeks;uwagi;Stan Stwierdzony;prefiks\n=\"00123\";półka 2;7;ab\n999;;1;XX\n");
             File.Delete("ImportRemanentBledy.csv");
             using (FmRemanentRynek okno = Okno())
-            using (Dialogi d = new Dialogi(Dialogi.Wynik(DialogResult.OK), Plik(plik), Dialogi.Wynik(DialogResult.OK)))
+            using (Dialogi d = new Dialogi(Dialogi.Wynik(DialogResult.OK), Dialogi.Plik(plik), Dialogi.Wynik(DialogResult.OK)))
             {
                 Prywatne.Klik(okno, "btImpot_Click");
                 Assert.Equal("7", Wiersz(okno, "00123").SubItems[10].Text);
@@ -103,7 +88,7 @@ namespace RemanentRynek.Tests
             string plik = Path.Combine(katalog, "zly.csv");
             File.WriteAllText(plik, "PREFIKS;INDEKS;ILOSC\nAB;00123;7\n");
             using (FmRemanentRynek okno = Okno())
-            using (Dialogi d = new Dialogi(Dialogi.Wynik(DialogResult.OK), Plik(plik), Dialogi.Wynik(DialogResult.OK)))
+            using (Dialogi d = new Dialogi(Dialogi.Wynik(DialogResult.OK), Dialogi.Plik(plik), Dialogi.Wynik(DialogResult.OK)))
             {
                 Prywatne.Klik(okno, "btImpot_Click");
                 Assert.Equal(3, d.Teksty.Count);
@@ -119,7 +104,7 @@ namespace RemanentRynek.Tests
             BazaTestowa.Sql("update remanent_migawka set uzyt_id = 1 where indeks_rem = '555'");
             Action<Form> kolumny = f =>
             {
-                CheckedListBox lista = Kontrolka<CheckedListBox>(f, "clbKolumny");
+                CheckedListBox lista = Dialogi.Kontrolka<CheckedListBox>(f, "clbKolumny");
                 for (int i = 0; i < lista.Items.Count; i++)
                     lista.SetItemChecked(i, new[] { "PREFIKS", "INDEKS", "STAN CALK - LZ", "UZYTKOWNIK" }.Contains(lista.Items[i]));
                 ((Button)f.AcceptButton).PerformClick();
@@ -127,10 +112,10 @@ namespace RemanentRynek.Tests
             string plik = Path.Combine(katalog, "eksport.csv"), plik2 = Path.Combine(katalog, "roznice.csv");
             using (FmRemanentRynek okno = Okno())
             {
-                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Plik(plik)))
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plik)))
                     Prywatne.Klik(okno, "btEksport_Click");
                 Prywatne.Pole<Label>(okno, "lbRoznice").Visible = true;
-                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Plik(plik2)))
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plik2)))
                     Prywatne.Klik(okno, "btEksport_Click");
                 okno.Close();
             }
@@ -153,12 +138,12 @@ namespace RemanentRynek.Tests
             string[] wartosci = null;
             Action<Form> podsumowanie = f =>
             {
-                wartosci = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Kontrolka<Label>(f, n).Text).ToArray();
-                Kontrolka<RadioButton>(f, "rbRoznice").Checked = true;
+                wartosci = new[] { "lbIloscNie", "lbWartoscNie", "lbIloscNad", "lbWartoscNad" }.Select(n => Dialogi.Kontrolka<Label>(f, n).Text).ToArray();
+                Dialogi.Kontrolka<RadioButton>(f, "rbRoznice").Checked = true;
                 f.BeginInvoke((Action)(() => ((Button)f.AcceptButton).PerformClick()));
             };
             using (FmRemanentRynek okno = Okno())
-            using (new Dialogi(podsumowanie, Plik(plik)))
+            using (new Dialogi(podsumowanie, Dialogi.Plik(plik)))
             {
                 Prywatne.Klik(okno, "btPodsumuj_Click");
                 okno.Close();
@@ -176,7 +161,7 @@ namespace RemanentRynek.Tests
             using (FmRemanentRynek okno = Okno())
             using (Dialogi d = new Dialogi(f =>
             {
-                Kontrolka<TextBox>(f, "edLokalizacja").Text = "C-07";
+                Dialogi.Kontrolka<TextBox>(f, "edLokalizacja").Text = "C-07";
                 ((Button)f.AcceptButton).PerformClick();
             }))
             {

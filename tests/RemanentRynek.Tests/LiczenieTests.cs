@@ -35,11 +35,6 @@ namespace RemanentRynek.Tests
             Lista(okno).SetItemSelected(Lista(okno).Items[wiersz], true, true, true);
         }
 
-        private static T Kontrolka<T>(Form f, string nazwa) where T : Control
-        {
-            return (T)Dialogi.Wszystkie(f).First(c => c.Name == nazwa);
-        }
-
         private static decimal Stan(int art_id)
         {
             return (decimal)BazaTestowa.Wartosc("select stan_stwierdzony from remanent_migawka where art_id = @p0", art_id);
@@ -54,7 +49,7 @@ namespace RemanentRynek.Tests
 
         private static Action<Form> Wybierz(string szukaj)
         {
-            return f => { Kontrolka<TextBox>(f, "edSzukaj").Text = szukaj; ((Button)f.AcceptButton).PerformClick(); };
+            return f => { Dialogi.Kontrolka<TextBox>(f, "edSzukaj").Text = szukaj; ((Button)f.AcceptButton).PerformClick(); };
         }
 
         [Fact]
@@ -71,19 +66,19 @@ namespace RemanentRynek.Tests
                     {
                         edycja = f;
                         Assert.Equal("1", BazaTestowa.Wartosc("select blokada_uzyt_id from remanent_migawka where art_id = 1").ToString());
-                        Kontrolka<NumericUpDown>(f, "edIlosc").Value = 2;
+                        Dialogi.Kontrolka<NumericUpDown>(f, "edIlosc").Value = 2;
                         Prywatne.Wywolaj(f, "edIlosc_Leave", null, EventArgs.Empty);
-                        roznica = Kontrolka<NumericUpDown>(f, "edRoznica").Value;
-                        f.BeginInvoke((Action)(() => Kontrolka<Button>(f, "btZapisz").PerformClick()));
+                        roznica = Dialogi.Kontrolka<NumericUpDown>(f, "edRoznica").Value;
+                        f.BeginInvoke((Action)(() => Dialogi.Kontrolka<Button>(f, "btZapisz").PerformClick()));
                     },
                     f =>
                     {
                         f.DialogResult = DialogResult.OK;
                         edycja.BeginInvoke((Action)(() =>
                         {
-                            Kontrolka<NumericUpDown>(edycja, "edIlosc").Value = 7;
-                            Kontrolka<TextBox>(edycja, "edUwagi").Text = "półka 2";
-                            Kontrolka<Button>(edycja, "btZapisz").PerformClick();
+                            Dialogi.Kontrolka<NumericUpDown>(edycja, "edIlosc").Value = 7;
+                            Dialogi.Kontrolka<TextBox>(edycja, "edUwagi").Text = "półka 2";
+                            Dialogi.Kontrolka<Button>(edycja, "btZapisz").PerformClick();
                         }));
                     }))
                 {
@@ -116,10 +111,10 @@ namespace RemanentRynek.Tests
                 Form edycja = null;
                 string[][] wiersze = null;
                 using (new Dialogi(
-                    f => { edycja = f; f.BeginInvoke((Action)(() => Kontrolka<Button>(f, "btHistoria").PerformClick())); },
+                    f => { edycja = f; f.BeginInvoke((Action)(() => Dialogi.Kontrolka<Button>(f, "btHistoria").PerformClick())); },
                     f =>
                     {
-                        wiersze = Kontrolka<ContainerListView>(f, "tvHistoria").Items.Cast<ContainerListViewItem>()
+                        wiersze = Dialogi.Kontrolka<ContainerListView>(f, "tvHistoria").Items.Cast<ContainerListViewItem>()
                             .Select(i => Enumerable.Range(1, 4).Select(k => i.SubItems[k].Text).ToArray()).ToArray();
                         f.DialogResult = DialogResult.Cancel;
                         edycja.BeginInvoke((Action)(() => edycja.DialogResult = DialogResult.Cancel));
@@ -196,10 +191,10 @@ namespace RemanentRynek.Tests
                 string suma = null;
                 using (new Dialogi(f =>
                 {
-                    suma = Kontrolka<Label>(f, "lbIlosc").Text;
-                    var skany = Kontrolka<ContainerListView>(f, "tvSkan");
+                    suma = Dialogi.Kontrolka<Label>(f, "lbIlosc").Text;
+                    var skany = Dialogi.Kontrolka<ContainerListView>(f, "tvSkan");
                     skany.SetItemSelected(skany.Items.Cast<ContainerListViewItem>().First(i => i.SubItems[1].Text == "3"), true, true, true);
-                    Kontrolka<Button>(f, "btUsun").PerformClick();
+                    Dialogi.Kontrolka<Button>(f, "btUsun").PerformClick();
                     Assert.Equal(1, skany.Items.Count);
                     f.Close();
                 }))
@@ -226,7 +221,7 @@ namespace RemanentRynek.Tests
                     Assert.Contains("Nie można wyedytować ujemnego stanu.", d.Teksty[0]);
                 }
                 Zaznacz(okno, 0);
-                using (new Dialogi(f => { Kontrolka<NumericUpDown>(f, "edIlosc").Value = 4; f.DialogResult = DialogResult.Cancel; }))
+                using (new Dialogi(f => { Dialogi.Kontrolka<NumericUpDown>(f, "edIlosc").Value = 4; f.DialogResult = DialogResult.Cancel; }))
                     Prywatne.Klik(okno, "btEdytuj_Click");
                 Assert.Equal(0, Stan(1));
                 Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from historia_zmian"));

@@ -33,14 +33,9 @@ namespace RemanentRynek.Tests
             Assert.True(Program.Start());
         }
 
-        private static Control Kontrolka(Form f, string nazwa)
-        {
-            return Dialogi.Wszystkie(f).First(c => c.Name == nazwa);
-        }
-
         private static void Zaznacz(Form f, string nazwa)
         {
-            ((CheckBox)Kontrolka(f, nazwa)).Checked = true;
+            Dialogi.Kontrolka<CheckBox>(f, nazwa).Checked = true;
         }
 
         /// <summary>
@@ -66,8 +61,8 @@ namespace RemanentRynek.Tests
             return Filtr(f =>
             {
                 Zaznacz(f, "cbPrefiks");
-                Kontrolka(f, "edPrefiks").Text = prefiks;
-                ((CheckBox)Kontrolka(f, "cbZerujStany")).Checked = zeruj;
+                Dialogi.Kontrolka<TextBox>(f, "edPrefiks").Text = prefiks;
+                Dialogi.Kontrolka<CheckBox>(f, "cbZerujStany").Checked = zeruj;
             });
         }
 
@@ -114,8 +109,8 @@ namespace RemanentRynek.Tests
             {
                 Migawka(okno, Filtr(f =>
                 {
-                    Zaznacz(f, "cbLokalizacja"); Kontrolka(f, "edLokalizacja").Text = "R2*";
-                    Zaznacz(f, "cbNazwa"); Kontrolka(f, "edNazwa").Text = "FILTR*";
+                    Zaznacz(f, "cbLokalizacja"); Dialogi.Kontrolka<TextBox>(f, "edLokalizacja").Text = "R2*";
+                    Zaznacz(f, "cbNazwa"); Dialogi.Kontrolka<TextBox>(f, "edNazwa").Text = "FILTR*";
                 }));
                 // art_id % 4 = 2 i co dziesiąty: 10, 30, ..., 250
                 Assert.Equal(13L, Ile());
@@ -154,7 +149,7 @@ namespace RemanentRynek.Tests
                 string[] wiersz = null;
                 Migawka(okno, Prefiks("AB", true), f =>
                 {
-                    var rz = (ContainerListView)Kontrolka(f, "tvRz");
+                    var rz = Dialogi.Kontrolka<ContainerListView>(f, "tvRz");
                     wiersz = Enumerable.Range(0, 4).Select(i => rz.Items[0].SubItems[i].Text).ToArray();
                     f.Close();
                 });
@@ -173,8 +168,8 @@ namespace RemanentRynek.Tests
             public bool PreFilterMessage(ref Message m)
             {
                 FmProgress postep = Application.OpenForms.OfType<FmProgress>().FirstOrDefault();
-                if (postep != null && ((ProgressBar)Kontrolka(postep, "pbPostep")).Value >= 1)
-                    ((Button)Kontrolka(postep, "btAnuluj")).PerformClick();
+                if (postep != null && Dialogi.Kontrolka<ProgressBar>(postep, "pbPostep").Value >= 1)
+                    Dialogi.Kontrolka<Button>(postep, "btAnuluj").PerformClick();
                 return false;
             }
         }
@@ -208,7 +203,7 @@ namespace RemanentRynek.Tests
                 BazaTestowa.Sql("update remanent_migawka set stan_stwierdzony = 1, data_zmiany = now() where art_id = 7");
                 long rs7 = Convert.ToInt64(BazaTestowa.Wartosc("select rs_id from remanent_migawka where art_id = 7"));
                 foreach (string szukaj in new[] { "CD105", "AB007" })
-                    using (var d = new Dialogi(f => { Kontrolka(f, "edSzukaj").Text = szukaj; ((Button)f.AcceptButton).PerformClick(); }))
+                    using (var d = new Dialogi(f => { Dialogi.Kontrolka<TextBox>(f, "edSzukaj").Text = szukaj; ((Button)f.AcceptButton).PerformClick(); }))
                     {
                         Prywatne.Klik(okno, "btArtykuly_Click");
                         Assert.Single(d.Teksty);
@@ -233,7 +228,7 @@ namespace RemanentRynek.Tests
                     "update remanent_migawka set stan_stwierdzony = 1, data_zmiany = now() where art_id <= 10");
                 using (var d = new Dialogi(Filtr(f =>
                 {
-                    Zaznacz(f, "cbData"); ((DateTimePicker)Kontrolka(f, "edData")).Value = DateTime.Today;
+                    Zaznacz(f, "cbData"); Dialogi.Kontrolka<DateTimePicker>(f, "edData").Value = DateTime.Today;
                     Zaznacz(f, "cbTylkoNiepoliczone");
                 }), Tak, OK))
                 {
@@ -253,11 +248,11 @@ namespace RemanentRynek.Tests
         {
             using (FmRemanentRynek okno = Okno())
             {
-                Migawka(okno, Filtr(f => { Zaznacz(f, "cbRoznice"); Zaznacz(f, "cbPrefiks"); Kontrolka(f, "edPrefiks").Text = "CD"; }), Tak);
+                Migawka(okno, Filtr(f => { Zaznacz(f, "cbRoznice"); Zaznacz(f, "cbPrefiks"); Dialogi.Kontrolka<TextBox>(f, "edPrefiks").Text = "CD"; }), Tak);
                 Assert.Equal(100L, Ile());
                 // policzony zgodnie ze stanem minus LZ: bez różnicy
                 BazaTestowa.Sql("update remanent_migawka set stan_stwierdzony = stan_calkowity - stan_wz, data_zmiany = now() where art_id = 101");
-                Migawka(okno, Filtr(f => { Zaznacz(f, "cbRoznice"); Zaznacz(f, "cbPrefiks"); Kontrolka(f, "edPrefiks").Text = "CD, AB"; }),
+                Migawka(okno, Filtr(f => { Zaznacz(f, "cbRoznice"); Zaznacz(f, "cbPrefiks"); Dialogi.Kontrolka<TextBox>(f, "edPrefiks").Text = "CD, AB"; }),
                     Dialogi.Wynik(DialogResult.No));
                 Assert.Equal(100L, Ile());
                 ContainerListView lista = Lista(okno);
@@ -279,7 +274,7 @@ namespace RemanentRynek.Tests
             {
                 ComboBox magazyny = Prywatne.Pole<ComboBox>(okno, "cbMagazyn");
                 magazyny.SelectedItem = magazyny.Items.Cast<KeyValuePair<int, string>>().First(k => k.Key == 2);
-                Migawka(okno, Filtr(f => { Zaznacz(f, "cbPrefiks"); Kontrolka(f, "edPrefiks").Text = "EF"; Zaznacz(f, "cbTylkoNiezerowe"); }));
+                Migawka(okno, Filtr(f => { Zaznacz(f, "cbPrefiks"); Dialogi.Kontrolka<TextBox>(f, "edPrefiks").Text = "EF"; Zaznacz(f, "cbTylkoNiezerowe"); }));
                 // parzyste 202-250 bez podzielnych przez 4
                 Assert.Equal(13L, Ile("nr_magazynu = 2 and stan_calkowity = 5 and cena_zakupu = 99 and art_id % 4 = 2"));
                 Assert.Equal(13L, Ile());

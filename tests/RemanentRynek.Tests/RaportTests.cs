@@ -50,16 +50,6 @@ namespace RemanentRynek.Tests
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(blad).Throw();
         }
 
-        /// <summary>Wpisuje ścieżkę w oknie zapisu pliku i zapisuje.</summary>
-        private static Action<Form> ZapiszJako(string sciezka)
-        {
-            return f =>
-            {
-                Dialogi.Wszystkie(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = sciezka;
-                ((Button)f.AcceptButton).PerformClick();
-            };
-        }
-
         private static List<string> Generuj(FmRaportKonczacyRokRemanentowy f, params Action<Form>[] odpowiedzi)
         {
             using (var d = new Dialogi(odpowiedzi))
@@ -142,7 +132,7 @@ namespace RemanentRynek.Tests
                 Zrodlo(f, "cbWarehouse", "ddListWarehouse", "Magazyn główny");
                 Prywatne.Pole<CheckBox>(f, "cbAddCompanyName").Checked = true;
                 Prywatne.Pole<CheckBox>(f, "cbAddSummary").Checked = true;
-                komunikaty = Generuj(f, ZapiszJako(plik + ".csv"));
+                komunikaty = Generuj(f, Dialogi.Plik(plik + ".csv"));
             });
 
             // Średnia ważona z PZ/1 (5 po 10,00) i PZ/2 (3 po 14,00); dostawca i numer z ostatniej PZ.
@@ -167,7 +157,7 @@ namespace RemanentRynek.Tests
                 Prywatne.Pole<RadioButton>(f, "rbXLSX").Checked = true;
                 Prywatne.Pole<CheckBox>(f, "cbAddSummary").Checked = true;
                 Zrodlo(f, "cbBranch", "ddListBranch", "Filia Północ");
-                Generuj(f, ZapiszJako(plik + ".xlsx"));
+                Generuj(f, Dialogi.Plik(plik + ".xlsx"));
             });
 
             using (var wb = new XLWorkbook(plik + ".xlsx"))
@@ -198,7 +188,7 @@ namespace RemanentRynek.Tests
                 komunikaty = Generuj(f);
                 Assert.False(File.Exists(plik + ".csv"));
                 Prywatne.Pole<CheckBox>(f, "cbWarehouse").Checked = false;
-                Generuj(f, ZapiszJako(plik + ".csv"));
+                Generuj(f, Dialogi.Plik(plik + ".csv"));
             });
             Assert.Contains("Nie znaleziono żadnych danych", komunikaty.Single());
             // Both branches; PZ/5 (nothing left) is not the newest PZ of BP6.

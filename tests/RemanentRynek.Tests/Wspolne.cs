@@ -99,7 +99,7 @@ namespace RemanentRynek.Tests
             f.BeginInvoke(new Action(przycisk.PerformClick));
         }
 
-        public static T Kontrolka<T>(Form f, string nazwa) where T : Control
+        public static T Kontrolka<T>(Control f, string nazwa) where T : Control
         {
             return Wszystkie(f).OfType<T>().First(c => c.Name == nazwa);
         }
