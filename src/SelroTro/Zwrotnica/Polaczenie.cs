@@ -5,8 +5,8 @@ using Npgsql;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Jedno miejsce, z którego klasy danych biorą połączenie z bazą: zmienna środowiskowa
-    /// REMANENT_BAZA, a bez niej klucz Baza z pliku RemanentRynek.exe.config.
+    /// The one place the data classes get their database connection from: the environment
+    /// variable REMANENT_BAZA, or without it the key Baza in RemanentRynek.exe.config.
     /// </summary>
     public static class Polaczenie
     {
@@ -29,7 +29,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Polecenie z parametrami @p0, @p1, ... w kolejności wartości.
+        /// Builds a command whose parameters @p0, @p1, ... take the values in order; null becomes NULL.
         /// </summary>
         public static NpgsqlCommand Polecenie(NpgsqlConnection con, string sql, params object[] wartosci)
         {
@@ -40,7 +40,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wynik zapytania jako tabela.
+        /// Returns the query's result as a table.
         /// </summary>
         public static System.Data.DataTable Tabela(string sql, params object[] wartosci)
         {
@@ -49,7 +49,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wynik zapytania na otwartym połączeniu (w jego transakcji).
+        /// Returns the query's result on an open connection (inside its transaction).
         /// </summary>
         public static System.Data.DataTable Tabela(NpgsqlConnection con, string sql, params object[] wartosci)
         {
@@ -62,7 +62,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Pierwsza kolumna pierwszego wiersza (null, gdy brak wierszy).
+        /// Returns the first column of the first row (null when there is no row or the value is NULL).
         /// </summary>
         public static object Wartosc(string sql, params object[] wartosci)
         {

@@ -3,12 +3,12 @@ using SelroTro.ObiektyDanych.CLUzytkownik;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Operacje na dokumentach: kasowanie PlusR, zwolnienie dokumentu z edycji.
+    /// Document operations: deleting a PlusR and releasing a document from editing.
     /// </summary>
     public class ZWDokument
     {
         /// <summary>
-        /// Usuwa otwarty PlusR razem z pozycjami, gdy nie edytuje go ktoś inny.
+        /// Deletes an open PlusR with its items, unless someone else is editing it.
         /// </summary>
         public bool SkasujProformePlus(int dok_id, int uzyt_id)
         {
@@ -16,8 +16,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zdejmuje blokadę edycji założoną przez użytkownika (0: zalogowanego); wymus zdejmuje
-        /// każdą.
+        /// Removes the edit lock the user holds (0: the logged-in user); with wymus it removes any
+        /// lock.
         /// </summary>
         public void ZwolnijDokumentDoEdycji(int dok_id, string rodzaj, bool wymus, int uzyt_id)
         {

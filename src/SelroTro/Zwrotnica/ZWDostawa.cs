@@ -5,7 +5,7 @@ using SelroTro.Ogolne.Models.Inventory;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Dostawy: filie, z których pochodzą stany.
+    /// Deliveries: the branches the stock can come from.
     /// </summary>
     public class ZWDostawa
     {

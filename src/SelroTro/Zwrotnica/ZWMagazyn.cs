@@ -6,12 +6,12 @@ using SelroTro.Ogolne.Models.Inventory;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Magazyny i ich lokalizacje.
+    /// Warehouses and their locations.
     /// </summary>
     public class ZWMagazyn
     {
         /// <summary>
-        /// Lokalizacje magazynu liczone w remanencie częściowym.
+        /// Returns the warehouse's locations of the partial stocktake, with their status.
         /// </summary>
         public List<InventoryLocalisationStatus> GetAllLocalisationsBasedOnWarehouse(int warehouseId)
         {

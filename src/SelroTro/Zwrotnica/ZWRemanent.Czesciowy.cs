@@ -8,14 +8,14 @@ using SelroTro.Ogolne.Models.Inventory;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Remanent częściowy: lokalizacje liczone na terminalach. Terminale zapisują migawkę
-    /// lokalizacji (remanent_czesciowy) i skany (remanent_czesciowy_skan); status lokalizacji:
-    /// null nie liczona, C czeka na skanowanie, A w toku, F zakończona, O zamknięta w dokumenty.
+    /// Partial stocktake: locations counted on the terminals. The terminals write the location's
+    /// snapshot (remanent_czesciowy) and the scans (remanent_czesciowy_skan). Location status:
+    /// null not counted, C waiting for scans, A in progress, F finished, O closed into documents.
     /// </summary>
     public partial class ZWRemanent
     {
         /// <summary>
-        /// Cena zakupu artykułu r.art_id z ostatniej PZ magazynu @p0 (0 bez dostaw).
+        /// The purchase price of article r.art_id from the last PZ of warehouse @p0 (0 with no deliveries).
         /// </summary>
         private const string CenaOstatniejPZ = "cena_ostatniej_pz(r.art_id, @p0)";
 
@@ -45,8 +45,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Skany z terminali w lokalizacjach wierszy migawki, także artykułów, których migawka
-        /// lokalizacji nie ma. Name i LocalisationName to nazwa lokalizacji.
+        /// Returns the terminal scans in the locations of the snapshot rows, also of articles the
+        /// location's snapshot lacks. Name and LocalisationName both hold the location's name.
         /// </summary>
         public List<InventoryPartialScan> GetPositions(List<InventoryPartial> snapShotItems)
         {
@@ -71,8 +71,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Blokuje wiersz migawki lokalizacji dla użytkownika; null, gdy blokuje go ktoś inny
-        /// (albo wiersza nie ma).
+        /// Locks the location's snapshot row for the user; null when someone else holds the lock
+        /// (or there is no such row).
         /// </summary>
         public InventoryPartial LockSnapShotForEditing(int warehouseId, int articleId, decimal localisationId, int userId)
         {
@@ -90,7 +90,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Lokalizacje remanentu częściowego wszystkich magazynów ze statusem.
+        /// Returns the partial-stocktake locations of all warehouses with their status.
         /// </summary>
         public InventoryLocalisationStatus[] GetLocalisationStatus()
         {
@@ -116,8 +116,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Usuwa skany lokalizacji; lokalizacja wraca do oczekujących na skanowanie (C), z
-        /// użytkownikiem, który to zrobił.
+        /// Deletes the location's scans. The location goes back to waiting for scans (C), marked
+        /// with the user who did it.
         /// </summary>
         public void ResetPartialRemanentScan(int userId, int localisationId)
         {
@@ -126,7 +126,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wycofuje remanent lokalizacji: usuwa jej migawkę (i skany); lokalizacja nie jest liczona.
+        /// Withdraws the location's count: deletes its snapshot and scans, and marks it not counted.
         /// </summary>
         public void RevertPartialInventoryProcess(int localisationId)
         {
@@ -135,7 +135,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Skany jednego artykułu w jednej lokalizacji: data, ilosc, nazwisko_imie.
+        /// Returns the scans of one article in one location: data, ilosc, nazwisko_imie.
         /// </summary>
         public DataTable ZaladujListeZeskanowanychCz(int nr_magazynu, int art_id, int lok_id)
         {
@@ -145,7 +145,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Ceny zakupu artykułów z ostatniej PZ magazynu (te, po których zamyka się lokalizacje).
+        /// Returns the articles' prices from the warehouse's last PZ, the prices locations close at.
         /// </summary>
         public Dictionary<int, decimal> CenyZakupuCz(int nr_magazynu, int[] art_ids)
         {
@@ -154,10 +154,10 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zamyka zakończone lokalizacje (F) magazynów filii: różnice skanów i migawki, zsumowane
-        /// na artykuł i magazyn, idą do dokumentów remanentu częściowego (znacznik 16384): nadwyżki
-        /// do PlusR, niedobory do MinR, po cenie ostatniej PZ. Lokalizacje dostają status O, ich
-        /// migawka i skany są usuwane. Wszystko albo nic.
+        /// Closes the finished locations (F) of the branch's warehouses. The differences (scans less
+        /// snapshot), summed per article and warehouse, go into partial-stocktake documents
+        /// (znacznik 16384): surplus into a PlusR, shortage into a MinR, at the last PZ price. The
+        /// locations get status O and their snapshot and scans are deleted. All or nothing.
         /// </summary>
         public void ZamknijZakonczoneLokalizacje(int filia, int uzyt_id, int nr_waluty)
         {
@@ -170,7 +170,7 @@ namespace SelroTro.Zwrotnica
                     "join lokalizacje l on l.lok_id = x.lok_id where l.lok_id in (" + zakonczone + ") group by l.nr_magazynu, l.nazwa, x.art_id order by 1, 2, 3", filia);
                 foreach (var magazyn in roznice.Rows.Cast<DataRow>().GroupBy(dr => (int)dr["nr_magazynu"]))
                 {
-                    // Sumy na artykuł (wiersze są na artykuł i lokalizację).
+                    // Totals per article (the rows are per article and location).
                     var artykuly = magazyn.GroupBy(dr => (int)dr["art_id"]).Select(g => new { art_id = g.Key, roznica = g.Sum(dr => (decimal)dr["roznica"]) }).ToList();
                     string uwagi = "Remanent częściowy: " + string.Join(", ", magazyn.Select(dr => dr["lokalizacja"].ToString()).Distinct());
                     foreach (string rodzaj in new[] { "N", "Y" })

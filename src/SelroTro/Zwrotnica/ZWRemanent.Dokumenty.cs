@@ -8,13 +8,13 @@ using SelroTro.Ogolne.Dto.Magazyn;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Remanent: dokumenty PlusR i MinR.
+    /// Stocktake: the PlusR and MinR documents.
     /// </summary>
     public partial class ZWRemanent
     {
         /// <summary>
-        /// Dokumenty remanentowe filii jednego rodzaju ("N" PlusR, "Y" MinR) jako 11 pól:
-        /// id|numer|numer powiązany|data (ticks)|netto|vat|stan wydruku|uwagi|status|edycja_id|znacznik.
+        /// Returns the branch's stocktake documents of one kind ("N" PlusR, "Y" MinR) as 11 fields:
+        /// id|number|linked number|date (ticks)|net|VAT|print state|remarks|status|edycja_id|znacznik.
         /// </summary>
         public string[] ZaladujPlusyMinusy(string rodzaj)
         {
@@ -31,7 +31,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Nowy pusty dokument rodzaju w magazynie (0: główny filii); jego id albo 0.
+        /// Creates an empty document in the warehouse (0: the branch's main one); returns its id, 0 on error.
         /// </summary>
         public int UtworzPustyDokRem(string rodzaj, int nr_magazynu, int uzyt_id)
         {
@@ -47,8 +47,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zamyka PlusR (0: każdy otwarty filii): nadwyżka wchodzi na stan jako dostawa (PZ
-        /// o numerze dokumentu) po cenie pozycji.
+        /// Closes a PlusR (0: every open one of the branch). The surplus enters stock as a delivery
+        /// (a PZ with the document's number) at the item's price.
         /// </summary>
         public bool UtworzPzKRem(int dok_id, string numer, int uzyt_id)
         {
@@ -56,8 +56,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zamyka MinR (0: każdy otwarty filii): niedobór schodzi ze stanu i z dostaw od
-        /// najstarszej. Liczba zamkniętych dokumentów, -1 przy błędzie.
+        /// Closes a MinR (0: every open one of the branch). The shortage leaves stock and the
+        /// deliveries, oldest first. Returns the number of documents closed, -1 on an error.
         /// </summary>
         public int ZamknijMinusRem(int dok_id, int uzyt_id, bool komis)
         {
@@ -77,7 +77,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Księguje dokument remanentu częściowego tak jak zamknięcie PlusR albo MinR.
+        /// Posts a partial-stocktake document the same way a PlusR or MinR is closed.
         /// </summary>
         public void ClosePartialInventory(ClosePartialInventoryDTO dto)
         {
@@ -85,8 +85,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Linie "PREFIKS;INDEKS;RÓŻNICA" jako pozycje nowego dokumentu magazynu po ostatniej cenie
-        /// zakupu; ilość to wartość bezwzględna różnicy. Zwraca linie, których nie dało się wpisać.
+        /// Adds "PREFIKS;INDEKS;RÓŻNICA" lines as items of a new document in the warehouse at the last
+        /// purchase price; the quantity is the absolute difference. Returns the lines that failed.
         /// </summary>
         private string[] ImportDokumentu(string rodzaj, string[] linie, int uzyt_id, int nr_waluty, int nr_magazynu)
         {
@@ -118,8 +118,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Pozycja artykułu o prefiksie i indeksie po ostatniej cenie zakupu w magazynie
-        /// dokumentu; 0, gdy takiego artykułu nie ma.
+        /// Adds an item for the article with this prefix and index, at the last purchase price in
+        /// the document's warehouse; returns 0 when there is no such article.
         /// </summary>
         internal static int DodajPozycje(NpgsqlConnection con, int dok_id, string prefiks, string indeks, decimal ilosc)
         {
@@ -129,8 +129,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Nowy otwarty dokument filii w magazynie (0: główny filii) z numerem
-        /// "PlusR/id/rok" albo "MinR/id/rok"; zwraca jego id.
+        /// Creates an open document of the branch in the warehouse (0: the branch's main one),
+        /// numbered "PlusR/id/year" or "MinR/id/year"; returns its id.
         /// </summary>
         internal static int NowyDokument(NpgsqlConnection con, string rodzaj, int nr_magazynu, int uzyt_id, int nr_waluty, int filia)
         {
@@ -143,7 +143,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Netto i VAT dokumentu z jego pozycji.
+        /// Sets the document's net and VAT totals from its items.
         /// </summary>
         internal static void PrzeliczDokument(NpgsqlConnection con, int dok_id)
         {
@@ -152,11 +152,11 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zamyka (status W) otwarte dokumenty rodzaju: jeden (dok_id) albo wszystkie otwarte
-        /// niekomisowe filii (0), pomijając edytowane przez innych. PlusR przyjmuje pozycje na
-        /// stan jako dostawę o numerze PZ numer (pusty: numer dokumentu), MinR zdejmuje je ze
-        /// stanu i z dostaw od najstarszej. Liczba zamkniętych, -1 przy błędzie albo gdy
-        /// wskazanego dokumentu nie da się zamknąć.
+        /// Closes (status W) open documents of the kind: one (dok_id), or every open non-consignment
+        /// one of the branch (0), skipping those others are editing. A PlusR takes its items into
+        /// stock as a delivery with PZ number numer (empty: the document's number); a MinR takes
+        /// them off stock and off the deliveries, oldest first. Returns the number closed, or -1 on
+        /// an error or when the given document cannot be closed.
         /// </summary>
         private int ZamknijDokumenty(string rodzaj, int dok_id, string numer, int uzyt_id)
         {

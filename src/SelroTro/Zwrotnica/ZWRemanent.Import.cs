@@ -8,13 +8,13 @@ using SelroTro.Ogolne;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Remanent: import i eksport ilości, podsumowanie, lokalizacja, przeniesienie RZ na MinR.
+    /// Stocktake: import and export of counts, the summary, the location, moving RZ onto a MinR.
     /// </summary>
     public partial class ZWRemanent
     {
         /// <summary>
-        /// Linie "prefiks|indeks|ilość|uwagi" jako stany stwierdzone migawki magazynu (puste uwagi
-        /// zostawiają dotychczasowe). Zwraca linie, których nie ma w migawce.
+        /// Saves "prefix|index|quantity|remarks" lines as counted quantities in the warehouse's snapshot
+        /// (empty remarks keep the old ones). Returns the lines not found in the snapshot.
         /// </summary>
         public string[] ImportujStany(string[] linie, int uzyt_id, int nr_magazynu)
         {
@@ -38,8 +38,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Migawka wszystkich magazynów do eksportu CSV (z filtrem okna, datą dodania i trybem 1
-        /// wszystkie, 2 różnice, 3 niepoliczone); tylko_dodatnie: stan - LZ większy od zera.
+        /// Returns the snapshot of all warehouses for the CSV export, with the window's filter, date
+        /// added and mode (1 all, 2 differences, 3 uncounted); tylko_dodatnie: stock - LZ above zero.
         /// </summary>
         public DataTable ZaladujSnapshotEksport(string filtr, DateTime data_dodania, bool tylko_dodatnie, int tryb)
         {
@@ -67,8 +67,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// "ilość niedoboru|wartość niedoboru|ilość nadwyżek|wartość nadwyżek" migawki magazynu w
-        /// cenach zakupu; niedobór ujemny, wartości wierszy zaokrąglone jak w CLArtRem.
+        /// Returns "shortage quantity|shortage value|surplus quantity|surplus value" of the warehouse's
+        /// snapshot at purchase prices. Shortage is negative; row values are rounded as in CLArtRem.
         /// </summary>
         public string PodsumowanieRem(int nr_magazynu)
         {
@@ -82,7 +82,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wiersze migawki magazynu jako linie CLArtRem: wszystkie albo tylko z różnicą.
+        /// Returns the warehouse's snapshot rows as CLArtRem lines: all, or only those with a difference.
         /// </summary>
         public string[] ZaladujArtykulyDoEksportuRemanent(int nr_magazynu, bool tylko_roznice)
         {
@@ -110,10 +110,10 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Niepewne artykuły migawki magazynu (stan stwierdzony mniejszy od RZ z migawki): ich RZ
-        /// idzie jako pozycje nowego MinR w cenie zakupu i wychodzi z migawki (stan całkowity
-        /// mniejszy o RZ, RZ zero). Wiersze zablokowane przez innego użytkownika zostają.
-        /// 1 przeniesiono, 0 brak niepewnych, -1 nie wszystkie przeniesione (blokady), -2 błąd.
+        /// Uncertain articles of the warehouse's snapshot (counted below the snapshot's RZ): their RZ
+        /// goes as items into a new MinR at the purchase price and leaves the snapshot (book stock
+        /// less RZ, RZ zero). Rows locked by another user stay as they are. Returns 1 moved,
+        /// 0 nothing uncertain, -1 not all moved (locked rows), -2 an error.
         /// </summary>
         public int PrzeniesRZNaMinR(int nr_magazynu, int uzyt_id)
         {

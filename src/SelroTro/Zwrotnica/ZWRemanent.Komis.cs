@@ -9,11 +9,11 @@ using SelroTro.Ogolne.Models.Inventory;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Remanent komisu: pozycje remanent_komis (niezamknięte) liczone na terminalach.
+    /// Consignment stocktake: the remanent_komis items not yet closed, counted on the terminals.
     /// </summary>
     public partial class ZWRemanent
     {
-        // Pozycje trwającego remanentu komisu magazynu z artykułem, użytkownikiem i stanem RZ.
+        // Items of the warehouse's open consignment stocktake with the article, user and RZ quantity.
         private const string SqlPozycjiKomisu = "select r.*, a.prefiks, a.indeks, a.nazwa, coalesce(u.login, '') as login, " +
             "coalesce(r.stan_stwierdzony, 0) - r.stan_calkowity as roznica, coalesce(m.stan_rezerwacji, 0) as stan_rezerwacji, " +
             "coalesce(m.lokalizacja_strefa, '') as regal from remanent_komis r join artykuly a on a.art_id = r.art_id " +
@@ -42,8 +42,9 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Ilość i wartość niedoborów (ujemne) oraz nadwyżek remanentu komisu:
-        /// "ilość_nie|wartość_nie|ilość_nad|wartość_nad", jak sumy eksportu CLArtRemKomis.
+        /// Returns the quantity and value of the consignment stocktake's shortages (negative) and
+        /// surpluses as "shortage qty|shortage value|surplus qty|surplus value", summed as the
+        /// CLArtRemKomis export sums them.
         /// </summary>
         public string PodsumowanieRemKomis(int nr_magazynu)
         {
@@ -55,8 +56,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Pozycje remanentu komisu jako 17 pól rozdzielonych '|', w kolejności konstruktora
-        /// CLArtRemKomis (bez daty wpisu, migawki, uwag i blokady).
+        /// Returns the consignment stocktake's items as 17 fields separated by '|', in the order the
+        /// CLArtRemKomis constructor reads (no remarks, date added, snapshot id or lock).
         /// </summary>
         public string[] ZaladujArtykulyDoEksportuRemanentKomis(int nr_magazynu, bool tylko_roznice)
         {
@@ -95,8 +96,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Lokalizacje komisowe magazynów bieżącej filii, których liczenie trwa (status N), jako
-        /// "magazyn: lokalizacja".
+        /// Returns the consignment locations in the current branch's warehouses still being counted
+        /// (status N), as "warehouse: location".
         /// </summary>
         public string[] ZwrocListeNiezaokoczonychLokKomisowych()
         {
@@ -109,9 +110,9 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zamknięcie remanentu komisu magazynów filii: niedobory policzonych pozycji trafiają do
-        /// MinR komisu (dok_id, a przy 0 - nowego na magazyn), pozycje remanentu zostają zamknięte,
-        /// a MinR zamknięte jak każdy inny. Liczba zamkniętych MinR, -1 przy błędzie.
+        /// Closes the consignment stocktake of the branch's warehouses. Shortages of counted items go
+        /// into a consignment MinR (dok_id, or with 0 a new one per warehouse), the stocktake items
+        /// are closed and each MinR is closed like any other. Returns the MinRs closed, -1 on error.
         /// </summary>
         private int ZamknijMinusRemKomis(int dok_id, int uzyt_id)
         {
@@ -153,7 +154,7 @@ namespace SelroTro.Zwrotnica
             return dokumenty.Count;
         }
 
-        // Ilość bez zer końcowych (5.000 -> 5), null jako 0.
+        // A quantity without trailing zeros (5.000 -> 5); NULL gives 0.
         private static decimal Ilosc(object o)
         {
             return decimal.Parse(Liczba(o), CultureInfo.InvariantCulture);

@@ -6,18 +6,18 @@ using SelroTro.Ogolne;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Remanent: liczenie artykułu w migawce (edycja, blokada, skanowanie).
+    /// Stocktake: counting an article in the snapshot (editing, locking, scanning).
     /// </summary>
     public partial class ZWRemanent
     {
         /// <summary>
-        /// Nazwa tabeli migawki w historii zmian (FmHistoria).
+        /// The snapshot's table name in the change history (FmHistoria).
         /// </summary>
         private const string TabelaHistorii = "REMANENT_SNAPSHOT";
 
         /// <summary>
-        /// Blokuje wiersz migawki dla użytkownika: "" gdy blokada wolna lub już jego, inaczej login
-        /// tego, kto ją trzyma.
+        /// Locks the snapshot row for the user. Returns "" when the lock was free or already the
+        /// user's (or there is no such row), otherwise the login of whoever holds it.
         /// </summary>
         public string ZablokujArtykulWMigawce(int nr_magazynu, int art_id, int uzyt_id)
         {
@@ -34,7 +34,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wiersz migawki, jaki jest teraz, z obecną rezerwacją artykułu (pole 7).
+        /// Returns the snapshot row as it is now, with the article's current reservation (field 7).
         /// </summary>
         public string OdswiezArtykulZMigawki(int rs_id)
         {
@@ -51,8 +51,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zapisuje stan stwierdzony i uwagi (skan: uwagi bez zmian), kto i kiedy; false, gdy
-        /// wiersza nie ma albo zapis się nie udał.
+        /// Saves the counted quantity and remarks (a scan keeps the remarks), with who and when;
+        /// false when there is no such row or the save failed.
         /// </summary>
         public bool AktualizujArtykulRemanent(int art_id, int nr_magazynu, decimal ilosc, string uwagi, int uzyt_id, bool skan)
         {
@@ -74,8 +74,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Zapis liczenia w otwartej transakcji: zmienione pola trafiają najpierw do historii z
-        /// wartością sprzed zmiany.
+        /// Saves a count inside an open transaction. Each changed field first goes into the history
+        /// with its value before the change.
         /// </summary>
         private static bool Zapisz(NpgsqlConnection con, int art_id, int nr_magazynu, decimal ilosc, string uwagi, int uzyt_id, bool skan)
         {
@@ -107,11 +107,11 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Skan artykułu (po art_id, a przy 0 po kodzie kreskowym): dodaje ilość do stanu
-        /// stwierdzonego i zapamiętuje skan. Wynik: "0" nieznany kod, "Z|" artykułu nie ma w
-        /// migawce magazynu, "B|login" wiersz zablokował ktoś inny, "R|" wiersz policzony bez
-        /// skanów na stan z komputera (skan policzyłby go drugi raz), "-1" błąd, inaczej wiersz
-        /// migawki po skanie.
+        /// Scans an article (by art_id, or by barcode when it is 0): adds the quantity to the counted
+        /// quantity and records the scan. Result: "0" unknown barcode, "Z|" the article is not in
+        /// the warehouse's snapshot, "B|login" someone else has locked the row, "R|" the row was
+        /// counted without scans to the computer's stock (a scan would count it twice), "-1" an
+        /// error; otherwise the snapshot row after the scan.
         /// </summary>
         public string ZeskanujArtykulRemanent(int art_id, int nr_magazynu, string kod_kreskowy, int ilosc, int uzyt_id)
         {
@@ -162,7 +162,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Usuwa skan i zapisuje stan stwierdzony bez niego (ilosc: nowy stan).
+        /// Deletes a scan and saves the counted quantity without it (ilosc: the new quantity).
         /// </summary>
         public bool UsunPozycjeSkanRemanent(int rskan_id, int art_id, int nr_magazynu, decimal ilosc, int uzyt_id)
         {

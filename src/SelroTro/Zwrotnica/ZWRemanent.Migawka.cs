@@ -6,14 +6,14 @@ using Npgsql;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Remanent: wykonanie i usuwanie migawki stanów.
+    /// Stocktake: taking and deleting the stock snapshot.
     /// </summary>
     public partial class ZWRemanent
     {
         /// <summary>
-        /// Artykuły magazynu wybrane filtrem FmFiltrArt (a, m) albo jednym art_id, jako
-        /// "art_id|prefiks|indeks"; klucze: ich rezerwacje "prefiks|indeks|ilość|numer
-        /// dokumentu", a przy błędzie jeden klucz "BLAD".
+        /// Returns the warehouse's articles picked by the FmFiltrArt filter (a, m) or by one art_id,
+        /// as "art_id|prefix|index". klucze gets their reservations as "prefix|index|quantity|
+        /// document number", or the single key "BLAD" on an error.
         /// </summary>
         public string[] SprawdzDanePrzedMigawka(string filtr, bool roznice, int art_id, int nr_magazynu, out string[] klucze)
         {
@@ -43,10 +43,10 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wiersze migawki artykułów z warunku (" a.art_id in (...) ") albo jednego art_id: stan
-        /// księgowy, LZ, rezerwacje, cena z ostatniej PZ magazynu, lokalizacja i regał. Artykuł,
-        /// który już jest w migawce magazynu, zostaje przy swoim wierszu. Pusta tablica: wszystko
-        /// poszło; inaczej komunikaty błędów.
+        /// Adds snapshot rows for the articles of the condition (" a.art_id in (...) ") or one art_id:
+        /// book stock, LZ, reservations, the price of the warehouse's last PZ, location and shelf.
+        /// An article already in the warehouse's snapshot keeps its row. Returns an empty array when
+        /// all went in, otherwise the error messages.
         /// </summary>
         public string[] PrzygotujDaneDoMigawki(int nr_magazynu, string warunek, bool roznice, int uzyt_id, int art_id, bool zerowanie, bool tylko_niezerowe)
         {
@@ -75,8 +75,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wiersze migawki magazynu z różnicą, wybrane filtrem artykułów (a, m), filtrem migawki
-        /// i datą dodania, bez stronicowania.
+        /// Returns the warehouse's snapshot rows with a difference, picked by the article filter
+        /// (a, m), the snapshot filter and the date added, without paging.
         /// </summary>
         public string[] ZaladujSnapshotTylkoRoznice(string filtr, int nr_magazynu, string filtr_migawki, DateTime data_dodania)
         {
@@ -98,8 +98,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Usuwa wiersze migawki magazynu wybrane filtrem artykułów (a, m), dodane w dniu
-        /// data_dodania (MinValue: każdego) i, gdy tylko_niepoliczone, jeszcze nie liczone.
+        /// Deletes the warehouse's snapshot rows picked by the article filter (a, m), added on the
+        /// day data_dodania (MinValue: any day) and, with tylko_niepoliczone, not yet counted.
         /// </summary>
         public bool UsunSnapshot(int nr_magazynu, DateTime data_dodania, string filtr, bool tylko_niepoliczone)
         {
@@ -124,7 +124,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Czy jest jakakolwiek migawka (wiersz remanent_migawka).
+        /// Whether any snapshot exists (any remanent_migawka row).
         /// </summary>
         public bool SprawdzCzyJestMigawka()
         {

@@ -7,14 +7,14 @@ using SelroTro.Raporty.Models;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Raport kończący rok remanentowy.
+    /// The report that ends the stocktake year.
     /// </summary>
     public partial class ZWRemanent
     {
         /// <summary>
-        /// Stan z dostaw (PZ), które jeszcze leżą w magazynie wybranej filii lub magazynu (-1: wszystkie):
-        /// CurrentPz - wiersz na dostawę z jej ceną zakupu; ToLastPz - wiersz na artykuł z ceną
-        /// średnią ważoną, dostawcą i numerem ostatniej PZ.
+        /// Returns the stock left from deliveries (PZ) in the chosen branch and warehouse (-1: all).
+        /// CurrentPz gives a row per delivery with its purchase price; ToLastPz a row per article
+        /// with the weighted average price and the supplier and number of the last PZ.
         /// </summary>
         public ResultReportData ZwrocDaneRaportKonfiguracja(InputEOIYReportData data)
         {

@@ -10,14 +10,14 @@ using SelroTro.Ogolne.Models.Inventory;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Remanent: przeksięgowanie migawki, zamknięcie remanentu, raport stanów.
+    /// Stocktake: posting the snapshot, closing the stocktake, the stock report.
     /// </summary>
     public partial class ZWRemanent
     {
         /// <summary>
-        /// Przeksięgowuje migawkę magazynów filii: różnice wierszy policzonych i zerowanych
-        /// (niepoliczony zerowany liczy się jako 0) idą po cenie zakupu do jednego PlusR
-        /// (nadwyżki) i jednego MinR (niedobory) na magazyn; potem migawka filii znika.
+        /// Posts the snapshot of the branch's warehouses: differences of counted and zeroed rows (an
+        /// uncounted zeroed row counts as 0) go at the purchase price into one PlusR (surpluses) and
+        /// one MinR (shortages) per warehouse. Then the branch's snapshot is deleted.
         /// </summary>
         public bool UtworzDokumentyRemanent(int uzyt_id)
         {
@@ -55,8 +55,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Uzupełnia regenerację: części z listy ("prefiks|indeks|ilość") wchodzą nowym PlusR na
-        /// główny magazyn filii; pusta lista niczego nie zmienia. False, gdy nie wszystkie weszły.
+        /// Books regenerated parts: the listed parts ("prefix|index|quantity") enter the branch's main
+        /// warehouse on a new PlusR; an empty list changes nothing. False when not all went in.
         /// </summary>
         public bool UzupelnijREGNaRemanencie(int uzyt_id, string[] lista)
         {
@@ -66,7 +66,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Otwarte dokumenty remanentu częściowego filii (znacznik 16384).
+        /// Returns the branch's open partial-stocktake documents (znacznik 16384).
         /// </summary>
         public List<UnclosedPartialInventoryDocuments> GetUnclosedDocuments(int branchId)
         {
@@ -75,8 +75,8 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Dostawy magazynu, z których coś jeszcze leży: "prefiks|indeks|nazwa|ilość|cena|numer PZ"
-        /// (liczby z przecinkiem).
+        /// Returns the warehouse's deliveries with stock left, as "prefix|index|name|quantity|price|
+        /// PZ number" (numbers with a decimal comma).
         /// </summary>
         public string[] RaportStanowMagRemanent(int nr_magazynu)
         {

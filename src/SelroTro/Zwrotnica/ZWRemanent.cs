@@ -8,13 +8,13 @@ using SelroTro.Ogolne;
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Dostęp do danych remanentu: migawka, liczenie, dokumenty PlusR i MinR, remanent częściowy
-    /// i komisowy.
+    /// Stocktake data: the snapshot, counting, the PlusR and MinR documents, the partial and the
+    /// consignment stocktake.
     /// </summary>
     public partial class ZWRemanent
     {
         /// <summary>
-        /// Czy magazyn jest objęty remanentem komisu; null, gdy sprawdzenie się nie udało.
+        /// Whether the warehouse has an open consignment stocktake; null when the check failed.
         /// </summary>
         public bool? SprawdzCzyRemanentKomisu(int nr_magazynu)
         {
@@ -29,12 +29,12 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Strona migawki magazynu w porządku klucza sortowania (rs_id rozstrzyga remisy): od
-        /// początku, od końca (odKonca), za wierszem granicznym (wartosc, rs_id) w dół lub przed
-        /// nim w górę; z tekstem filtr - od pierwszego wiersza, którego klucz zaczyna się tym
-        /// tekstem (bez wartości granicznej) albo od wiersza granicznego włącznie (odświeżenie).
-        /// Tryb 1 wszystkie, 2 tylko różnice, 3 tylko niepoliczone. Wiersze w górę przychodzą
-        /// od najbliższego granicy. progData: obecne rezerwacje artykułów wierszy.
+        /// Loads a page of the warehouse's snapshot in sort-key order (rs_id breaks ties): from the
+        /// start, from the end (odKonca), or after the boundary row (wartosc, rs_id) going down or
+        /// before it going up. With filtr it starts at the first row whose key starts with that
+        /// text (no boundary value), or at the boundary row itself (a refresh). Mode 1 is all rows,
+        /// 2 only differences, 3 only uncounted. Rows going up come nearest the boundary first.
+        /// progData gets the current reservation of each row's article.
         /// </summary>
         public string[] ZaladujSnapshot(string sortKolumna, string wartosc, int rs_id, int ile, int nr_magazynu, bool odKonca, int tryb,
             string filtrMigawki, DateTime dataDodania, bool tylkoNiezerowe, bool wDol, string filtr, out decimal[] progData)
@@ -96,7 +96,7 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Wiersz migawki jako 19 pól rozdzielonych '|', w kolejności konstruktora CLArtRem.
+        /// The snapshot row as 19 fields separated by '|', in the order the CLArtRem constructor reads.
         /// </summary>
         internal static string LiniaMigawki(DataRow dr)
         {

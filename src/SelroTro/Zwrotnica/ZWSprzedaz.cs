@@ -1,12 +1,12 @@
 namespace SelroTro.Zwrotnica
 {
     /// <summary>
-    /// Operacje na dokumentach rozchodu: kasowanie MinR.
+    /// Operations on issue documents: deleting a MinR.
     /// </summary>
     public class ZWSprzedaz
     {
         /// <summary>
-        /// Anuluje otwarty MinR (status S, pozycje zostają), gdy nie edytuje go ktoś inny.
+        /// Cancels an open MinR (status S, its items stay), unless someone else is editing it.
         /// </summary>
         public bool SkasujMinusR(int dok_id, int uzyt_id)
         {

@@ -1,6 +1,6 @@
--- Schemat bazy modułu remanentu i tabel programu głównego, z których moduł korzysta.
--- Nazwy kolumn i aliasy (a = artykuły, m = stany magazynowe, rs = migawka) są te, których
--- używają fragmenty SQL budowane przez formatki (FmFiltrArt, FmFiltrMigawka, sortowanie).
+-- Database schema of the stocktake module and of the main program's tables the module uses.
+-- Column names and aliases (a = articles, m = warehouse stock, rs = snapshot) are the ones the
+-- SQL fragments built by the forms use (FmFiltrArt, FmFiltrMigawka, sorting).
 CREATE EXTENSION IF NOT EXISTS citext;
 
 CREATE TABLE filie (
@@ -43,7 +43,7 @@ CREATE TABLE uzytkownicy (
     filia_id      integer REFERENCES filie
 );
 
--- Prawa użytkownika: kody akcji (RED, REZ, REP, PMG, ...). Administrator ma wszystkie.
+-- User rights: action codes (RED, REZ, REP, PMG, ...). An admin has all of them.
 CREATE TABLE prawa (
     uzyt_id     integer NOT NULL REFERENCES uzytkownicy,
     kod         text NOT NULL,
@@ -71,7 +71,7 @@ CREATE TABLE kody_kreskowe (
     art_id      integer NOT NULL REFERENCES artykuly
 );
 
--- Stan artykułu w magazynie: stan księgowy, LZ (stan_wz), rezerwacje, lokalizacja, strefa, regał.
+-- An article's stock in a warehouse: book stock, LZ (stan_wz), reservations, location, zone, shelf.
 CREATE TABLE magazyn_artykul (
     art_id             integer NOT NULL REFERENCES artykuly,
     nr_magazynu        integer NOT NULL REFERENCES magazyny,
@@ -84,7 +84,7 @@ CREATE TABLE magazyn_artykul (
     PRIMARY KEY (art_id, nr_magazynu)
 );
 
--- Dostawy (PZ): cena zakupu i ilość, która z dostawy jeszcze leży w magazynie.
+-- Deliveries (PZ): the purchase price, and how much of the delivery is still in the warehouse.
 CREATE TABLE dostawy (
     dost_id      serial PRIMARY KEY,
     art_id       integer NOT NULL REFERENCES artykuly,
@@ -97,14 +97,14 @@ CREATE TABLE dostawy (
     kontr_id     integer REFERENCES kontrahenci
 );
 
--- Cena zakupu artykułu z ostatniej PZ magazynu (0 bez dostaw).
+-- An article's purchase price from the warehouse's last PZ (0 with no deliveries).
 CREATE FUNCTION cena_ostatniej_pz(p_art_id integer, p_nr_magazynu integer) RETURNS numeric
 LANGUAGE sql STABLE AS $$
     SELECT coalesce((SELECT cena_zakupu FROM dostawy WHERE art_id = p_art_id AND nr_magazynu = p_nr_magazynu
                      ORDER BY data DESC, dost_id DESC LIMIT 1), 0)
 $$;
 
--- Rezerwacje klientów (RZ).
+-- Customer reservations (RZ).
 CREATE TABLE rezerwacje (
     rez_id       serial PRIMARY KEY,
     art_id       integer NOT NULL REFERENCES artykuly,
@@ -113,7 +113,7 @@ CREATE TABLE rezerwacje (
     nr_dokumentu text NOT NULL
 );
 
--- Migawka remanentu: zamrożony stan księgowy liczonych artykułów, wiersz na artykuł i magazyn.
+-- Stocktake snapshot: the frozen book stock of the counted articles, a row per article and warehouse.
 CREATE TABLE remanent_migawka (
     rs_id              serial PRIMARY KEY,
     mig_id             integer NOT NULL,
@@ -140,7 +140,7 @@ CREATE TABLE remanent_migawka (
 );
 CREATE SEQUENCE remanent_migawka_mig_id;
 
--- Migawka z kolumnami, po których lista sortuje i filtruje (login_rem, roznica).
+-- The snapshot with the columns the list sorts and filters by (login_rem, roznica).
 CREATE VIEW v_remanent_migawka AS
 SELECT r.*, coalesce(u.login, '')::citext AS login_rem,
        r.stan_stwierdzony - (r.stan_calkowity - r.stan_wz) AS roznica,
@@ -149,9 +149,9 @@ FROM remanent_migawka r
 LEFT JOIN uzytkownicy u ON u.uzyt_id = r.uzyt_id
 LEFT JOIN uzytkownicy b ON b.uzyt_id = r.blokada_uzyt_id;
 
--- Lokalizacje magazynu liczone na terminalach (remanent częściowy, a z komis - komisowy). Status
--- ustawiają terminale i okno lokalizacji: litery, które filtruje FmStatusLokalizacji (null: nie
--- liczona).
+-- Warehouse locations counted on the terminals (the partial stocktake, or with komis the
+-- consignment one). The terminals and the locations window set the status: the letters that
+-- FmStatusLokalizacji filters by (null: not counted).
 CREATE TABLE lokalizacje (
     lok_id          serial PRIMARY KEY,
     nr_magazynu     integer NOT NULL REFERENCES magazyny,
@@ -163,7 +163,7 @@ CREATE TABLE lokalizacje (
     UNIQUE (nr_magazynu, nazwa, komis)
 );
 
--- Remanent komisu: pozycje magazynu objętego remanentem komisowym, liczone na terminalach.
+-- Consignment stocktake: items of a warehouse under a consignment stocktake, counted on terminals.
 CREATE TABLE remanent_komis (
     rk_id            serial PRIMARY KEY,
     nr_magazynu      integer NOT NULL REFERENCES magazyny,
@@ -177,8 +177,8 @@ CREATE TABLE remanent_komis (
     zamkniety        boolean NOT NULL DEFAULT false
 );
 
--- Dokumenty remanentowe: PlusR (rodzaj N) i MinR (rodzaj Y). Status Z otwarty, W wystawiony,
--- S anulowany; edycja_id <> 0: dokument otwarty do edycji przez tego użytkownika.
+-- Stocktake documents: PlusR (rodzaj N) and MinR (rodzaj Y). Status Z open, W issued,
+-- S cancelled; edycja_id <> 0: the document is open for editing by that user.
 CREATE TABLE dokumenty (
     dok_id             serial PRIMARY KEY,
     rodzaj             char(1) NOT NULL,
@@ -210,7 +210,7 @@ CREATE TABLE pozycje (
 );
 
 -- Scans of snapshot rows and the change history of records.
--- Skan: ilość dodana do stanu stwierdzonego wiersza migawki.
+-- A scan: a quantity added to the counted quantity of a snapshot row.
 CREATE TABLE remanent_skany (
     rskan_id    serial PRIMARY KEY,
     rs_id       integer NOT NULL REFERENCES remanent_migawka ON DELETE CASCADE,
@@ -219,7 +219,7 @@ CREATE TABLE remanent_skany (
     data        timestamp(0) NOT NULL DEFAULT now()
 );
 
--- Historia zmian: wartość pola rekordu (tabela, rekord_id) sprzed zmiany, kto i kiedy zmienił.
+-- Change history: a record's (tabela, rekord_id) field value before a change, who changed it and when.
 CREATE TABLE historia_zmian (
     hz_id       serial PRIMARY KEY,
     tabela      text NOT NULL,
@@ -253,7 +253,7 @@ CREATE TABLE remanent_czesciowy_skan (
     data        timestamp(0) NOT NULL DEFAULT now()
 );
 
--- Wiersze potrzebne do startu programu: filia, magazyn, waluta, firma, administrator.
+-- The rows the program needs to start: a branch, a warehouse, a currency, the company, an admin.
 INSERT INTO filie VALUES (1, 'CEN', 'Centrala');
 INSERT INTO magazyny (nr_magazynu, filia_id, nazwa, glowny) VALUES (1, 1, 'Magazyn główny', true);
 INSERT INTO waluty VALUES (1, 'PLN', true);
