@@ -4,7 +4,7 @@ using SelroTro.ObiektyDanych.CLUzytkownik;
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Akcja okna: przycisk i pozycja menu, dostępne tylko z prawem o danym kodzie.
+    /// A window action: its button and menu item, enabled only with the right its code names.
     /// </summary>
     public class CLAkcja
     {
@@ -33,7 +33,7 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Prawo zalogowanego użytkownika; administrator ma wszystkie, pusty kod nie wymaga prawa.
+        /// A right of the logged-in user; an admin has every right, an empty code needs none.
         /// </summary>
         public static bool SprawdzPrawo(string kod)
         {

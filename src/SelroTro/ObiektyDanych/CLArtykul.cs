@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Artykuł z danymi magazynowymi w magazynach.
+    /// An article with its stock data in the warehouses.
     /// </summary>
     public class CLArtykul
     {
@@ -18,7 +18,7 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Artykuł wczytany z bazy: prefiks, indeks, nazwa.
+        /// The article read from the database: prefix, index, name.
         /// </summary>
         public CLArtykul(int art_id)
         {
@@ -47,18 +47,18 @@ namespace SelroTro.ObiektyDanych
         public Dictionary<int, CLDaneMagazynowe> Magazyny { get; set; } = new Dictionary<int, CLDaneMagazynowe>();
 
         /// <summary>
-        /// Cena detaliczna w walucie NrWalutyCenyDetalicznej (z ZwrocArtykul z cenami).
+        /// Retail price in the currency NrWalutyCenyDetalicznej (set by ZwrocArtykul with prices).
         /// </summary>
         public decimal CenaDetaliczna { get; set; }
 
         /// <summary>
-        /// Pierwszy kod kreskowy artykułu; pusty, gdy artykuł go nie ma.
+        /// The article's first barcode; empty when it has none.
         /// </summary>
         public string KodKreskowy { get; set; } = "";
 
         /// <summary>
-        /// Artykuł z kodem kreskowym, a z_cenami także z ceną detaliczną przeliczoną kursem
-        /// (cena w walucie domyślnej / kurs).
+        /// The article with its barcode and, with z_cenami, also its retail price converted at the
+        /// rate (price in the default currency / kurs).
         /// </summary>
         public static CLArtykul ZwrocArtykul(int art_id, int nr_magazynu, int nr_waluty, bool z_cenami, int kurs)
         {
@@ -72,7 +72,7 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Przypisuje kod kreskowy artykułowi (kod innego artykułu przechodzi na ten).
+        /// Gives the barcode to this article (a code held by another article moves to this one).
         /// </summary>
         public void DodajKodKreskowy(string kod_kreskowy)
         {
@@ -81,8 +81,8 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Magazyny: dane artykułu w każdym magazynie, w którym ma stan (lokalizacja, strefa,
-        /// regał, stany).
+        /// Fills Magazyny: the article's data in each warehouse that has a stock row for it
+        /// (location, zone, shelf, quantities).
         /// </summary>
         public void WypelnijDaneMagazynowe()
         {

@@ -1,7 +1,7 @@
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Dane artykułu w jednym magazynie.
+    /// An article's data in one warehouse.
     /// </summary>
     public class CLDaneMagazynowe
     {

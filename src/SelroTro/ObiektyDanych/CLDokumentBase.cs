@@ -10,7 +10,7 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Dokument (PlusR, MinR): nagłówek i operacje wspólne dla rodzajów dokumentów.
+    /// A document (PlusR, MinR): the header and the operations both kinds share.
     /// </summary>
     public abstract class CLDokumentBase
     {
@@ -52,12 +52,12 @@ namespace SelroTro.ObiektyDanych
         public int NrWaluty { get; set; }
 
         /// <summary>
-        /// Magazyn dokumentu; 0, dopóki nie wczytano pozycji nowego dokumentu.
+        /// The document's warehouse; 0 until the items of a new document are read.
         /// </summary>
         public int NrMagazynu { get; set; }
 
         /// <summary>
-        /// Dokument danego rodzaju wczytany z bazy; null, gdy go nie ma.
+        /// The document of the given kind read from the database; null when there is none.
         /// </summary>
         protected static T Wczytaj<T>(int dok_id, string rodzaj, Func<int, T> nowy) where T : CLDokumentBase
         {
@@ -86,7 +86,7 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Wartość w PLN, netto albo brutto (CLOgolne.NettoBrutto), z odstępami między tysiącami:
+        /// The value in PLN, net or gross (CLOgolne.NettoBrutto), with spaces between thousands:
         /// "1 234,50".
         /// </summary>
         public string ZwrocWartoscTekstPLN()
@@ -97,8 +97,8 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Blokuje otwarty dokument do edycji przez zalogowanego użytkownika (false, gdy edytuje go
-        /// ktoś inny albo nie jest otwarty) albo zdejmuje jego blokadę.
+        /// Locks the open document for editing by the logged-in user (false when someone else is
+        /// editing it or it is not open), or releases the lock.
         /// </summary>
         public bool ZablokujDokument(bool zablokuj)
         {
@@ -115,8 +115,8 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Pozycje dokumentu z artykułami (art_id, prefiks, indeks, nazwa, ilosc, cena_netto,
-        /// stawka_vat); ustawia też magazyn dokumentu (nowy: główny magazyn filii).
+        /// The items with their articles (art_id, prefiks, indeks, nazwa, ilosc, cena_netto,
+        /// stawka_vat); also sets the document's warehouse (a new one: the branch's main one).
         /// </summary>
         public DataTable ZwrocPozycje()
         {
@@ -129,8 +129,8 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Zapisuje pozycje dokumentu i jego wartości; nowy dokument (DokId 0) najpierw powstaje
-        /// z numerem. False, gdy zapis się nie udał.
+        /// Saves the document's items and totals; a new document (DokId 0) is first created with
+        /// a number. False when the database refuses the save.
         /// </summary>
         public bool Zapisz(DataTable pozycje)
         {
@@ -161,8 +161,8 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Wydruk dokumentu: plik tekstowy z nagłówkiem, pozycjami i wartościami w folderze
-        /// drukarki (CLOgolne.Drukarka); dokument zostaje oznaczony jako wydrukowany.
+        /// Prints the document: a text file with the header, items and totals in the printer's
+        /// folder (CLOgolne.Drukarka); the document is then marked as printed.
         /// </summary>
         public void WydrukujDokument(bool drukuj, bool podglad)
         {

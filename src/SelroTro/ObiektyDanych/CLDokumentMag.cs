@@ -1,7 +1,7 @@
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Dokument niedoboru remanentowego MinR (rodzaj "Y").
+    /// The MinR stocktake shortage document (rodzaj "Y").
     /// </summary>
     public class CLDokumentMag : CLDokumentBase
     {

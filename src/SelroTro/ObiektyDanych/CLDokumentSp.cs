@@ -1,7 +1,7 @@
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Dokument nadwyżki remanentowej PlusR (rodzaj "N").
+    /// The PlusR stocktake surplus document (rodzaj "N").
     /// </summary>
     public class CLDokumentSp : CLDokumentBase
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Filia z jej magazynami.
+    /// A branch with its warehouses.
     /// </summary>
     public class CLFilia
     {
@@ -12,7 +12,7 @@ namespace SelroTro.ObiektyDanych
         public List<CLMagazyn> Magazyny { get; set; } = new List<CLMagazyn>();
 
         /// <summary>
-        /// Magazyn główny filii; null, gdy go nie ma.
+        /// The branch's main warehouse; null when it has none.
         /// </summary>
         public CLMagazyn ZwrocMagazynGlowny()
         {

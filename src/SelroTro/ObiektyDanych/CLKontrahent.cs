@@ -3,12 +3,12 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Kontrahent.
+    /// Business partner.
     /// </summary>
     public class CLKontrahent
     {
         /// <summary>
-        /// Kontrahent wczytany ostatnio (0 i pusta nazwa, gdy żaden).
+        /// The partner loaded last (0 and an empty name when none was found).
         /// </summary>
         public static int Kontr_id { get; private set; }
 

@@ -5,12 +5,12 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Lista filii.
+    /// The list of branches.
     /// </summary>
     public static class CLListaFilii
     {
         /// <summary>
-        /// Wszystkie filie po id, każda z aktywnymi magazynami.
+        /// All branches by id, each with its active warehouses.
         /// </summary>
         public static Dictionary<int, CLFilia> ZwrocWszystkieFilieMagazyny()
         {

@@ -5,7 +5,7 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Magazyn filii.
+    /// A warehouse of a branch.
     /// </summary>
     public class CLMagazyn
     {
@@ -24,7 +24,7 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Aktywne magazyny filii.
+        /// The branch's active warehouses.
         /// </summary>
         public static List<CLMagazyn> ZwrocMagazyny(int filia)
         {
@@ -36,7 +36,7 @@ namespace SelroTro.ObiektyDanych
     }
 
     /// <summary>
-    /// Magazyny, które użytkownik może wybrać: numer i nazwa do list wyboru.
+    /// Warehouses the user can choose: number and name for the choice lists.
     /// </summary>
     public static class MagazynyDostepne
     {
@@ -51,7 +51,7 @@ namespace SelroTro.ObiektyDanych
         }
 
         /// <summary>
-        /// Magazyny jednej filii, główny pierwszy.
+        /// The warehouses of one branch, the main one first.
         /// </summary>
         public static Dictionary<int, string> ZwrocMagazynyNazwaGlowny(bool tylkoAktywne, int filia, UprawnienieMagazyn uprawnienie)
         {
@@ -68,7 +68,7 @@ namespace SelroTro.ObiektyDanych
     }
 
     /// <summary>
-    /// Lista użytkowników do wyboru: identyfikator i nazwisko.
+    /// Users to choose from: id, and login with name.
     /// </summary>
     public static class Uzytkownicy
     {
@@ -82,7 +82,7 @@ namespace SelroTro.ObiektyDanych
     }
 
     /// <summary>
-    /// Rejestr modułów programu, po nazwie.
+    /// Registry of the program's modules, by name.
     /// </summary>
     public static class CLModuly
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Waluta.
+    /// Currency.
     /// </summary>
     public class CLWaluta
     {

@@ -3,7 +3,7 @@ using SelroTro.Ogolne;
 namespace SelroTro.ObiektyDanych
 {
     /// <summary>
-    /// Waluty programu.
+    /// The program's currencies.
     /// </summary>
     public static class Waluty
     {

@@ -10,8 +10,8 @@ namespace SelroTro.Ogolne
     {
         /// <summary>
         /// Asks where to save a CSV file. nazwaPliku is the name offered in the dialog;
-        /// pytajONadpisanie makes the dialog ask before an existing file is chosen. Returns the
-        /// chosen path, or "" when the user cancels.
+        /// pytajONadpisanie makes the dialog ask before it lets an existing file be overwritten.
+        /// Returns the chosen path, or "" when the user cancels.
         /// </summary>
         public string Export_SciezkaCSV(string nazwaPliku, bool pytajONadpisanie)
         {
@@ -19,7 +19,7 @@ namespace SelroTro.Ogolne
         }
 
         /// <summary>
-        /// Okno zapisu pliku o rozszerzeniu; wybrana ścieżka albo "", gdy anulowano.
+        /// Save dialog for a file of the given extension; the chosen path, or "" when cancelled.
         /// </summary>
         private static string Sciezka(string filtr, string rozszerzenie, string nazwaPliku, bool pytajONadpisanie)
         {

@@ -4,8 +4,8 @@ using System.Linq;
 namespace SelroTro.Ogolne
 {
     /// <summary>
-    /// Ustawienia i stan programu wspólne dla modułów: filia, waluta, drukarki, netto/brutto.
-    /// Wypełniane przy starcie (Program).
+    /// Settings and state of the program shared by the modules: branch, currency, printers,
+    /// net/gross. Program sets the branch, currency and printers at the start.
     /// </summary>
     public static class CLOgolne
     {
@@ -16,17 +16,17 @@ namespace SelroTro.Ogolne
         public static int WalutaDomyslna = 1;
 
         /// <summary>
-        /// true: wartości dokumentów pokazywane brutto, false: netto.
+        /// true: document values are shown gross, false: net.
         /// </summary>
         public static bool NettoBrutto;
 
         /// <summary>
-        /// Folder drukarki dokumentów (wydruk trafia tam jako plik).
+        /// Folder of the document printer (a printout goes there as a file; empty: working folder).
         /// </summary>
         public static string Drukarka = "";
 
         /// <summary>
-        /// Folder drukarki etykiet Zebra; pusty, gdy drukarki nie ustawiono.
+        /// Folder of the Zebra label printer; empty when no printer is set.
         /// </summary>
         public static string Drukarka_Zebra = "";
 
@@ -38,9 +38,9 @@ namespace SelroTro.Ogolne
         }
 
         /// <summary>
-        /// Czy ostatnia cyfra kodu jest jego cyfrą kontrolną. Kody EAN-8 i EAN-13 to same cyfry;
-        /// kody programu MP i PBR to prefiks i co najmniej dwie cyfry, a cyfrę kontrolną liczy się
-        /// jak w EAN z cyfr za prefiksem (np. MP12345670).
+        /// Whether the last digit of the code is its check digit. EAN-8 and EAN-13 codes are
+        /// digits only; the program's MP and PBR codes are a prefix and at least two digits, and
+        /// their check digit is computed as in EAN from the digits after the prefix (MP12345670).
         /// </summary>
         public static bool PrzeliczSumeKontrolna(string kod)
         {
@@ -53,8 +53,8 @@ namespace SelroTro.Ogolne
         }
 
         /// <summary>
-        /// Cyfra kontrolna EAN: cyfry od prawej z wagami 3, 1, 3, ...; dopełnia sumę do
-        /// wielokrotności 10.
+        /// EAN check digit: the digits from the right weighted 3, 1, 3, ...; it tops the sum up to
+        /// a multiple of 10.
         /// </summary>
         private static char CyfraKontrolna(string cyfry)
         {
@@ -65,7 +65,7 @@ namespace SelroTro.Ogolne
         }
 
         /// <summary>
-        /// Stan wydruku dokumentu do listy: 'T' wydrukowany, inny - jeszcze nie.
+        /// The document's print state for the list: 'T' printed, anything else not yet.
         /// </summary>
         public static string ZwrocStatusWydrukowany(char stan, CLKomunikaty teksty)
         {

@@ -1,8 +1,8 @@
 namespace SelroTro.Ogolne
 {
     /// <summary>
-    /// CLUzytkownik.Uzytkownik dla plików, które importują SelroTro.Ogolne: ten sam zalogowany
-    /// użytkownik co SelroTro.ObiektyDanych.CLUzytkownik.Uzytkownik.
+    /// CLUzytkownik.Uzytkownik for the files that import SelroTro.Ogolne: the same logged-in
+    /// user as SelroTro.ObiektyDanych.CLUzytkownik.Uzytkownik.
     /// </summary>
     public static class CLUzytkownik
     {

@@ -484,8 +484,8 @@ namespace SelroTro.Komponenty.TreeList
         /// <summary>
         /// Finds the first shown row whose sort key starts with tekst (case ignored). The sort key
         /// is the text of the sort columns joined in key order (the first column when the list is
-        /// not sorted), so with the sort prefix, index it is prefix + index. With zaznacz the row
-        /// is selected alone, with pokaz it is scrolled into view. Returns whether a row was found.
+        /// not sorted), so when sorted by prefix, then index, it is prefix + index. With zaznacz
+        /// the row is selected alone, with pokaz it is scrolled into view. True if one is found.
         /// </summary>
         public bool LocateSorted(string tekst, bool zaznacz, bool pokaz)
         {
@@ -513,7 +513,7 @@ namespace SelroTro.Komponenty.TreeList
 
         /// <summary>
         /// Handles the paging keys (see ZmianaStrony) before the list moves its selection; the
-        /// inner list passes its key messages here too.
+        /// inner list makes the same check on its own key messages.
         /// </summary>
         public override bool PreProcessMessage(ref Message msg)
         {

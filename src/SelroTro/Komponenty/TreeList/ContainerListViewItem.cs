@@ -72,8 +72,8 @@ namespace SelroTro.Komponenty.TreeList
         }
 
         /// <summary>
-        /// Background of the row; until set, the list's background (or BackColorAlternating on
-        /// every second row).
+        /// Background of the row; until set, the list's background (every second row is then
+        /// drawn in BackColorAlternating).
         /// </summary>
         public Color BackColor
         {

@@ -5,7 +5,7 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.ObiektyDanych.CLUzytkownik
 {
     /// <summary>
-    /// Zalogowany użytkownik i jego prawa (kody akcji).
+    /// The logged-in user and their rights (action codes).
     /// </summary>
     public class Uzytkownik
     {
@@ -15,7 +15,7 @@ namespace SelroTro.ObiektyDanych.CLUzytkownik
         internal static HashSet<string> Prawa = new HashSet<string>();
 
         /// <summary>
-        /// Wczytuje użytkownika o podanym loginie z prawami; false, gdy go nie ma.
+        /// Loads the user with the given login and their rights; false when there is no such user.
         /// </summary>
         public static bool Zaloguj(string login)
         {

@@ -4,7 +4,7 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.ObiektyDanych.DanePodmiotuGosp
 {
     /// <summary>
-    /// Dane firmy: nazwa, NIP i adres.
+    /// The company's data: name, NIP and address.
     /// </summary>
     public class DanePodmiotuGospodarczego
     {
@@ -13,7 +13,7 @@ namespace SelroTro.ObiektyDanych.DanePodmiotuGosp
         public Adres Adres { get; set; } = new Adres();
 
         /// <summary>
-        /// Dane firmy z tabeli podmiot.
+        /// The company's data from the podmiot table.
         /// </summary>
         public DanePodmiotuGospodarczego ZwrocDaneOPodmiocieGosp()
         {
@@ -34,7 +34,7 @@ namespace SelroTro.ObiektyDanych.DanePodmiotuGosp
     }
 
     /// <summary>
-    /// Nazwa i NIP firmy.
+    /// The company's name and NIP.
     /// </summary>
     public class DanePodstawowe
     {
@@ -44,7 +44,7 @@ namespace SelroTro.ObiektyDanych.DanePodmiotuGosp
     }
 
     /// <summary>
-    /// Adres firmy.
+    /// The company's address.
     /// </summary>
     public class Adres
     {

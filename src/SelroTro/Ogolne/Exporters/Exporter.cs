@@ -7,18 +7,18 @@ using ClosedXML.Excel;
 namespace SelroTro.Ogolne.Exporters
 {
     /// <summary>
-    /// Zapis raportu do plików CSV i XLSX.
+    /// Writes a report to CSV and XLSX files.
     /// </summary>
     public class Exporter : IExporter
     {
         /// <summary>
-        /// Linie nagłówka, wiersz nazw kolumn, wiersze (ToString) i linie podsumowania; potem
-        /// komunikat o zapisie.
+        /// The header lines, a line of column names, the rows (ToString) and the summary lines;
+        /// then a message that the file was saved.
         /// </summary>
         public void ExportToCsvWithConfirmingCommunicate(IEnumerable<IExportToCsvModel> data, string fileName, List<string> header, List<string> summary)
         {
             List<IExportToCsvModel> wiersze = data.ToList();
-            // W stronie kodowej systemu, jak inne pliki CSV modułu.
+            // Written in the system's default code page, like the module's other CSV files.
             using (StreamWriter sw = new StreamWriter(fileName, false, Encoding.Default))
             {
                 header.ForEach(sw.WriteLine);
@@ -31,8 +31,8 @@ namespace SelroTro.Ogolne.Exporters
         }
 
         /// <summary>
-        /// Arkusz sheetName: linie nagłówka w kolumnie A, wiersz nazw kolumn, wiersze i linie
-        /// podsumowania; potem komunikat o zapisie.
+        /// Sheet sheetName: the header lines in column A, a row of column names, the rows and the
+        /// summary lines; then a message that the file was saved.
         /// </summary>
         public void ExportToXlsxWithConfirmingCommunicate(IEnumerable<IExportToXlsxModel> data, string fileName, string sheetName, List<string> header, List<string> summary)
         {
@@ -53,7 +53,7 @@ namespace SelroTro.Ogolne.Exporters
         }
 
         /// <summary>
-        /// Wartości w kolejnych komórkach wiersza: liczby jako liczby, teksty zawsze jako tekst.
+        /// The values in the row's cells, left to right: numbers as numbers, texts always as text.
         /// </summary>
         internal static void Wiersz<T>(IXLWorksheet ws, int nr, IEnumerable<T> wartosci)
         {

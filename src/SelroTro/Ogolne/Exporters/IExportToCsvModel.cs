@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Exporters
 {
     /// <summary>
-    /// Wiersz do pliku CSV: nagłówek kolumn, a sam wiersz przez ToString.
+    /// A row for a CSV file: the column header line, and the row itself through ToString.
     /// </summary>
     public interface IExportToCsvModel
     {

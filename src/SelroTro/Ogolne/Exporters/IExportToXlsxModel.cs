@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace SelroTro.Ogolne.Exporters
 {
     /// <summary>
-    /// Wiersz do skoroszytu XLSX: nagłówki kolumn i wartości komórek.
+    /// A row for an XLSX workbook: the column headers and the cell values.
     /// </summary>
     public interface IExportToXlsxModel
     {

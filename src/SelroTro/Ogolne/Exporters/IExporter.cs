@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace SelroTro.Ogolne.Exporters
 {
     /// <summary>
-    /// Zapis wierszy do pliku CSV lub XLSX z nagłówkiem i podsumowaniem, z komunikatem o zapisie.
+    /// Writes rows to a CSV or XLSX file with a header and a summary, then says the file was saved.
     /// </summary>
     public interface IExporter
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Models
 {
     /// <summary>
-    /// Magazyn do wyboru: numer i nazwa.
+    /// A warehouse to choose: number and name.
     /// </summary>
     public class WarehouseSimpleDTO
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Dto.Magazyn
 {
     /// <summary>
-    /// Dane do zamknięcia dokumentu remanentu częściowego.
+    /// What closing a partial stocktake document needs.
     /// </summary>
     public class ClosePartialInventoryDTO
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Dto.Magazyn
 {
     /// <summary>
-    /// Rodzaj dokumentu remanentu częściowego: PlusR lub MinR.
+    /// Kind of a partial stocktake document: PlusR or MinR.
     /// </summary>
     public enum GenerateDocumentType
     {

@@ -3,7 +3,7 @@ using System;
 namespace SelroTro.Ogolne.Models.Inventory
 {
     /// <summary>
-    /// Pozycja remanentu komisu: artykuł w lokalizacji, stan i ilość stwierdzona.
+    /// A consignment stocktake item: an article in a location, its stock and counted quantity.
     /// </summary>
     public class CommissionInventoryItem
     {

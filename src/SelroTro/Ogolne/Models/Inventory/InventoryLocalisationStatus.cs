@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Models.Inventory
 {
     /// <summary>
-    /// Lokalizacja magazynu ze stanem jej remanentu (litera statusu).
+    /// A warehouse location with the state of its stocktake (a status letter).
     /// </summary>
     public class InventoryLocalisationStatus
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Models.Inventory
 {
     /// <summary>
-    /// Wiersz migawki lokalizacji remanentu częściowego: artykuł, lokalizacja, stan, kto edytuje.
+    /// A snapshot row of a partial stocktake location: article, location, stock, who is editing it.
     /// </summary>
     public class InventoryPartial
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Models.Inventory
 {
     /// <summary>
-    /// Skan artykułu w lokalizacji remanentu częściowego, z terminala.
+    /// A scan of an article in a partial stocktake location, from a terminal.
     /// </summary>
     public class InventoryPartialScan
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Models.Inventory
 {
     /// <summary>
-    /// Filia do wyboru w raporcie remanentu.
+    /// A branch to choose in the stocktake report.
     /// </summary>
     public class InventoryVerificationBranch
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Models.Inventory
 {
     /// <summary>
-    /// Stan remanentu lokalizacji.
+    /// The stocktake state of a location.
     /// </summary>
     public enum LocalisationStatus
     {

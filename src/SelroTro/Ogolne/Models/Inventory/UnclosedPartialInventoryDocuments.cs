@@ -1,7 +1,7 @@
 namespace SelroTro.Ogolne.Models.Inventory
 {
     /// <summary>
-    /// Niezamknięty dokument remanentu częściowego (PlusR lub MinR).
+    /// An unclosed partial stocktake document (PlusR or MinR).
     /// </summary>
     public class UnclosedPartialInventoryDocuments
     {
