@@ -13,9 +13,9 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.RemanentRynek
 {
     /// <summary>
-    /// Podsumowanie remanentu częściowego: ilości i wartości niedoborów i nadwyżek, z eksportem.
-    /// Wiersz bez stanu lokalizacji (zeskanowany poza migawką) jest cały nadwyżką; wartości po
-    /// cenie zakupu z ostatniej PZ magazynu.
+    /// Summary of the partial stocktake: shortage and surplus quantities and values, with export.
+    /// A row without location stock (scanned outside the snapshot) is all surplus; values are at
+    /// the purchase price of the warehouse's last PZ.
     /// </summary>
     public class FmPodsumWyborCz : Form
     {
@@ -99,7 +99,7 @@ namespace SelroTro.RemanentRynek
         }
 
         /// <summary>
-        /// Wiersze (wszystkie albo tylko z różnicą) do pliku CSV, który wskaże użytkownik.
+        /// Writes the rows (all, or only those with a difference) to a CSV file the user picks.
         /// </summary>
         private void btEksport_Click(object sender, EventArgs e)
         {

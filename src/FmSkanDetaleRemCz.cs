@@ -10,7 +10,7 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.RemanentRynek
 {
     /// <summary>
-    /// Skany jednego artykułu w jednej lokalizacji remanentu częściowego.
+    /// The scans of one article in one location of the partial stocktake.
     /// </summary>
     public class FmSkanDetaleRemCz : Form
     {

@@ -10,8 +10,8 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.Artykuly
 {
     /// <summary>
-    /// Wybór artykułu z modułu artykułów: lista artykułów magazynu z wyszukiwaniem po prefiksie,
-    /// indeksie lub nazwie; OK (lub Enter, gdy Wybor_Enter) wybiera zaznaczony.
+    /// Article choice from the articles module: the warehouse's articles, searched by prefix,
+    /// index or name; OK (or Enter, when Wybor_Enter is set) picks the selected one.
     /// </summary>
     public class FmArtykuly : Form
     {
@@ -46,7 +46,7 @@ namespace SelroTro.Artykuly
         }
 
         /// <summary>
-        /// Enter w oknie wybiera zaznaczony artykuł.
+        /// Enter in the window picks the selected article.
         /// </summary>
         public bool Wybor_Enter
         {
@@ -81,8 +81,8 @@ namespace SelroTro.Artykuly
         }
 
         /// <summary>
-        /// Artykuły magazynu (bez magazynu: wszystkie), których prefiks z indeksem lub indeks
-        /// zaczyna się szukanym tekstem albo nazwa go zawiera.
+        /// Loads the warehouse's articles (with no warehouse: all articles) whose prefix and index,
+        /// or index, starts with the search text, or whose name contains it.
         /// </summary>
         private void Zaladuj()
         {

@@ -6,7 +6,7 @@ using SelroTro.Ogolne;
 namespace SelroTro.Artykuly
 {
     /// <summary>
-    /// Dane magazynowe artykułu z lokalizacją do zmiany.
+    /// An article's warehouse data, with its location open for change.
     /// </summary>
     public class FmDaneMagazynowe : Form
     {
@@ -54,7 +54,7 @@ namespace SelroTro.Artykuly
         }
 
         /// <summary>
-        /// Lokalizacja po zapisie okna; po anulowaniu dotychczasowa.
+        /// The location entered when the window is saved; the old one when it is cancelled.
         /// </summary>
         public string ZwrocLokalizacje()
         {

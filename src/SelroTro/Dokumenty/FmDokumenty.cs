@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace SelroTro.Dokumenty
 {
     /// <summary>
-    /// Okno dokumentów; tu tylko tryby, w jakich otwiera się pozycje dokumentu.
+    /// The documents window; here only the modes in which a document's items are opened.
     /// </summary>
     public class FmDokumenty : Form
     {

@@ -12,8 +12,8 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.Dokumenty
 {
     /// <summary>
-    /// Pozycje dokumentu: podgląd albo edycja. W trybie REMANENT i edycji dodaje artykuł
-    /// (FmArtykuly) z ilością i ceną, usuwa pozycję i zapisuje dokument; podgląd tylko pokazuje.
+    /// A document's items, to view or edit. In edit and REMANENT mode it adds an article (FmArtykuly)
+    /// with quantity and price, deletes an item and saves the document; in view mode it only shows them.
     /// </summary>
     public class FmPozycje : Form
     {
@@ -92,7 +92,7 @@ namespace SelroTro.Dokumenty
         }
 
         /// <summary>
-        /// Artykuł z FmArtykuly, potem ilość i cena (podpowiedź: ostatnia cena zakupu w magazynie).
+        /// Adds an article from FmArtykuly with a quantity and price (offered: the warehouse's last PZ price).
         /// </summary>
         private void Dodaj()
         {

@@ -9,7 +9,7 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.FormatkiOgolne
 {
     /// <summary>
-    /// Historia zmian rekordu tabeli wraz z wartościami bieżącymi.
+    /// The change history of a table's record, with its current values.
     /// </summary>
     public class FmHistoria : Form
     {
@@ -17,9 +17,9 @@ namespace SelroTro.FormatkiOgolne
         private readonly Button btZamknij = new Button { Name = "btZamknij", DialogResult = DialogResult.Cancel };
 
         /// <summary>
-        /// Zmiany rekordu od najnowszej: kiedy, kto, pole, wartość przed i po zmianie. Historia
-        /// trzyma wartości sprzed zmian, więc wartość po zmianie to wartość sprzed następnej
-        /// zmiany pola, a po ostatniej - wartość bieżąca z wartosci.
+        /// The record's changes, newest first: when, who, field, value before and after. The history
+        /// keeps the values from before each change, so the value after a change is the value before
+        /// the field's next change, and after the newest one the current value from wartosci.
         /// </summary>
         public FmHistoria(string tabela, int id, Dictionary<string, string> wartosci)
         {

@@ -6,8 +6,8 @@ using SelroTro.Ogolne;
 namespace SelroTro.ModulBazowy
 {
     /// <summary>
-    /// Okno modułu: opis modułu dla rejestru, ikony, teksty i parametr, którym host modułów
-    /// steruje oknem ("f" zeruje moduł).
+    /// A module window: the module's description for the registry, icons, texts and the parameter
+    /// by which the module host steers the window ("f" resets the module).
     /// </summary>
     public class FmModulBazowy : Form
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Reports
 {
     /// <summary>
-    /// Nazwy kolumn raportu kończącego rok remanentowy, jak je pokazuje okno raportu.
+    /// Column names of the year-end stocktake report, as the report window shows them.
     /// </summary>
     public enum Columns
     {

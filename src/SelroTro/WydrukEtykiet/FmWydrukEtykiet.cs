@@ -10,8 +10,8 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.WydrukEtykiet
 {
     /// <summary>
-    /// Wydruk etykiety artykułu na drukarce Zebra: etykieta w ZPL trafia jako plik do folderu
-    /// drukarki (CLOgolne.Drukarka_Zebra).
+    /// Prints an article's label on the Zebra printer: the ZPL label is written as a file into
+    /// the printer's folder (CLOgolne.Drukarka_Zebra).
     /// </summary>
     public class FmWydrukEtykiet : Form
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Raporty.Models
 {
     /// <summary>
-    /// Cena w raporcie: średnia do ostatniej PZ albo cena PZ dostawy.
+    /// Price in the report: the weighted average of the deliveries in stock, or each delivery's PZ price.
     /// </summary>
     public enum ReportType
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.Raporty.Models
 {
     /// <summary>
-    /// Format pliku raportu.
+    /// The report file's format.
     /// </summary>
     public enum SavingFormats
     {

@@ -3,7 +3,7 @@ using SelroTro.Ogolne.Models.Inventory;
 namespace SelroTro.MotoDB.Remanent.Abstract
 {
     /// <summary>
-    /// Stany lokalizacji remanentu częściowego i zamykanie zakończonych lokalizacji.
+    /// Location states of the partial stocktake, and closing of finished locations.
     /// </summary>
     public interface IPartialInventoryLocalisationStatusHandler
     {

@@ -7,7 +7,7 @@ using SelroTro.Zwrotnica;
 namespace SelroTro.MotoDB.Remanent.Services
 {
     /// <summary>
-    /// Stany lokalizacji remanentu częściowego z bazy; zamyka zakończone lokalizacje w dokumenty PlusR i MinR.
+    /// Partial stocktake location states from the database; closes finished locations into PlusR and MinR.
     /// </summary>
     public class PartialInventoryLocalisationStatusHandler : IPartialInventoryLocalisationStatusHandler
     {
@@ -22,8 +22,8 @@ namespace SelroTro.MotoDB.Remanent.Services
         }
 
         /// <summary>
-        /// Zakończone lokalizacje magazynów wybranej filii idą do dokumentów PlusR i MinR
-        /// remanentu częściowego (znacznik 16384), wystawionych przez zalogowanego użytkownika.
+        /// Finished locations of the selected branch's warehouses go into partial stocktake PlusR and
+        /// MinR documents (znacznik 16384), issued by the logged-in user.
         /// </summary>
         public void RemoveBFinisedLocalization()
         {

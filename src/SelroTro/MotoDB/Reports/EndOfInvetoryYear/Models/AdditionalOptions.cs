@@ -1,7 +1,7 @@
 namespace SelroTro.MotoDB.Reports.EndOfInvetoryYear.Models
 {
     /// <summary>
-    /// Dodatki raportu: nagłówek z danymi firmy, podsumowanie, linie źródła (filia, magazyn).
+    /// Report extras: a header with the company's data, a summary, source lines (branch, warehouse).
     /// </summary>
     public class AdditionalOptions
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.MotoDB.Reports.EndOfInvetoryYear.Models
 {
     /// <summary>
-    /// Kolumny raportu kończącego rok remanentowy.
+    /// Columns of the year-end stocktake report.
     /// </summary>
     public enum Columns
     {

@@ -4,7 +4,7 @@ using SelroTro.Raporty.Models;
 namespace SelroTro.MotoDB.Reports.EndOfInvetoryYear.Models
 {
     /// <summary>
-    /// Zlecenie raportu kończącego rok remanentowy: źródło, rodzaj ceny, format, kolumny.
+    /// A request for the year-end stocktake report: source, price kind, format, columns.
     /// </summary>
     public class InputEOIYReportData
     {

@@ -1,7 +1,7 @@
 namespace SelroTro.MotoDB.Reports.EndOfInvetoryYear.Models
 {
     /// <summary>
-    /// Wiersz raportu kończącego rok remanentowy: artykuł ze stanem, ceną netto i dostawą.
+    /// A row of the year-end stocktake report: an article with its stock, net price and delivery.
     /// </summary>
     public class KoniecRokuRemanentowego
     {

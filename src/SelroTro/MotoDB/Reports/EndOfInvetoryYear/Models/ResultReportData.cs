@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace SelroTro.MotoDB.Reports.EndOfInvetoryYear.Models
 {
     /// <summary>
-    /// Wynik raportu: wiersze, linie nagłówka, podsumowania i źródła.
+    /// The report's result: rows, and the header, summary and source lines.
     /// </summary>
     public class ResultReportData
     {
