@@ -13,15 +13,15 @@ using Xunit;
 namespace RemanentRynek.Tests
 {
     /// <summary>
-    /// Remanent częściowy: magazyn 2 z terminalami, lokalizacje R01 (zakończona), R02 (w toku),
-    /// R03 (czeka); migawka i skany dwóch użytkowników, tak jak zapisują je terminale.
+    /// Partial stocktake: warehouse 2 with terminals, locations R01 (finished), R02 (in progress),
+    /// R03 (waiting); a snapshot and the scans of two users, as the terminals write them.
     /// </summary>
     public class CzesciowyTests
     {
         public CzesciowyTests()
         {
             BazaTestowa.Resetuj();
-            // Program trzyma lokalizacje magazynu przez całe życie procesu; świeża baza ma nowe.
+            // The program keeps a warehouse's locations for the life of the process; a fresh database has new ones.
             typeof(FmRemanentRynek).Assembly.GetType("SelroTro.RemanentRynek.PartialInventory.PartialLocalisationHelpers")
                 .GetField("Localisations", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             BazaTestowa.Sql(@"insert into magazyny (nr_magazynu, filia_id, nazwa, obsluga_terminali) values (2, 1, 'Terminale', true);
@@ -57,7 +57,7 @@ namespace RemanentRynek.Tests
             return w;
         }
 
-        /// <summary>Wywołuje handler i sprawdza okno, które on otwiera; błąd sprawdzania wychodzi po zamknięciu okna.</summary>
+        /// <summary>Calls the handler and checks the window it opens; a failed check is thrown after the window is closed.</summary>
         private static void WOknie(Action wywolaj, Action<Form> sprawdz)
         {
             Exception blad = null;

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace RemanentRynek.Tests
 {
-    // Zakładka dokumentów: PlusR i MinR w oknie remanentu.
+    // The documents tab: PlusR and MinR in the stocktake window.
     public class DokumentyTests
     {
         private readonly CLKomunikaty teksty = new CLKomunikaty();
@@ -20,7 +20,7 @@ namespace RemanentRynek.Tests
         {
             BazaTestowa.Resetuj();
             CLOgolne.NettoBrutto = false;
-            // Dwa artykuły po 10 szt. w magazynie 1, każdy z jednej dostawy po 5,00.
+            // Two articles, 10 pcs each in warehouse 1, each from one delivery at 5.00.
             BazaTestowa.Sql("insert into artykuly (prefiks, indeks, nazwa) values ('AB', '100', 'Filtr'), ('AB', '200', 'Pasek');" +
                 "insert into magazyn_artykul (art_id, nr_magazynu, stan_calkowity) values (1, 1, 10), (2, 1, 10);" +
                 "insert into dostawy (art_id, nr_magazynu, nr_pz, data, cena_zakupu, ilosc, pozostalo) values (1, 1, 'PZ/1', '2026-01-01', 5, 10, 10), (2, 1, 'PZ/2', '2026-01-01', 5, 10, 10)");
@@ -63,7 +63,7 @@ namespace RemanentRynek.Tests
 
         private static void Zaznacz(FmRemanentRynek okno, int wiersz) => Lista(okno).SetItemSelected(Lista(okno).Items[wiersz], true, true, true);
 
-        // FmPozycje: dodaje artykuły (szukany tekst, ilość, cena) i zapisuje.
+        // FmPozycje: adds the articles (search text, quantity, price) and saves.
         private static Action<Form>[] DodajIZapisz(params (string szukaj, decimal ilosc, decimal cena)[] art)
         {
             var odp = new List<Action<Form>> { f => f.BeginInvoke(new Action(() =>

@@ -10,8 +10,8 @@ using Xunit;
 namespace RemanentRynek.Tests
 {
     /// <summary>
-    /// Zakładka Remanent: import i eksport ilości, podsumowanie, lokalizacja artykułu, RZ na MinR,
-    /// kopiowanie indeksu - na migawce trzech artykułów magazynu 1.
+    /// The Remanent tab: import and export of quantities, summary, article location, RZ to MinR,
+    /// copying the index - on a snapshot of three articles of warehouse 1.
     /// </summary>
     public class ImportEksportTests
     {
@@ -23,7 +23,7 @@ namespace RemanentRynek.Tests
             if (Directory.Exists(katalog))
                 Directory.Delete(katalog, true);
             Directory.CreateDirectory(katalog);
-            // stan, LZ, RZ, stwierdzony, cena: nadwyżka 1, niedobór 3 z RZ 3 (niepewny), stan - LZ = 0
+            // Book stock, LZ, RZ, counted, price: a surplus of 1, a shortage of 3 with RZ 3 (uncertain), book stock - LZ = 0.
             Artykul("AB", "00123", "Filtr oleju", 10, 2, 0, 9, 12.50m, "A-01");
             Artykul("AB", "555", "Pasek", 4, 0, 3, 1, 20m, "A-02");
             Artykul("CD", "7", "Świeca", 5, 5, 0, 0, 3m, "B-01");
@@ -119,7 +119,7 @@ namespace RemanentRynek.Tests
                     Prywatne.Klik(okno, "btEksport_Click");
                 okno.Close();
             }
-            // Z bazy tylko wiersze o dodatnim stanie - LZ (bez CD 7), z listy wszystkie jej wiersze.
+            // From the database only the rows with book stock - LZ above zero (not CD 7); from the list all its rows.
             string[] linie = File.ReadAllLines(plik, Encoding.Default);
             Assert.Equal("PREFIKS;INDEKS;STAN CALK - LZ;UZYTKOWNIK", linie[0]);
             Assert.Equal(3, linie.Length);
@@ -196,7 +196,7 @@ namespace RemanentRynek.Tests
             Assert.Equal("Y Z 1 1 MinR/1/" + DateTime.Now.Year, BazaTestowa.Wartosc("select rodzaj || ' ' || status || ' ' || nr_magazynu || ' ' || uzyt_id || ' ' || numer from dokumenty"));
             Assert.Equal("555 3.000 20.00", BazaTestowa.Wartosc("select a.indeks || ' ' || p.ilosc || ' ' || p.cena_netto from pozycje p join artykuly a using (art_id)"));
             Assert.Equal(60m, Liczba("select netto from dokumenty"));
-            // RZ wyszło z migawki: stan całkowity 4 - 3, RZ zero.
+            // RZ has left the snapshot: book stock 4 - 3, RZ zero.
             Assert.Equal(1m, Liczba("select stan_calkowity - stan_rezerwacji from remanent_migawka where indeks_rem = '555'"));
         }
 
@@ -206,15 +206,15 @@ namespace RemanentRynek.Tests
             BazaTestowa.Sql("insert into uzytkownicy (login, nazwisko_imie) values ('jan', 'Jan')");
             using (FmRemanentRynek okno = Okno())
             {
-                // Wiersz zablokowany przez innego użytkownika zostaje: przeniesienie niepewne.
+                // A row locked by another user is skipped, so not everything is moved.
                 BazaTestowa.Sql("update remanent_migawka set blokada_uzyt_id = 2 where indeks_rem = '555'");
                 Assert.Contains("Niepewne przeniesienie", PrzeniesRZ(okno));
-                // Błąd zapisu pozycji: komunikat 700, nic nie zostaje zapisane.
+                // Saving a line fails: message 700, and nothing is saved.
                 BazaTestowa.Sql("update remanent_migawka set blokada_uzyt_id = null; alter table pozycje add check (ilosc < 0)");
                 Assert.Contains("Błąd podczas zapisu danych", PrzeniesRZ(okno));
                 Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from dokumenty"));
                 Assert.Equal(3m, Liczba("select stan_rezerwacji from remanent_migawka where indeks_rem = '555'"));
-                // Stan stwierdzony pokrywa RZ: nie ma czego przenosić.
+                // The counted quantity covers RZ: there is nothing to move.
                 BazaTestowa.Sql("update remanent_migawka set stan_stwierdzony = 3 where indeks_rem = '555'");
                 Assert.Contains("Brak niepewnych artykułów", PrzeniesRZ(okno));
                 okno.Close();

@@ -11,8 +11,8 @@ using Xunit;
 namespace RemanentRynek.Tests
 {
     /// <summary>
-    /// Zakładka remanentu komisu: magazyn 1 w remanencie komisu z pozycjami policzonymi,
-    /// niepoliczonymi i z różnicami (jak je zapisują terminale).
+    /// The consignment stocktake tab: warehouse 1 in a consignment stocktake, with rows counted,
+    /// not counted and with differences (as the terminals write them).
     /// </summary>
     public class KomisTests
     {
@@ -69,7 +69,7 @@ namespace RemanentRynek.Tests
                 Prywatne.Pole<RadioButton>(okno, "rbWszystkieKomis").Checked = true;
                 Assert.Equal(new[] { "X;AA;001;Filtr;9;9;0;admin" }, Wiersze(okno));
 
-                // Pierwsza zakładka magazynu w remanencie komisu: bez migawki i skanowania.
+                // On the first tab a warehouse in a consignment stocktake has no snapshot and no scanning.
                 Prywatne.Pole<ComboBox>(okno, "cbMagazynKomis").SelectedIndex = 0;
                 Prywatne.Pole<TabControl>(okno, "tabControl1").SelectedIndex = 0;
                 Assert.False(Prywatne.Pole<CLAkcja>(okno, "anSnapshot").Enabled);
@@ -189,7 +189,7 @@ namespace RemanentRynek.Tests
                 }
                 okno.Close();
             }
-            // Tylko policzony niedobór (Pasek 4 -> 1.5) po cenie zakupu; niepoliczona Lampa i nadwyżka nie.
+            // Only the counted shortage (Pasek 4 -> 1.5), at the purchase price; not the uncounted Lampa, not the surplus.
             Assert.Equal("Y|W|true|1|25.00|5.75", BazaTestowa.Wartosc("select string_agg(rodzaj || '|' || status || '|' || komis || '|' || nr_magazynu || '|' || netto || '|' || vat, ',') from dokumenty"));
             Assert.Equal("2|2.500|10.00", BazaTestowa.Wartosc("select string_agg(art_id || '|' || ilosc || '|' || cena_netto, ',') from pozycje"));
             Assert.Equal(1.5m, BazaTestowa.Wartosc("select stan_calkowity from magazyn_artykul where art_id = 2 and nr_magazynu = 1"));
@@ -207,7 +207,7 @@ namespace RemanentRynek.Tests
                     Prywatne.Klik(okno, "btZamknijRem_Click");
                 Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from dokumenty"));
 
-                // Zamknięcie pozycji komisu się nie udaje: MinR też nie powstaje.
+                // Closing the consignment rows fails, so no MinR is made either.
                 BazaTestowa.Sql("alter table remanent_komis add constraint bez_zamkniecia check (not zamkniety or lokalizacja = 'OLD')");
                 using (var d = new Dialogi(Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.Yes), Dialogi.Wynik(DialogResult.OK), Dialogi.Wynik(DialogResult.No)))
                 {

@@ -15,7 +15,7 @@ namespace RemanentRynek.Tests
         public LiczenieTests()
         {
             BazaTestowa.Resetuj();
-            // Migawka magazynu 1: AB100 (stan 10, LZ 2, RZ 3), AB200 (5, z kodem EAN), CD300 (stan -1).
+            // Snapshot of warehouse 1: AB100 (stock 10, LZ 2, RZ 3), AB200 (5, with an EAN code), CD300 (stock -1).
             BazaTestowa.Sql("insert into artykuly (prefiks, indeks, nazwa, cena_detaliczna) values ('AB', '100', 'Filtr', 12.5), ('AB', '200', 'Pompa', 99), ('CD', '300', 'Pasek', 5)");
             BazaTestowa.Sql("insert into magazyn_artykul (art_id, nr_magazynu, stan_calkowity, stan_wz, stan_rezerwacji) values (1, 1, 10, 2, 3), (2, 1, 5, 0, 0), (3, 1, -1, 0, 0)");
             BazaTestowa.Sql("insert into remanent_migawka (mig_id, nr_magazynu, art_id, prefiks_rem, indeks_rem, prefiks_indeks_rem, nazwa_rem, stan_calkowity, stan_wz, stan_rezerwacji) " +

@@ -14,10 +14,10 @@ namespace RemanentRynek.Tests
         public MigawkaTests()
         {
             BazaTestowa.Resetuj();
-            // 250 artykułów w magazynie 1 (AB 1-100, CD 101-200, EF 201-250; stan art_id % 3, LZ 1
-            // przy co piątym, lokalizacja R<art_id % 4>-01, regał S<art_id % 4>), parzyste także w
-            // magazynie 2 ze stanem 5; w magazynie 1 PZ starsza po 10 i nowsza po 12.5, w magazynie 2
-            // jeszcze nowsza po 99; rezerwacja AB007.
+            // 250 articles in warehouse 1 (AB 1-100, CD 101-200, EF 201-250; stock art_id % 3, LZ 1
+            // on every fifth, location R<art_id % 4>-01, shelf S<art_id % 4>), the even ones also in
+            // warehouse 2 with stock 5; in warehouse 1 an older PZ at 10 and a newer one at 12.5, in warehouse 2
+            // a still newer one at 99; AB007 has a reservation.
             BazaTestowa.Sql("insert into magazyny (nr_magazynu, filia_id, nazwa) values (2, 1, 'Drugi');" +
                 "insert into artykuly (prefiks, indeks, nazwa) select case when i <= 100 then 'AB' when i <= 200 then 'CD' else 'EF' end, " +
                 "lpad(i::text, 3, '0'), case when i % 10 = 0 then 'Filtr ' else 'Pasek ' end || i from generate_series(1, 250) i;" +
@@ -39,8 +39,8 @@ namespace RemanentRynek.Tests
         }
 
         /// <summary>
-        /// Odpowiedź dla FmFiltrArt: ustawia pola i naciska Zapisz (już poza taktem zegara, by
-        /// pytania okna też dostały odpowiedź); gdy okno zostało otwarte, anuluje je.
+        /// An answer for FmFiltrArt: sets the fields and presses Zapisz (after the timer tick, so that
+        /// the window's questions get answers too); if the window is still open, cancels it.
         /// </summary>
         private static Action<Form> Filtr(Action<Form> ustaw)
         {
@@ -112,13 +112,13 @@ namespace RemanentRynek.Tests
                     Zaznacz(f, "cbLokalizacja"); Dialogi.Kontrolka<TextBox>(f, "edLokalizacja").Text = "R2*";
                     Zaznacz(f, "cbNazwa"); Dialogi.Kontrolka<TextBox>(f, "edNazwa").Text = "FILTR*";
                 }));
-                // art_id % 4 = 2 i co dziesiąty: 10, 30, ..., 250
+                // art_id % 4 = 2 and every tenth: 10, 30, ..., 250.
                 Assert.Equal(13L, Ile());
                 Assert.Equal(13L, Ile("art_id % 20 = 10"));
 
                 Migawka(okno, Prefiks("AB, CD"));
                 Assert.Equal(203L, Ile());
-                // dwie paczki po 100, wiersze z pierwszej migawki zostają
+                // Two batches of 100; the rows of the first snapshot stay.
                 Assert.Equal(3L, (long)BazaTestowa.Wartosc("select count(distinct mig_id) from remanent_migawka"));
                 Assert.Equal(1L, (long)BazaTestowa.Wartosc("select count(distinct mig_id) from remanent_migawka where art_id % 20 = 10"));
                 var w = Wiersz("select strefa_rem, regal_rem, prefiks_indeks_rem, stan_calkowity, stan_wz, stan_rezerwacji, cena_zakupu, " +
@@ -160,8 +160,8 @@ namespace RemanentRynek.Tests
         }
 
         /// <summary>
-        /// Naciska Anuluj w oknie postępu, gdy pasek zrobił pierwszy krok (pierwsza paczka):
-        /// komunikaty okna przechodzą przez filtr w Application.DoEvents kroku.
+        /// Presses Cancel in the progress window once the bar has made its first step (the first batch):
+        /// the window's messages pass through this filter in the step's Application.DoEvents.
         /// </summary>
         private sealed class AnulujPoKroku : IMessageFilter
         {
@@ -212,7 +212,7 @@ namespace RemanentRynek.Tests
                     }
                 Assert.Equal(101L, Ile());
                 Assert.Equal(12.5m, BazaTestowa.Wartosc("select cena_zakupu from remanent_migawka where art_id = 105"));
-                // artykuł już w migawce zostaje przy swoim wierszu
+                // An article already in the snapshot keeps its row.
                 Assert.Equal(rs7, Convert.ToInt64(BazaTestowa.Wartosc("select rs_id from remanent_migawka where art_id = 7 and stan_stwierdzony = 1")));
                 okno.Close();
             }
@@ -250,7 +250,7 @@ namespace RemanentRynek.Tests
             {
                 Migawka(okno, Filtr(f => { Zaznacz(f, "cbRoznice"); Zaznacz(f, "cbPrefiks"); Dialogi.Kontrolka<TextBox>(f, "edPrefiks").Text = "CD"; }), Tak);
                 Assert.Equal(100L, Ile());
-                // policzony zgodnie ze stanem minus LZ: bez różnicy
+                // Counted as book stock minus LZ: no difference.
                 BazaTestowa.Sql("update remanent_migawka set stan_stwierdzony = stan_calkowity - stan_wz, data_zmiany = now() where art_id = 101");
                 Migawka(okno, Filtr(f => { Zaznacz(f, "cbRoznice"); Zaznacz(f, "cbPrefiks"); Dialogi.Kontrolka<TextBox>(f, "edPrefiks").Text = "CD, AB"; }),
                     Dialogi.Wynik(DialogResult.No));
@@ -275,7 +275,7 @@ namespace RemanentRynek.Tests
                 ComboBox magazyny = Prywatne.Pole<ComboBox>(okno, "cbMagazyn");
                 magazyny.SelectedItem = magazyny.Items.Cast<KeyValuePair<int, string>>().First(k => k.Key == 2);
                 Migawka(okno, Filtr(f => { Zaznacz(f, "cbPrefiks"); Dialogi.Kontrolka<TextBox>(f, "edPrefiks").Text = "EF"; Zaznacz(f, "cbTylkoNiezerowe"); }));
-                // parzyste 202-250 bez podzielnych przez 4
+                // The even ones 202-250, less those divisible by 4.
                 Assert.Equal(13L, Ile("nr_magazynu = 2 and stan_calkowity = 5 and cena_zakupu = 99 and art_id % 4 = 2"));
                 Assert.Equal(13L, Ile());
                 Assert.Equal(13, Lista(okno).Items.Count);

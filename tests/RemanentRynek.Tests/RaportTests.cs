@@ -13,8 +13,8 @@ using Xunit;
 namespace RemanentRynek.Tests
 {
     /// <summary>
-    /// Raport kończący rok remanentowy (menu Raport, wybór pól): stan z dwóch dostaw po różnych
-    /// cenach w dwóch magazynach dwóch filii.
+    /// The year-end stocktake report (Raport menu, field choice): stock from deliveries at different
+    /// prices in the warehouses of two branches.
     /// </summary>
     public class RaportTests
     {
@@ -34,7 +34,7 @@ namespace RemanentRynek.Tests
                     (2, 1, 'PZ/5', '2024-02-07', 9.00, 6, 0, 1)");
         }
 
-        /// <summary>Otwiera okno raportu z menu głównego okna i wykonuje w nim wOknie.</summary>
+        /// <summary>Opens the report window from the main window's menu and runs wOknie in it.</summary>
         private void Raport(Action<FmRaportKonczacyRokRemanentowy> wOknie)
         {
             Assert.True(Program.Start());
@@ -135,7 +135,7 @@ namespace RemanentRynek.Tests
                 komunikaty = Generuj(f, Dialogi.Plik(plik + ".csv"));
             });
 
-            // Średnia ważona z PZ/1 (5 po 10,00) i PZ/2 (3 po 14,00); dostawca i numer z ostatniej PZ.
+            // Weighted average of PZ/1 (5 at 10.00) and PZ/2 (3 at 14.00); supplier and number from the newest PZ.
             string[] oczekiwane =
             {
                 "Części Sp. z o.o.", "Długa 5/2", "00-950 Warszawa", "123-456-78-90", "Nazwa magazynu: Magazyn główny",
@@ -191,7 +191,7 @@ namespace RemanentRynek.Tests
                 Generuj(f, Dialogi.Plik(plik + ".csv"));
             });
             Assert.Contains("Nie znaleziono żadnych danych", komunikaty.Single());
-            // Both branches; PZ/5 (nothing left) is not the newest PZ of BP6.
+            // Both branches; PZ/5 has nothing left, so it does not count as the newest PZ of BP6.
             Assert.Equal(new[] { "Indeks;Stan_calkowity;Numer_Pz", "\"00123\";10;PZ/2", "\"BP6\";4;PZ/4" }, File.ReadAllLines(plik + ".csv"));
         }
     }

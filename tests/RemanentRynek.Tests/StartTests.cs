@@ -11,7 +11,7 @@ using CLArtRem = SelroTro.RemanentRynek.FmRemanentRynek.CLArtRem;
 namespace RemanentRynek.Tests
 {
     /// <summary>
-    /// Start okna (zakładki, magazyny, prawa) i lista migawki pierwszej zakładki.
+    /// The window's start (tabs, warehouses, rights) and the snapshot list of the first tab.
     /// </summary>
     public class StartTests
     {
@@ -27,8 +27,8 @@ namespace RemanentRynek.Tests
         }
 
         /// <summary>
-        /// 250 artykułów w magazynie 1 (prefiksy AB, CD, EF po kolei) i 5 w magazynie 2; co
-        /// czwarty policzony zgodnie, co dziewiąty z nadwyżką, artykuł 3 z rezerwacją.
+        /// 250 articles in warehouse 1 (prefixes AB, CD, EF in turn) and 5 in warehouse 2; every
+        /// fourth counted with no difference, every ninth with a surplus, article 3 reserved.
         /// </summary>
         private static void Migawka()
         {

@@ -11,7 +11,7 @@ using Xunit;
 namespace RemanentRynek.Tests
 {
     /// <summary>
-    /// Baza testów: świeży schemat przed każdym testem i skrót do poleceń SQL.
+    /// The test database: a fresh schema before each test, and shortcuts for SQL commands.
     /// </summary>
     public static class BazaTestowa
     {
@@ -36,8 +36,8 @@ namespace RemanentRynek.Tests
     }
 
     /// <summary>
-    /// Odpowiada na okna modalne, które otwiera badany kod: co takt zegara bierze najnowsze nowe
-    /// okno i oddaje je kolejnej odpowiedzi z kolejki (np. naciśnięcie przycisku).
+    /// Answers the modal windows that the code under test opens: on each timer tick it takes the newest
+    /// new window and hands it to the next answer in the queue (e.g. a button press).
     /// </summary>
     public sealed class Dialogi : IDisposable
     {
@@ -84,15 +84,15 @@ namespace RemanentRynek.Tests
             }
         }
 
-        /// <summary>Zamyka okno z podanym wynikiem (Tak/Nie/OK w oknie komunikatu).</summary>
+        /// <summary>Closes the window with the given result (Yes/No/OK in a message box).</summary>
         public static Action<Form> Wynik(DialogResult wynik)
         {
             return f => f.DialogResult = wynik;
         }
 
         /// <summary>
-        /// Naciska przycisk okna po powrocie z taktu, żeby okna, które otworzy, też dostały
-        /// odpowiedź.
+        /// Presses the window's button after the timer tick has returned, so that the windows it opens
+        /// get an answer too.
         /// </summary>
         public static void Kliknij(Form f, Button przycisk)
         {
@@ -104,7 +104,7 @@ namespace RemanentRynek.Tests
             return Wszystkie(f).OfType<T>().First(c => c.Name == nazwa);
         }
 
-        /// <summary>Okno wyboru pliku (otwórz/zapisz) Mono: wpisuje ścieżkę i zatwierdza.</summary>
+        /// <summary>Mono's file dialog (open/save): types the path and confirms it.</summary>
         public static Action<Form> Plik(string sciezka)
         {
             return f =>
@@ -125,7 +125,7 @@ namespace RemanentRynek.Tests
 namespace RemanentRynek.Tests
 {
     /// <summary>
-    /// Dostęp testów do prywatnych procedur obsługi i pól okien, tak jak je łączy program.
+    /// Gives the tests the windows' private event handlers and fields, as the program wires them.
     /// </summary>
     public static class Prywatne
     {
@@ -145,7 +145,7 @@ namespace RemanentRynek.Tests
             }
         }
 
-        /// <summary>Procedura obsługi zdarzenia (sender, EventArgs.Empty).</summary>
+        /// <summary>Calls an event handler with a null sender and EventArgs.Empty.</summary>
         public static void Klik(object o, string metoda)
         {
             Wywolaj(o, metoda, null, EventArgs.Empty);

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace RemanentRynek.Tests
 {
-    // Przeksięgowanie migawki, zamknięcie remanentu i raport stanów w oknie remanentu.
+    // Posting the snapshot, closing the stocktake and the stock report in the stocktake window.
     public class ZamkniecieTests
     {
         private readonly CLKomunikaty teksty = new CLKomunikaty();
@@ -17,7 +17,7 @@ namespace RemanentRynek.Tests
         public ZamkniecieTests()
         {
             BazaTestowa.Resetuj();
-            // Filia 2 bez magazynu głównego; cztery artykuły po 10 szt. w magazynie 1, z dostaw po 5,00.
+            // Branch 2 has no main warehouse; four articles, 10 pcs each in warehouse 1, from deliveries at 5.00.
             BazaTestowa.Sql("insert into filie values (2, 'FIL', 'Filia');" +
                 "insert into magazyny (nr_magazynu, filia_id, nazwa) values (2, 2, 'Filia 2');" +
                 "insert into artykuly (prefiks, indeks, nazwa) values ('AB', '100', 'Filtr'), ('AB', '200', 'Pasek'), ('AB', '300', 'Olej'), ('AB', '400', 'Lampa');" +
