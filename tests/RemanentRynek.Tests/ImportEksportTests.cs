@@ -197,7 +197,7 @@ namespace RemanentRynek.Tests
             Assert.Equal("555 3.000 20.00", BazaTestowa.Wartosc("select a.indeks || ' ' || p.ilosc || ' ' || p.cena_netto from pozycje p join artykuly a using (art_id)"));
             Assert.Equal(60m, Liczba("select netto from dokumenty"));
             // RZ has left the snapshot: book stock 4 - 3, RZ zero.
-            Assert.Equal(1m, Liczba("select stan_calkowity - stan_rezerwacji from remanent_migawka where indeks_rem = '555'"));
+            Assert.Equal(1m, Liczba("select stan_calkowity + stan_rezerwacji from remanent_migawka where indeks_rem = '555'"));
         }
 
         [Fact]
