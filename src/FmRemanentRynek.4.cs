@@ -145,11 +145,11 @@ namespace SelroTro.RemanentRynek
             // returns without changing a combo box.
             ComboBox cbMag = new ComboBox();
 
-            if (tabControl1.SelectedIndex == 0)
+            if (tabControl1.SelectedTab == pageRem)
                 cbMag = cbMagazyn;
-            else if (tabControl1.SelectedIndex == 1)
+            else if (tabControl1.SelectedTab == pageRemCz)
                 cbMag = cbMagazynCz;
-            else if (tabControl1.SelectedIndex == 3)
+            else if (tabControl1.SelectedTab == pageRemKom)
                 cbMag = cbMagazynKomis;
             else
                 return;

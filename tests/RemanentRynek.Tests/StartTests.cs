@@ -87,6 +87,30 @@ namespace RemanentRynek.Tests
         }
 
         [Fact]
+        public void BezZakladkiDokumentowKomisMaMagazyny()
+        {
+            // Without REP the documents tab goes, so the consignment tab is the third one.
+            BazaTestowa.Sql("update magazyny set obsluga_terminali = true where nr_magazynu = 2");
+            Environment.SetEnvironmentVariable("REMANENT_UZYTKOWNIK", "jan");
+            try
+            {
+                Assert.True(Program.Start());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REMANENT_UZYTKOWNIK", null);
+            }
+            using (FmRemanentRynek okno = new FmRemanentRynek(null))
+            {
+                okno.Show();
+                TabControl zakladki = Prywatne.Pole<TabControl>(okno, "tabControl1");
+                Assert.Equal(new[] { "pageRem", "pageRemCz", "pageRemKom" }, zakladki.TabPages.Cast<TabPage>().Select(p => p.Name));
+                zakladki.SelectedTab = Prywatne.Pole<TabPage>(okno, "pageRemKom");
+                Assert.Equal(2, Prywatne.Pole<ComboBox>(okno, "cbMagazynKomis").Items.Count);
+            }
+        }
+
+        [Fact]
         public void ListaMigawkiStronicujeSortujeISzuka()
         {
             Migawka();
