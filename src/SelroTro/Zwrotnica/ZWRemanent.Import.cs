@@ -124,8 +124,7 @@ namespace SelroTro.Zwrotnica
                 {
                     DataTable dt = Polaczenie.Tabela(con,
                         "select rs.rs_id, rs.art_id, rs.stan_rezerwacji, rs.cena_zakupu, a.stawka_vat, " +
-                        "(rs.blokada_uzyt_id is not null and rs.blokada_uzyt_id <> @p1) as zablokowany, " +
-                        "(select filia_id from magazyny where nr_magazynu = @p0) as filia_id " +
+                        "(rs.blokada_uzyt_id is not null and rs.blokada_uzyt_id <> @p1) as zablokowany " +
                         "from remanent_migawka rs join artykuly a on a.art_id = rs.art_id " +
                         "where rs.nr_magazynu = @p0 and rs.stan_rezerwacji > 0 and rs.stan_stwierdzony < rs.stan_rezerwacji " +
                         "order by rs.prefiks_indeks_rem", nr_magazynu, uzyt_id);
@@ -143,7 +142,8 @@ namespace SelroTro.Zwrotnica
                         }
                         if (dok_id == 0)
                         {
-                            dok_id = NowyDokument(con, "Y", nr_magazynu, uzyt_id, CLOgolne.WalutaDomyslna, (int)dr["filia_id"]);
+                            dok_id = NowyDokument(con, "Y", nr_magazynu, uzyt_id, CLOgolne.WalutaDomyslna,
+                                (int)Polaczenie.Polecenie(con, "select filia_id from magazyny where nr_magazynu = @p0", nr_magazynu).ExecuteScalar());
                             Polaczenie.Polecenie(con, "update dokumenty set uwagi = 'RZ z remanentu' where dok_id = @p0", dok_id).ExecuteNonQuery();
                         }
                         Polaczenie.Polecenie(con, "insert into pozycje (dok_id, art_id, ilosc, cena_netto, stawka_vat) values (@p0, @p1, @p2, @p3, @p4)",
