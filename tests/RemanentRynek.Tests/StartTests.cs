@@ -41,6 +41,19 @@ namespace RemanentRynek.Tests
                 "update remanent_migawka set stan_stwierdzony = stan_calkowity + 1, data_zmiany = now() where art_id % 9 = 0");
         }
 
+        private static void StartJakoJan()
+        {
+            Environment.SetEnvironmentVariable("REMANENT_UZYTKOWNIK", "jan");
+            try
+            {
+                Assert.True(Program.Start());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REMANENT_UZYTKOWNIK", null);
+            }
+        }
+
         private static string[] Indeksy(ContainerListView lista)
         {
             return lista.Items.Cast<ContainerListViewItem>().Select(x => x.SubItems[4].Text).ToArray();
@@ -66,15 +79,7 @@ namespace RemanentRynek.Tests
         [Fact]
         public void UzytkownikBezPrawaREPWidziTylkoRemanentIMagazynyFilii()
         {
-            Environment.SetEnvironmentVariable("REMANENT_UZYTKOWNIK", "jan");
-            try
-            {
-                Assert.True(Program.Start());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("REMANENT_UZYTKOWNIK", null);
-            }
+            StartJakoJan();
             FmRemanentRynek okno = new FmRemanentRynek(null);
             okno.Show();
             TabControl zakladki = Prywatne.Pole<TabControl>(okno, "tabControl1");
@@ -91,15 +96,7 @@ namespace RemanentRynek.Tests
         {
             // Without REP the documents tab goes, so the consignment tab is the third one.
             BazaTestowa.Sql("update magazyny set obsluga_terminali = true where nr_magazynu = 2");
-            Environment.SetEnvironmentVariable("REMANENT_UZYTKOWNIK", "jan");
-            try
-            {
-                Assert.True(Program.Start());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("REMANENT_UZYTKOWNIK", null);
-            }
+            StartJakoJan();
             using (FmRemanentRynek okno = new FmRemanentRynek(null))
             {
                 okno.Show();
