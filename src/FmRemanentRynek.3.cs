@@ -773,7 +773,7 @@ namespace SelroTro.RemanentRynek
 					// A selected row is required here. An empty list already returned above.
 					rs_id = (tvArtykul.SelectedItems[0].Tag as CLArtRem).rs_id;
 					int vScrollBarValue = tvArtykul.VScrollBarValue;
-					array = zWRemanent.ZaladujSnapshot(text, text4, cLArtRem3.rs_id, 4 * rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, text4, out var progData6);
+					array = zWRemanent.ZaladujSnapshot(text, text4, cLArtRem3.rs_id, 4 * rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, null, out var progData6);
 					tvArtykul.BeginUpdate();
 					tvArtykul.Items.Clear();
 					if (array.Length != 0)

@@ -30,9 +30,9 @@ namespace SelroTro.RemanentRynek
         private void tvArtykul_ColumnClick(object sender, ContainerListViewEventArgs e)
         {
             int kol = e.ColumnHeader.Index;
-            // Column 8 is sorted the same way as column 2, so both headers give the full-index
-            // order.
-            if (kol == 8) kol = 2;
+            // Columns 8, 16 and 17 have no sort key of their own and are sorted the same way as
+            // column 2, so these headers give the full-index order.
+            if (kol == 8 || kol == 16 || kol == 17) kol = 2;
             if (kol == 2) // przypadek szczególny sortowania po pełnym indeksie
             {
                 // Rows are sorted by full index and then by index. ZeskanujPozycje sets the same

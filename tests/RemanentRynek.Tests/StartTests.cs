@@ -151,6 +151,39 @@ namespace RemanentRynek.Tests
         }
 
         [Fact]
+        public void ListaMigawkiStronicujePoPustejWartosciINrMigawki()
+        {
+            // Rows 1-200 by note have none, so the page boundary has an empty value.
+            Migawka();
+            BazaTestowa.Sql("update remanent_migawka set uwagi = 'x' where art_id % 5 = 0 and nr_magazynu = 1");
+            Assert.True(Program.Start());
+            using (FmRemanentRynek okno = new FmRemanentRynek(null))
+            {
+                okno.Show();
+                ContainerListView lista = Prywatne.Pole<ContainerListView>(okno, "tvArtykul");
+                Prywatne.Wywolaj(okno, "tvArtykul_ColumnClick", null, new ContainerListViewEventArgs(lista.Columns[15]));
+                string[] przed = Indeksy(lista);
+                Prywatne.Wywolaj(okno, "tvArtykul_ZmianaStrony", null, new StronaEventArgs(Keys.Next));
+                Assert.Equal(przed.Skip(50), Indeksy(lista).Take(150));
+                Assert.Equal(BazaTestowa.Wartosc("select string_agg(prefiks_indeks_rem, ',' order by uwagi, rs_id) from v_remanent_migawka where nr_magazynu = 1"),
+                    string.Join(",", przed.Concat(Indeksy(lista).Skip(150))));
+                lista.SetItemSelected(lista.Items[0], true, true, true);
+                Prywatne.Klik(okno, "btOdswiez_Click");
+                Assert.Equal(przed.Skip(50).Take(1), Indeksy(lista).Take(1));
+                Assert.Equal(200, Indeksy(lista).Distinct().Count());
+                Prywatne.Wywolaj(okno, "tvArtykul_ZmianaStrony", null, new StronaEventArgs(Keys.Prior));
+                Assert.Equal(przed, Indeksy(lista));
+
+                // The snapshot number has no sort key of its own: the full-index order.
+                Prywatne.Wywolaj(okno, "tvArtykul_ColumnClick", null, new ContainerListViewEventArgs(lista.Columns[16]));
+                przed = Indeksy(lista);
+                Prywatne.Wywolaj(okno, "tvArtykul_ZmianaStrony", null, new StronaEventArgs(Keys.Next));
+                Assert.Equal(BazaTestowa.Wartosc("select string_agg(prefiks_indeks_rem, ',' order by prefiks_indeks_rem, rs_id) from v_remanent_migawka where nr_magazynu = 1"),
+                    string.Join(",", przed.Concat(Indeksy(lista).Skip(150))));
+            }
+        }
+
+        [Fact]
         public void ListaMigawkiFiltrujeOdswiezaIZmieniaMagazyn()
         {
             Migawka();

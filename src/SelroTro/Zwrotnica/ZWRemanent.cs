@@ -30,9 +30,10 @@ namespace SelroTro.Zwrotnica
 
         /// <summary>
         /// Loads a page of the warehouse's snapshot in sort-key order (rs_id breaks ties): from the
-        /// start, from the end (odKonca), or after the boundary row (wartosc, rs_id) going down or
-        /// before it going up. With filtr it starts at the first row whose key starts with that
-        /// text (no boundary value), or at the boundary row itself (a refresh). Mode 1 is all rows,
+        /// start, from the end (odKonca), or after the boundary row (wartosc, rs_id; an empty
+        /// wartosc is compared like any other) going down or before it going up, or from the
+        /// boundary row itself when filtr is null (a refresh). With no boundary row (rs_id 0) and
+        /// a filtr it starts at the first row whose key starts with that text. Mode 1 is all rows,
         /// 2 only differences, 3 only uncounted. Rows going up come nearest the boundary first.
         /// progData gets the current reservation of each row's article.
         /// </summary>
@@ -62,12 +63,12 @@ namespace SelroTro.Zwrotnica
                 sql += " and data_wpisu >= @p1 and data_wpisu < @p1 + interval '1 day'";
             }
 
-            string granica = wartosc != "" ? wartosc : filtr;
-            if (granica != "")
+            string granica = rs_id != 0 ? wartosc : filtr;
+            if (rs_id != 0 || filtr != "")
             {
                 par.Add(data ? (object)new DateTime(long.Parse(granica)) : liczba ? (object)granica.ToDecimal() : granica);
                 string p = "@p" + (par.Count - 1) + (data || liczba ? "" : "::citext");
-                if (wartosc == "")
+                if (rs_id == 0)
                 {
                     sql += " and " + wyr + " >= " + p;
                     par.Add(filtr.Replace("%", "") + "%");
@@ -76,7 +77,7 @@ namespace SelroTro.Zwrotnica
                 else
                 {
                     par.Add(rs_id);
-                    string op = filtr != "" ? ">=" : wDol ? ">" : "<";
+                    string op = filtr == null ? ">=" : wDol ? ">" : "<";
                     sql += " and (" + wyr + ", rs_id) " + op + " (" + p + ", @p" + (par.Count - 1) + ")";
                 }
             }
