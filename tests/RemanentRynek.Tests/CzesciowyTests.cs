@@ -14,7 +14,8 @@ namespace RemanentRynek.Tests
 {
     /// <summary>
     /// Partial stocktake: warehouse 2 with terminals, locations R01 (finished), R02 (in progress),
-    /// R03 (waiting); a snapshot and the scans of two users, as the terminals write them.
+    /// R03 (waiting), R04 (finished, an empty shelf with no snapshot rows); a snapshot and the scans
+    /// of two users, as the terminals write them.
     /// </summary>
     public class CzesciowyTests
     {
@@ -28,9 +29,9 @@ namespace RemanentRynek.Tests
                 insert into uzytkownicy (login, nazwisko_imie) values ('jan', 'Jan Kowalski');
                 insert into artykuly (prefiks, indeks, nazwa) values ('AB', '100', 'Filtr'), ('AB', '200', 'Klocki'), ('CD', '300', 'Pasek'), ('CD', '400', 'Świeca');
                 insert into dostawy (art_id, nr_magazynu, nr_pz, cena_zakupu, ilosc, pozostalo) values (1, 2, 'PZ1', 10, 5, 5), (2, 2, 'PZ2', 20, 3, 3), (3, 2, 'PZ3', 7.5, 2, 2), (4, 2, 'PZ4', 4, 4, 4);
-                insert into lokalizacje (nr_magazynu, nazwa, status) values (2, 'R01', 'F'), (2, 'R02', 'A'), (2, 'R03', 'C');
+                insert into lokalizacje (nr_magazynu, nazwa, status) values (2, 'R01', 'F'), (2, 'R02', 'A'), (2, 'R03', 'C'), (2, 'R04', 'F');
                 insert into remanent_czesciowy (lok_id, art_id, stan, uzyt_id) values (1, 1, 5, 2), (1, 2, 3, 2), (2, 3, 2, 1), (3, 4, 4, 1);
-                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc, uzyt_id) values (1, 1, 2, 1), (1, 1, 3, 2), (2, 3, 3, 2), (1, 4, 2, 2);");
+                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc, uzyt_id) values (1, 1, 2, 1), (1, 1, 3, 2), (2, 3, 3, 2), (1, 4, 2, 2), (4, 2, 1, 1);");
         }
 
         private static FmRemanentRynek Otworz()
@@ -79,13 +80,13 @@ namespace RemanentRynek.Tests
             {
                 Assert.Equal(new[] { "R01|AB|100|AB100|Filtr|5|5|0|jan", "R01|AB|200|AB200|Klocki|3|0|-3|jan",
                     "R02|CD|300|CD300|Pasek|2|3|1|admin", "R03|CD|400|CD400|Świeca|4|0|-4|admin" }, Wiersze(okno, "tvArtykulCz"));
-                Assert.Equal(new[] { "R01|CD|400|CD400|Świeca|2|jan" }, Wiersze(okno, "tvArtykulCzPlus"));
+                Assert.Equal(new[] { "R01|CD|400|CD400|Świeca|2|jan", "R04|AB|200|AB200|Klocki|1|admin" }, Wiersze(okno, "tvArtykulCzPlus"));
                 Assert.Equal(Color.Green, Zaznacz(okno, "tvArtykulCz", "R01", "100").SubItems[7].ForeColor);
                 Assert.Equal(Color.Red, Zaznacz(okno, "tvArtykulCz", "R01", "200").SubItems[6].ForeColor);
 
                 Dialogi.Kontrolka<RadioButton>(okno, "rbTylkoRozniceCz").Checked = true;
                 Assert.Equal(3, Wiersze(okno, "tvArtykulCz").Length);
-                Assert.Single(Wiersze(okno, "tvArtykulCzPlus"));
+                Assert.Equal(2, Wiersze(okno, "tvArtykulCzPlus").Length);
                 Dialogi.Kontrolka<RadioButton>(okno, "rbTylkoNiepoliczoneCz").Checked = true;
                 Assert.Equal(new[] { "R01|AB|200|AB200|Klocki|3|0|-3|jan", "R03|CD|400|CD400|Świeca|4|0|-4|admin" }, Wiersze(okno, "tvArtykulCz"));
                 Dialogi.Kontrolka<RadioButton>(okno, "rbWszystkieCz").Checked = true;
@@ -181,7 +182,7 @@ namespace RemanentRynek.Tests
             }
             string[] linie = File.ReadAllLines(plik, System.Text.Encoding.Default);
             Assert.Equal("LOKALIZACJA;INDEKS;STAN_STWIERDZONY;ROZNICA", linie[0]);
-            Assert.Equal(new[] { "R01;=\"100\";5;0", "R01;=\"200\";0;-3", "R01;=\"400\";2;", "R02;=\"300\";3;1", "R03;=\"400\";0;-4" }, linie.Skip(1).OrderBy(l => l));
+            Assert.Equal(new[] { "R01;=\"100\";5;0", "R01;=\"200\";0;-3", "R01;=\"400\";2;", "R02;=\"300\";3;1", "R03;=\"400\";0;-4", "R04;=\"200\";1;" }, linie.Skip(1).OrderBy(l => l));
         }
 
         [Fact]
@@ -200,24 +201,25 @@ namespace RemanentRynek.Tests
                 });
                 okno.Close();
             }
-            Assert.Equal(new[] { "7", "76.00", "3", "15.50" }, liczby);
+            Assert.Equal(new[] { "7", "76.00", "4", "35.50" }, liczby);
             string[] linie = File.ReadAllLines(plik, System.Text.Encoding.Default);
             Assert.Equal(new[] { "R01;AB;200;Klocki;3;20.00;3;60.00;0;0.00;0;0.00", "R01;CD;400;Świeca;0;4.00;0;0.00;2;8.00;2;8.00",
-                "R02;CD;300;Pasek;2;7.50;0;0.00;1;7.50;3;22.50", "R03;CD;400;Świeca;4;4.00;4;16.00;0;0.00;0;0.00" }, linie.Skip(1).OrderBy(l => l));
+                "R02;CD;300;Pasek;2;7.50;0;0.00;1;7.50;3;22.50", "R03;CD;400;Świeca;4;4.00;4;16.00;0;0.00;0;0.00", "R04;AB;200;Klocki;0;20.00;0;0.00;1;20.00;1;20.00" }, linie.Skip(1).OrderBy(l => l));
         }
 
         [Fact]
         public void LokalizacjeStatusyCzyszczenieIZamkniecie()
         {
-            // R04: one more finished location of warehouse 2; W01: a finished location of another branch's warehouse.
+            // W01: a finished location of another branch's warehouse.
             BazaTestowa.Sql(@"insert into filie values (2, 'WSC', 'Wschód'); insert into magazyny (nr_magazynu, filia_id, nazwa) values (3, 2, 'Wschód');
-                insert into lokalizacje (nr_magazynu, nazwa, status) values (2, 'R04', 'F'), (3, 'W01', 'F');
-                insert into remanent_czesciowy (lok_id, art_id, stan) values (4, 2, 0), (5, 1, 1);
-                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc) values (4, 2, 1);");
+                insert into lokalizacje (nr_magazynu, nazwa, status) values (3, 'W01', 'F');
+                insert into remanent_czesciowy (lok_id, art_id, stan) values (5, 1, 1);
+                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc) values (5, 1, 2);");
             var widok = new List<string>();
             string xlsx = Path.GetTempFileName() + ".xlsx";
             using (var okno = Otworz())
             {
+                Assert.Equal(new[] { "R01|CD|400|CD400|Świeca|2|jan", "R04|AB|200|AB200|Klocki|1|admin" }, Wiersze(okno, "tvArtykulCzPlus"));
                 WOknie(() => Prywatne.Klik(okno, "btLokalizacje_Click"), f =>
                 {
                     var lista = Dialogi.Kontrolka<ContainerListView>(f, "tvLocalisation");
@@ -248,8 +250,8 @@ namespace RemanentRynek.Tests
                     "R02 Oczekuje na skanowanie", "R01 Zakończona,R04 Zakończona" }, widok);
                 using (var wb = new ClosedXML.Excel.XLWorkbook(xlsx))
                     Assert.Equal("Magazyn,Nazwa lokalizacji,Status remanentu,Terminale,R01,Zakończona,Terminale,R04,Zakończona", string.Join(",", wb.Worksheet(1).CellsUsed().Select(c => c.GetString())));
-                // R01 and R04 closed, W01 not: two rows left, R02's and W01's.
-                Assert.Equal("0 2 O O F", BazaTestowa.Wartosc("select (select count(*) from remanent_czesciowy_skan) || ' ' || (select count(*) from remanent_czesciowy) || ' ' || string_agg(status, ' ' order by lok_id) from lokalizacje where lok_id in (1, 4, 5)"));
+                // R01 and R04 closed, W01 not: two rows left, R02's and W01's, and W01's scan.
+                Assert.Equal("1 2 O O F", BazaTestowa.Wartosc("select (select count(*) from remanent_czesciowy_skan) || ' ' || (select count(*) from remanent_czesciowy) || ' ' || string_agg(status, ' ' order by lok_id) from lokalizacje where lok_id in (1, 4, 5)"));
                 // Klocki summed over R01 (-3) and R04 (+1).
                 Assert.Equal(string.Format("N PlusR/1/{0} 16384 8.00 1.84 Z|Y MinR/2/{0} 16384 40.00 9.20 Z", DateTime.Now.Year), BazaTestowa.Wartosc(
                     "select string_agg(rodzaj || ' ' || numer || ' ' || znacznik || ' ' || netto || ' ' || vat || ' ' || status, '|' order by dok_id) from dokumenty"));

@@ -45,15 +45,17 @@ namespace SelroTro.Zwrotnica
         }
 
         /// <summary>
-        /// Returns the terminal scans in the locations of the snapshot rows, also of articles the
-        /// location's snapshot lacks. Name and LocalisationName both hold the location's name.
+        /// Returns the terminal scans in every non-consignment location of the snapshot rows'
+        /// warehouse, also in locations without snapshot rows and of articles the location's
+        /// snapshot lacks. Name and LocalisationName both hold the location's name.
         /// </summary>
         public List<InventoryPartialScan> GetPositions(List<InventoryPartial> snapShotItems)
         {
             int[] lokalizacje = snapShotItems.Select(s => s.LocalisationId).Distinct().ToArray();
             DataTable dt = Polaczenie.Tabela("select s.art_id, s.lok_id, l.nazwa as lokalizacja, a.prefiks, a.indeks, a.nazwa, trim_scale(s.ilosc) as ilosc, " +
                 "coalesce(s.uzyt_id, 0) as uzyt_id, coalesce(u.login, '') as login, s.data from remanent_czesciowy_skan s join lokalizacje l on l.lok_id = s.lok_id " +
-                "join artykuly a on a.art_id = s.art_id left join uzytkownicy u on u.uzyt_id = s.uzyt_id where s.lok_id = any(@p0) order by s.data, s.rcs_id", lokalizacje);
+                "join artykuly a on a.art_id = s.art_id left join uzytkownicy u on u.uzyt_id = s.uzyt_id where not l.komis " +
+                "and l.nr_magazynu in (select x.nr_magazynu from lokalizacje x where x.lok_id = any(@p0)) order by s.data, s.rcs_id", lokalizacje);
             return dt.Rows.Cast<DataRow>().Select(dr => new InventoryPartialScan
             {
                 ArticleId = (int)dr["art_id"],
