@@ -141,25 +141,29 @@ namespace RemanentRynek.Tests
         public void EdycjaBlokujeOtwartyAInneOtwieraDoPodgladu()
         {
             int d1 = Dok("N", "PlusR/1");
-            Poz(d1, 1, 2, 5);
-            Poz(d1, 2, 1, 4);
+            Poz(d1, 1, 2.5m, 7.25m);
+            Poz(d1, 2, 2, 7.75m);
             Dok("N", "PlusR/2", edycja: 99);
             Dok("N", "PlusR/3", "W");
             using (FmRemanentRynek okno = Okno())
             {
                 object blokada = null;
+                string[] wartosci = null;
                 using (new Dialogi(f =>
                 {
                     blokada = BazaTestowa.Wartosc("select edycja_id from dokumenty where dok_id = @p0", d1);
                     var poz = Dialogi.Kontrolka<ContainerListView>(f, "tvPozycje");
+                    wartosci = new[] { poz.Items[0].SubItems[5].Text, Dialogi.Kontrolka<Label>(f, "lbWartosc").Text.Replace(',', '.') };
                     poz.SetItemSelected(poz.Items[0], true, true, true);
                     Dialogi.Kontrolka<Button>(f, "btUsun").PerformClick();
                     Dialogi.Kontrolka<Button>(f, "btZapisz").PerformClick();
                 }))
                     Prywatne.Klik(okno, "tvDokumenty_DoubleClick");
                 Assert.Equal(1, blokada);
+                // 2.5 x 7.25 = 18.125 and the VAT of 15.50, 3.565, round half away from zero, as the stored totals do.
+                Assert.Equal(new[] { 18.13m.ToString("0.00"), teksty.ZwrocTekst(190) + ": 33.63   " + teksty.ZwrocTekst(189) + ": 41.37" }, wartosci);
                 Assert.Equal(0, BazaTestowa.Wartosc("select edycja_id from dokumenty where dok_id = @p0", d1));
-                Assert.Equal("4,00", Lista(okno).Items[0].SubItems[3].Text);
+                Assert.Equal("15,50", Lista(okno).Items[0].SubItems[3].Text);
 
                 bool[] podglad = null;
                 Action<Form> stan = f => { podglad = new[] { Dialogi.Kontrolka<Label>(f, "lbPodglad").Visible, Dialogi.Kontrolka<Button>(f, "btDodaj").Visible }; f.Close(); };
@@ -229,8 +233,8 @@ namespace RemanentRynek.Tests
         [Fact]
         public void WydrukWFolderzeDrukarki()
         {
-            int w = Dok("N", "PlusR/7", "W", netto: 12);
-            Poz(w, 1, 2, 6);
+            int w = Dok("N", "PlusR/7", "W", netto: 18.13m);
+            Poz(w, 1, 2.5m, 7.25m);
             string folder = Path.Combine(Path.GetTempPath(), "drukarka" + w + DateTime.Now.Ticks);
             using (FmRemanentRynek okno = Okno())
             {
@@ -242,6 +246,7 @@ namespace RemanentRynek.Tests
             string wydruk = File.ReadAllText(Directory.GetFiles(folder).Single());
             Assert.Contains("PlusR/7", wydruk);
             Assert.Contains("AB 100 ", wydruk);
+            Assert.Contains("7.25" + "18.13".PadLeft(14), wydruk);
             Assert.Equal("T", BazaTestowa.Wartosc("select stan_wydrukowania from dokumenty").ToString());
         }
 

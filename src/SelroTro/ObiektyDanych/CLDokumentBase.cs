@@ -181,7 +181,7 @@ namespace SelroTro.ObiektyDanych
             foreach (DataRow dr in poz.Rows)
             {
                 decimal ilosc = (decimal)dr["ilosc"], cena = (decimal)dr["cena_netto"];
-                sb.AppendLine(string.Format(ci, "{0,-4}{1,-30}{2,-40}{3,12:0.###}{4,12:0.00}{5,14:0.00}", ++lp, dr["prefiks"] + " " + dr["indeks"], dr["nazwa"], ilosc, cena, Math.Round(ilosc * cena, 2)));
+                sb.AppendLine(string.Format(ci, "{0,-4}{1,-30}{2,-40}{3,12:0.###}{4,12:0.00}{5,14:0.00}", ++lp, dr["prefiks"] + " " + dr["indeks"], dr["nazwa"], ilosc, cena, Math.Round(ilosc * cena, 2, MidpointRounding.AwayFromZero)));
             }
             sb.AppendLine();
             sb.AppendLine(string.Format(ci, "Netto: {0:0.00}   VAT: {1:0.00}   Brutto: {2:0.00}", Netto, Vat, Netto + Vat));
