@@ -37,6 +37,7 @@ namespace SelroTro.WydrukEtykiet
             Controls.Add(przyciski);
             AcceptButton = btDrukuj;
             CancelButton = btAnuluj;
+            ActiveControl = edIlosc;
             btDrukuj.Click += btDrukuj_Click;
         }
 
