@@ -82,9 +82,10 @@ namespace SelroTro.Dokumenty
                 lvi.SubItems[2].Text = dr["nazwa"].ToString();
                 lvi.SubItems[3].Text = ilosc.ToString("0.###");
                 lvi.SubItems[4].Text = cena.ToString("0.00");
-                lvi.SubItems[5].Text = Math.Round(ilosc * cena, 2, MidpointRounding.AwayFromZero).ToString("0.00");
+                decimal wartosc = Math.Round(ilosc * cena, 2, MidpointRounding.AwayFromZero);
+                lvi.SubItems[5].Text = wartosc.ToString("0.00");
                 lvi.Tag = dr;
-                netto += Math.Round(ilosc * cena, 2, MidpointRounding.AwayFromZero);
+                netto += wartosc;
                 vat += Math.Round(ilosc * cena * (decimal)dr["stawka_vat"] / 100, 2, MidpointRounding.AwayFromZero);
             }
             tvPozycje.EndUpdate();
