@@ -38,6 +38,7 @@ namespace SelroTro.WydrukEtykiet
             AcceptButton = btDrukuj;
             CancelButton = btAnuluj;
             ActiveControl = edIlosc;
+            Shown += (s, e) => edIlosc.Select(0, edIlosc.Text.Length);
             btDrukuj.Click += btDrukuj_Click;
         }
 
