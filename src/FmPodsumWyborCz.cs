@@ -59,12 +59,12 @@ namespace SelroTro.RemanentRynek
                 if (roznica < 0)
                 {
                     iloscNie -= roznica;
-                    wartoscNie -= roznica * Cena(p);
+                    wartoscNie += Wartosc(-roznica, Cena(p));
                 }
                 else
                 {
                     iloscNad += roznica;
-                    wartoscNad += roznica * Cena(p);
+                    wartoscNad += Wartosc(roznica, Cena(p));
                 }
             }
             lbIloscNie.Text = Liczba(iloscNie);
@@ -86,6 +86,14 @@ namespace SelroTro.RemanentRynek
         private static string Liczba(decimal d)
         {
             return d.ToString("0.###", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// A row's value, rounded to 2 places away from zero as CLArtRem and the closing's documents do.
+        /// </summary>
+        private static decimal Wartosc(decimal ilosc, decimal cena)
+        {
+            return Math.Round(ilosc * cena, 2, MidpointRounding.AwayFromZero);
         }
 
         private static string Kwota(decimal d)
@@ -117,8 +125,8 @@ namespace SelroTro.RemanentRynek
                         continue;
                     decimal nie = roznica < 0 ? -roznica : 0, nad = roznica > 0 ? roznica : 0;
                     sw.WriteLine(p.Location + ";" + p.Prefiks + ";" + p.Index + ";" + p.Nazwa + ";" + Liczba(p.TotalStateLocation ?? 0) + ";" + Kwota(cena) + ";"
-                        + Liczba(nie) + ";" + Kwota(nie * cena) + ";" + Liczba(nad) + ";" + Kwota(nad * cena) + ";"
-                        + Liczba(p.StateDetected) + ";" + Kwota(p.StateDetected * cena));
+                        + Liczba(nie) + ";" + Kwota(Wartosc(nie, cena)) + ";" + Liczba(nad) + ";" + Kwota(Wartosc(nad, cena)) + ";"
+                        + Liczba(p.StateDetected) + ";" + Kwota(Wartosc(p.StateDetected, cena)));
                 }
             }
             Close();

@@ -188,6 +188,10 @@ namespace RemanentRynek.Tests
         [Fact]
         public void PodsumowanieIloscIWartosciZEksportem()
         {
+            // Olej found on R04: 3.5 × 12.35 = 43.225, a row value rounded away from zero before it is added.
+            BazaTestowa.Sql(@"insert into artykuly (prefiks, indeks, nazwa) values ('EF', '500', 'Olej');
+                insert into dostawy (art_id, nr_magazynu, nr_pz, cena_zakupu, ilosc, pozostalo) values (5, 2, 'PZ5', 12.35, 4, 4);
+                insert into remanent_czesciowy_skan (lok_id, art_id, ilosc) values (4, 5, 3.5);");
             string plik = Path.GetTempFileName() + ".csv";
             string[] liczby = null;
             using (var okno = Otworz())
@@ -201,10 +205,11 @@ namespace RemanentRynek.Tests
                 });
                 okno.Close();
             }
-            Assert.Equal(new[] { "7", "76.00", "4", "35.50" }, liczby);
+            Assert.Equal(new[] { "7", "76.00", "7.5", "78.73" }, liczby);
             string[] linie = File.ReadAllLines(plik, System.Text.Encoding.Default);
             Assert.Equal(new[] { "R01;AB;200;Klocki;3;20.00;3;60.00;0;0.00;0;0.00", "R01;CD;400;Świeca;0;4.00;0;0.00;2;8.00;2;8.00",
-                "R02;CD;300;Pasek;2;7.50;0;0.00;1;7.50;3;22.50", "R03;CD;400;Świeca;4;4.00;4;16.00;0;0.00;0;0.00", "R04;AB;200;Klocki;0;20.00;0;0.00;1;20.00;1;20.00" }, linie.Skip(1).OrderBy(l => l));
+                "R02;CD;300;Pasek;2;7.50;0;0.00;1;7.50;3;22.50", "R03;CD;400;Świeca;4;4.00;4;16.00;0;0.00;0;0.00", "R04;AB;200;Klocki;0;20.00;0;0.00;1;20.00;1;20.00",
+                "R04;EF;500;Olej;0;12.35;0;0.00;3.5;43.23;3.5;43.23" }, linie.Skip(1).OrderBy(l => l));
         }
 
         [Fact]
