@@ -255,9 +255,8 @@ namespace SelroTro.RemanentRynek
 
         private void ExportInventoryCommission()
         {
-            // The visibility of the differences radio button is passed as the export flag, not its
-            // checked state.
-            _commission.ExportInventoryCommission(tvArtykulKomis, nr_magazynu, rbTylkoRozniceKomis.Visible);
+            // The export writes only the differences when the differences radio button is checked.
+            _commission.ExportInventoryCommission(tvArtykulKomis, nr_magazynu, rbTylkoRozniceKomis.Checked);
         }
 
         private void rbWszystkieKomis_CheckedChanged(object sender, EventArgs e)

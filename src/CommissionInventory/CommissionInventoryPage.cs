@@ -57,14 +57,18 @@ namespace SelroTro.RemanentRynek.CommissionInventory
 
                 StreamWriter headerFileStream = CreateHeaderForExport(file, lKolChecked);
 
-                // Rows are written only when onlyDifferences is true; otherwise the file holds
-                // just the header line.
-                if (onlyDifferences)
-                    AddItemsToFile(tvArticles.Items, headerFileStream, lKolChecked, warehouseID);
-
-                // Close flushes the buffered writer; without it rows may be lost and the file
-                // stays locked.
-                headerFileStream.Close();
+                // With onlyDifferences only the rows whose difference is not zero are written;
+                // otherwise every row of the list.
+                try
+                {
+                    AddItemsToFile(tvArticles.Items, headerFileStream, lKolChecked, warehouseID, onlyDifferences);
+                }
+                finally
+                {
+                    // Close flushes the buffered writer; without it rows may be lost and the file
+                    // stays locked.
+                    headerFileStream.Close();
+                }
             }
         }
 
@@ -100,14 +104,15 @@ namespace SelroTro.RemanentRynek.CommissionInventory
                 line += item + ";";
             }
             // Drops the trailing separator, so "A;B;" becomes "A;B". An empty column list leaves
-            // an empty line, so Substring is called with -1.
-            line = line.Substring(0, line.Length - 1);
+            // an empty line.
+            if (line != "")
+                line = line.Substring(0, line.Length - 1);
             header.WriteLine(line);
 
             return header;
         }
 
-        private void AddItemsToFile(ContainerListViewItemCollection containerListView, StreamWriter sw, List<string> lColChecked, int nr_magazynu)
+        private void AddItemsToFile(ContainerListViewItemCollection containerListView, StreamWriter sw, List<string> lColChecked, int nr_magazynu, bool onlyDifferences)
         {
             foreach (ContainerListViewItem item in containerListView)
             {
@@ -115,6 +120,8 @@ namespace SelroTro.RemanentRynek.CommissionInventory
                 // Each row's Tag must hold a CommissionInventoryItem; any other Tag gives null
                 // here.
                 var obj = (item.Tag as CommissionInventoryItem);
+                if (onlyDifferences && obj.InventoryDifference() == 0)
+                    continue;
 
                 AddItemToExportFile(lColChecked, ref line, obj, nr_magazynu);
 

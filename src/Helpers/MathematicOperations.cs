@@ -14,8 +14,8 @@ namespace SelroTro.RemanentRynek.Helpers
         {
             Dictionary<int, double> result = new Dictionary<int, double>();
 
-            // If either side is null or empty, nothing is compared and an empty result comes back.
-            if (snapshot == null || !snapshot.Any() || scanned == null || !scanned.Any())
+            // If either side is null, nothing is compared and an empty result comes back.
+            if (snapshot == null || scanned == null)
             {
                 return result;
             }
@@ -31,7 +31,7 @@ namespace SelroTro.RemanentRynek.Helpers
                         result.Add(snap.Key, position);
                     }
                 }
-                else
+                else if (snap.Value != 0)
                 {
                     // Not scanned at all, so the whole expected quantity is the difference.
                     result.Add(snap.Key, snap.Value);

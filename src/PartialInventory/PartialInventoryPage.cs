@@ -120,7 +120,7 @@ namespace SelroTro.RemanentRynek.PartialInventory
         private void AddValueToPlusColumn(PartialInvetoryUI fullItems, ContainerListViewItem lvi)
         {
 
-            // When the location is not in the selection, the row created by the caller stays in
+            // The callers pass only rows of the selected locations; any other row would stay in
             // the list with empty cells and no Tag.
             if (!SelectedWarehouseLocalisation.Any(a => a == fullItems.LocationID))
                 return;
@@ -300,10 +300,10 @@ namespace SelroTro.RemanentRynek.PartialInventory
                 partialInvetoryUI = partialInvetoryUI.Where(w => w.Difference != 0).ToList();
             else if (filtrMode == 3)
                 partialInvetoryUI = partialInvetoryUI.Where(w => w.ChangeDate == DateTime.MinValue).ToList();
-            // This is applied on top of the filter mode. It keeps only positive differences, so
-            // rows with a null Difference and negative counts are removed.
+            // This is applied on top of the filter mode. It keeps the non-zero differences, positive
+            // and negative; as in mode 2, rows with a null Difference pass too.
             if (comBox_OnlyNotZero)
-                partialInvetoryUI = partialInvetoryUI.Where(w => w.Difference > 0).ToList();
+                partialInvetoryUI = partialInvetoryUI.Where(w => w.Difference != 0).ToList();
         }
 
         private void SetPage()
@@ -330,8 +330,9 @@ namespace SelroTro.RemanentRynek.PartialInventory
         public void SetReloadPage()
         {
             // filtrMode is set only by DataPreparation, so this assumes a full fill has already
-            // run. In mode 1 the list is rebuilt from the join alone, without per-pair grouping or
-            // filters. Nothing is rebuilt when either the snapshot or the scan set is empty.
+            // run. In mode 1 the list is rebuilt from the join without per-pair grouping, but with
+            // the not-zero option and the selected locations. Nothing is rebuilt when either the
+            // snapshot or the scan set is empty.
             if (filtrMode == 1)
             {
                 // An empty first list skips the reload entirely, including a refresh of the plus
@@ -343,8 +344,8 @@ namespace SelroTro.RemanentRynek.PartialInventory
                 if (snapShotItems.Any() && scanItems.Any())
                 {
                     partialInvetoryUI = MergeToListInOne();
-                    foreach (PartialInvetoryUI fullItems in partialInvetoryUI)
-                        AddArticleToList(fullItems, false, true);
+                    CheckIfSortNeeded();
+                    AddArticlesToListView();
                 }
                 articklesListView.EndUpdate();
             }
@@ -428,9 +429,9 @@ namespace SelroTro.RemanentRynek.PartialInventory
             String line = "";
             foreach (string headline in lKolChecked)
                 line += headline + ";";
-            // This drops the trailing separator. It assumes at least one column is checked; with
-            // none, Substring gets -1 and throws.
-            line = line.Substring(0, line.Length - 1);
+            // This drops the trailing separator. With no column checked the line stays empty.
+            if (line != "")
+                line = line.Substring(0, line.Length - 1);
             sw.WriteLine(line);
             return sw;
         }
@@ -445,16 +446,21 @@ namespace SelroTro.RemanentRynek.PartialInventory
                     return;
                 List<string> lKolChecked = formExport.LColumnChecked;
                 StreamWriter sw = CreateHeaderForExport(file, lKolChecked);
-                // Rows are written only while the differences radio button is visible. Otherwise
-                // the file holds just the header.
-                if (rbDiffrences.Visible)
+                try
                 {
-                    AddItemsToFile(articklesListView.Items, sw, lKolChecked);
-                    AddItemsToFile(articklesPlusListView.Items, sw, lKolChecked);
-                }                
-                // The writer is closed only on the normal path. An exception while writing leaves
-                // the file open.
-                sw.Close();
+                    // Rows are written only while the differences radio button is visible.
+                    // Otherwise the file holds just the header.
+                    if (rbDiffrences.Visible)
+                    {
+                        AddItemsToFile(articklesListView.Items, sw, lKolChecked);
+                        AddItemsToFile(articklesPlusListView.Items, sw, lKolChecked);
+                    }
+                }
+                finally
+                {
+                    // Closed also when writing throws, so the file is not left open.
+                    sw.Close();
+                }
             }
         }
 
@@ -463,8 +469,8 @@ namespace SelroTro.RemanentRynek.PartialInventory
             foreach (ContainerListViewItem item in containerListView)
             {
                 string line = "";
-                // Items without a PartialInvetoryUI Tag give a null obj. That includes plus-list
-                // rows skipped by the location check.
+                // Items without a PartialInvetoryUI Tag give a null obj; the lists are filled only
+                // with rows that have one.
                 PartialInvetoryUI obj = item.Tag as PartialInvetoryUI;
                 AddItemToExportFile(lColChecked, ref line, obj);
                 // An empty line means no known column was chosen, so nothing is written for that

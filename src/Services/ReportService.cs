@@ -138,21 +138,21 @@ namespace SelroTro.RemanentRynek.Services
             {
                 return;
             }
-            // This appends to Header itself, so each further save of the same result repeats the
-            // source lines. Header is null unless it was filled or returned by the fetch.
+            // The source lines are added to a copy of Header, so a further save of the same result
+            // does not repeat them.
+            var header = new List<string>(Result.Header);
             if (Result.ReportCompanySource.Any())
             {
-                Result.Header.AddRange(Result.ReportCompanySource);
+                header.AddRange(Result.ReportCompanySource);
             }
-            _saveService.ExportToXlsxWithConfirmingCommunicate(data.Result, dialog.FileName, "Raport konczacy rok remanentowy", Result.Header, Result.Summary);
+            _saveService.ExportToXlsxWithConfirmingCommunicate(data.Result, dialog.FileName, "Raport konczacy rok remanentowy", header, Result.Summary);
         }
 
         /// <summary>
-        /// This replaces Result.Data with copies that keep only the listed fields, with Prefix and
-        /// Index wrapped in quotes. Every later save then uses these copies, and a second CSV save
-        /// quotes the values again.
+        /// Copies of Result.Data with Prefix and Index wrapped in quotes, for one CSV save; Result
+        /// itself stays as it is for later saves.
         /// </summary>
-        private void AddQuoteToData() 
+        private List<KoniecRokuRemanentowego> AddQuoteToData() 
         {
             var result = Result.Data.Select(f => new KoniecRokuRemanentowego
             {
@@ -166,36 +166,37 @@ namespace SelroTro.RemanentRynek.Services
                 NumerPz = f.NumerPz,
                 StawkaVAT = f.StawkaVAT
             }).ToList();
-            Result.Data = result;
+            return result;
         }
 
         /// <summary>
-        /// Wraps the value in quotes without escaping any quotes inside it. A null value becomes ""
+        /// Wraps the value in quotes, doubling any quote inside it. A null value becomes ""
         /// in quotes.
         /// </summary>
         public string AddDoubleQuotes(string value) 
         {
-            return "\""+ value + "\"";
+            return "\""+ value?.Replace("\"", "\"\"") + "\"";
         }
 
         private void SaveToCsv()
         {
             // Quoting has to finish before preparation starts, because the background task reads
-            // Result.Data.
-            AddQuoteToData();
+            // the quoted rows.
+            var quoted = new ResultReportData { Data = AddQuoteToData() };
 
-            var data = Task<IEnumerable<IExportToCsvModel>>.Factory.StartNew(() => Utility.PrepareSaveHandlerData(SelectedColumns, Result));
+            var data = Task<IEnumerable<IExportToCsvModel>>.Factory.StartNew(() => Utility.PrepareSaveHandlerData(SelectedColumns, quoted));
             
             var dialog = SaveDialogOption("csv files (*.csv)|*.csv");
             if (dialog == null)
             {
                 return;
             }
+            var header = new List<string>(Result.Header);
             if (Result.ReportCompanySource.Any())
             {
-                Result.Header.AddRange(Result.ReportCompanySource);
+                header.AddRange(Result.ReportCompanySource);
             }
-            _saveService.ExportToCsvWithConfirmingCommunicate(data.Result, dialog.FileName, Result.Header, Result.Summary);
+            _saveService.ExportToCsvWithConfirmingCommunicate(data.Result, dialog.FileName, header, Result.Summary);
         }
 
         /// <summary>

@@ -80,8 +80,8 @@ namespace SelroTro.RemanentRynek.Services
         }
 
         /// <summary>
-        /// An empty branch list returns early, so the warehouse combo is then never filled and
-        /// Warehouses stays unset; SetChosenBranch and SetChosenWarehouse depend on these lists.
+        /// An empty branch list leaves the branch combo empty, and the warehouses are filled all
+        /// the same; SetChosenBranch and SetChosenWarehouse depend on these lists.
         /// </summary>
         public void SetDropdpownList(ComboBox cbBranch, ComboBox cbWarehouse)
         {
@@ -89,13 +89,15 @@ namespace SelroTro.RemanentRynek.Services
             {
                 Branches = _service.GetAllBranches();
 
-                if (Branches == null || !Branches.Any()) return;
-                var branchDataSource = new BindingSource 
+                if (Branches != null && Branches.Any())
                 {
-                    DataSource = Branches.Select(s => s.BranchName).ToList()
-                };
+                    var branchDataSource = new BindingSource
+                    {
+                        DataSource = Branches.Select(s => s.BranchName).ToList()
+                    };
 
-                cbBranch.DataSource = branchDataSource;
+                    cbBranch.DataSource = branchDataSource;
+                }
             }
 
             if (cbWarehouse != null)

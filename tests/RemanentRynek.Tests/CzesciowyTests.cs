@@ -8,6 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using SelroTro.Komponenty.TreeList;
 using SelroTro.RemanentRynek;
+using SelroTro.RemanentRynek.Helpers;
 using Xunit;
 
 namespace RemanentRynek.Tests
@@ -91,8 +92,9 @@ namespace RemanentRynek.Tests
                 Assert.Equal(new[] { "R01|AB|200|AB200|Klocki|3|0|-3|jan", "R03|CD|400|CD400|Świeca|4|0|-4|admin" }, Wiersze(okno, "tvArtykulCz"));
                 Dialogi.Kontrolka<RadioButton>(okno, "rbWszystkieCz").Checked = true;
                 Dialogi.Kontrolka<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = true;
-                Assert.Equal(new[] { "R02|CD|300|CD300|Pasek|2|3|1|admin" }, Wiersze(okno, "tvArtykulCz"));
-                Assert.Empty(Wiersze(okno, "tvArtykulCzPlus"));
+                Assert.Equal(new[] { "R01|AB|200|AB200|Klocki|3|0|-3|jan", "R02|CD|300|CD300|Pasek|2|3|1|admin", "R03|CD|400|CD400|Świeca|4|0|-4|admin" },
+                    Wiersze(okno, "tvArtykulCz"));
+                Assert.Equal(2, Wiersze(okno, "tvArtykulCzPlus").Length);
                 Dialogi.Kontrolka<CheckBox>(okno, "cbTylkoNiezeroweCz").Checked = false;
 
                 Dialogi.Kontrolka<TextBox>(okno, "edFiltrCz").Text = "300";
@@ -104,6 +106,15 @@ namespace RemanentRynek.Tests
                 Assert.Contains("R03|CD|400|CD400|Świeca|4|4|0|admin", Wiersze(okno, "tvArtykulCz"));
                 okno.Close();
             }
+        }
+
+        [Fact]
+        public void RozniceMigawkiISkanowBezZerowych()
+        {
+            var migawka = new Dictionary<int, double> { { 1, 10 }, { 2, 5 }, { 3, 0 } };
+            // Nothing scanned yet: each expected quantity is the difference.
+            Assert.Equal(new Dictionary<int, double> { { 1, 10 }, { 2, 5 } }, MathematicOperations.ReturnInvalidArticlesCount(migawka, new Dictionary<int, double>()));
+            Assert.Equal(new Dictionary<int, double> { { 1, 3 } }, MathematicOperations.ReturnInvalidArticlesCount(migawka, new Dictionary<int, double> { { 1, 7 }, { 2, 5 } }));
         }
 
         [Fact]
@@ -166,20 +177,23 @@ namespace RemanentRynek.Tests
         [Fact]
         public void EksportObuList()
         {
-            string plik = Path.GetTempFileName() + ".csv";
+            string plik = Path.GetTempFileName() + ".csv", pusty = Path.GetTempFileName() + ".csv";
             using (var okno = Otworz())
             {
                 Assert.True(Prywatne.Pole<ToolStripButton>(okno, "btEksport").Enabled);
-                using (new Dialogi(f =>
-                {
-                    var kolumny = Dialogi.Kontrolka<CheckedListBox>(f, "clbColumn");
-                    for (int i = 0; i < kolumny.Items.Count; i++)
-                        kolumny.SetItemChecked(i, new[] { "LOKALIZACJA", "INDEKS", "STAN_STWIERDZONY", "ROZNICA" }.Contains(kolumny.Items[i]));
-                    ((Button)f.AcceptButton).PerformClick();
-                }, Dialogi.Plik(plik)))
-                    Prywatne.Klik(okno, "btEksport_Click");
+                foreach (string kolumna in new[] { "LOKALIZACJA;INDEKS;STAN_STWIERDZONY;ROZNICA", "" })
+                    using (new Dialogi(f =>
+                    {
+                        var kolumny = Dialogi.Kontrolka<CheckedListBox>(f, "clbColumn");
+                        for (int i = 0; i < kolumny.Items.Count; i++)
+                            kolumny.SetItemChecked(i, kolumna.Split(';').Contains(kolumny.Items[i]));
+                        ((Button)f.AcceptButton).PerformClick();
+                    }, Dialogi.Plik(kolumna == "" ? pusty : plik)))
+                        Prywatne.Klik(okno, "btEksport_Click");
                 okno.Close();
             }
+            // With no column chosen: an empty header and no rows.
+            Assert.Equal(new[] { "" }, File.ReadAllLines(pusty));
             string[] linie = File.ReadAllLines(plik, System.Text.Encoding.Default);
             Assert.Equal("LOKALIZACJA;INDEKS;STAN_STWIERDZONY;ROZNICA", linie[0]);
             Assert.Equal(new[] { "R01;=\"100\";5;0", "R01;=\"200\";0;-3", "R01;=\"400\";2;", "R02;=\"300\";3;1", "R03;=\"400\";0;-4", "R04;=\"200\";1;" }, linie.Skip(1).OrderBy(l => l));

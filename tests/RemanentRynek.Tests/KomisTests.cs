@@ -102,23 +102,34 @@ namespace RemanentRynek.Tests
         public void EksportZakladkiZapisujeWybraneKolumny()
         {
             string plik = Path.Combine(Path.GetTempPath(), "komis_eksport.csv");
-            File.Delete(plik);
             using (var okno = OknoNaKomisie())
-            using (var d = new Dialogi(f =>
             {
-                var kolumny = Dialogi.Kontrolka<CheckedListBox>(f, "clbColumn");
-                for (int i = 0; i < kolumny.Items.Count; i++)
-                    kolumny.SetItemChecked(i, i != 1 && i != 4);
-                Dialogi.Kontrolka<Button>(f, "btnSave").PerformClick();
-            }, Dialogi.Plik(plik)))
-            {
+                Action<Func<int, bool>> eksport = zaznacz =>
+                {
+                    File.Delete(plik);
+                    using (new Dialogi(f =>
+                    {
+                        var kolumny = Dialogi.Kontrolka<CheckedListBox>(f, "clbColumn");
+                        for (int i = 0; i < kolumny.Items.Count; i++)
+                            kolumny.SetItemChecked(i, zaznacz(i));
+                        Dialogi.Kontrolka<Button>(f, "btnSave").PerformClick();
+                    }, Dialogi.Plik(plik)))
+                        Prywatne.Klik(okno, "btEksport_Click");
+                };
                 Prywatne.Pole<RadioButton>(okno, "rbTylkoRozniceKomis").Checked = true;
-                Prywatne.Klik(okno, "btEksport_Click");
+                eksport(i => i != 1 && i != 4);
+                Assert.Equal(new[] { "NR MAGAZYNU;PREFIKS;INDEKS;STAN_CALKOWITY_LOKALIZACJI;STAN_STWIERDZONY;ROZNICA;UZYTKOWNIK",
+                    "1;AA;=\"002\";4;1.5;-2.5;admin", "1;BB;=\"010\";3;0;-3;", "1;BB;=\"011\";0;2;2;admin" },
+                    File.ReadAllLines(plik));
+
+                // All the rows shown; with no column chosen, an empty header and no rows.
+                Prywatne.Pole<RadioButton>(okno, "rbWszystkieKomis").Checked = true;
+                eksport(i => i == 3);
+                Assert.Equal(new[] { "INDEKS", "=\"001\"", "=\"002\"", "=\"010\"", "=\"011\"", "=\"011\"" }, File.ReadAllLines(plik));
+                eksport(i => false);
+                Assert.Equal(new[] { "" }, File.ReadAllLines(plik));
                 okno.Close();
             }
-            Assert.Equal(new[] { "NR MAGAZYNU;PREFIKS;INDEKS;STAN_CALKOWITY_LOKALIZACJI;STAN_STWIERDZONY;ROZNICA;UZYTKOWNIK",
-                "1;AA;=\"002\";4;1.5;-2.5;admin", "1;BB;=\"010\";3;0;-3;", "1;BB;=\"011\";0;2;2;admin" },
-                File.ReadAllLines(plik));
         }
 
         [Fact]
