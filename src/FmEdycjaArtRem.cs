@@ -58,9 +58,8 @@ namespace SelroTro.RemanentRynek
             // Snapshot of the values on entry, handed to the history view.
             slownik = new Dictionary<string, string>();
             slownik["stan_stwierdzony"] = stan.ToString();
-            // This holds StanMinusWz minus count, the opposite sign of edRoznica, which holds
-            // count minus StanMinusWz.
-            slownik["roznica"] = (stan_minus_wz - stan).ToString();
+            // Count minus StanMinusWz, as edRoznica holds it.
+            slownik["roznica"] = (stan - stan_minus_wz).ToString();
             slownik["uwagi"] = uwagi;
 
 
@@ -161,10 +160,10 @@ namespace SelroTro.RemanentRynek
         {
             if (e.KeyCode == Keys.Return)
             {
-                // A negative count still falls through to btZapisz_Click, which checks only
-                // edIlosc against StanRZ.
+                // A negative count leaves the two fields out of step; it is not saved then.
                 edRoznica_Leave(null, null);
-                btZapisz_Click(null, null);
+                if (edIlosc.Value - StanMinusWz == edRoznica.Value)
+                    btZapisz_Click(null, null);
             }
         }
 
@@ -186,8 +185,8 @@ namespace SelroTro.RemanentRynek
                 rs_id = z.OdczytajRS_ID(art_id, nr_magazynu, mig_id);
             }
 
-            FmHistoria fh = new FmHistoria("REMANENT_SNAPSHOT", rs_id,slownik);
-            fh.ShowDialog();
+            using (FmHistoria fh = new FmHistoria("REMANENT_SNAPSHOT", rs_id,slownik))
+                fh.ShowDialog();
 
         }
     }

@@ -151,8 +151,8 @@ namespace SelroTro.RemanentRynek
 
         private void btWylaczFiltr_Click( object sender, EventArgs e )
         {
-            // Clears the fields so a reopened instance starts empty; the user choice is not reset,
-            // but it is only used again when its box is ticked.
+            // Clears the fields so a reopened instance starts empty; the chosen user stays, but
+            // it is only used again when its box is ticked.
             cbRegal.Checked = false;
             edRegal.Text = "";
 
@@ -166,6 +166,8 @@ namespace SelroTro.RemanentRynek
             edNazwa.Text = "";
 
             cbData.Checked = false;
+
+            cbUzytkownik.Checked = false;
 
             filtr = "";
             data_dodania = System.DateTime.MinValue;

@@ -86,24 +86,29 @@ namespace SelroTro.RemanentRynek
             FmProgressMaly przebieg = new FmProgressMaly();
             przebieg.Pokaz();
 
-            ZWRemanent df = new ZWRemanent();
-            if (!isCommission)
+            try
             {
-                // rbRoznice.Checked limits the loaded list to items with differences; otherwise
-                // every item is exported.
-                string[] lista = df.ZaladujArtykulyDoEksportuRemanent(nr_magazynu, rbRoznice.Checked);
-                AddDataToFile(sv, lista);
+                ZWRemanent df = new ZWRemanent();
+                if (!isCommission)
+                {
+                    // rbRoznice.Checked limits the loaded list to items with differences; otherwise
+                    // every item is exported.
+                    string[] lista = df.ZaladujArtykulyDoEksportuRemanent(nr_magazynu, rbRoznice.Checked);
+                    AddDataToFile(sv, lista);
+                }
+                else
+                {
+                    string[] lista = df.ZaladujArtykulyDoEksportuRemanentKomis(nr_magazynu, rbRoznice.Checked);
+                    AddDataToFileCommission(sv, lista);
+                }
             }
-            else
+            finally
             {
-                string[] lista = df.ZaladujArtykulyDoEksportuRemanentKomis(nr_magazynu, rbRoznice.Checked);
-                AddDataToFileCommission(sv, lista);
+                // The progress window and the writer are closed also when loading or writing
+                // throws.
+                przebieg.Zamknij();
+                sv.Close();
             }
-            
-            // The progress window and the writer are closed only on the normal path; an exception
-            // while loading or writing leaves both open.
-            przebieg.Zamknij();
-            sv.Close();
             this.Close();
         }
 

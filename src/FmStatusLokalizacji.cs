@@ -238,7 +238,7 @@ namespace SelroTro.RemanentRynek
 
         private void ReloadData()
         {
-            InventoryList = _remService.GetLocalisationStatus();
+            InventoryList = _commission ? _remService.GetWarehouseCommissionLocalisationsStatuses(_nrMagazynu) : _remService.GetWarehouseLocalisationsStatuses(_nrMagazynu);
             tvLocalisation.Columns.Clear();
             LoadDataToTree(tvLocalisation, InventoryList);
         }

@@ -27,8 +27,13 @@ namespace SelroTro.RemanentRynek
 
         private void btWybierz_Click(object sender, EventArgs e)
         {
-            // SelectedValue is unboxed, so Key must be an int and a warehouse must be selected.
-            // nrMagazynu is set only on this path.
+            // SelectedValue is unboxed, so Key must be an int; with no warehouse to choose the user
+            // is told so. nrMagazynu is set only on this path.
+            if (cbMagazyn.SelectedValue == null)
+            {
+                MessageBox.Show("Nie wybrano magazynu", "Informacja", MessageBoxButtons.OK);
+                return;
+            }
             nrMagazynu = (int)cbMagazyn.SelectedValue;
             DialogResult = DialogResult.OK;
             this.Close();

@@ -229,9 +229,9 @@ namespace RemanentRynek.Tests
         [Fact]
         public void LokalizacjeStatusyCzyszczenieIZamkniecie()
         {
-            // W01: a finished location of another branch's warehouse.
+            // W01: a finished location of another branch's warehouse, W02 one not counted.
             BazaTestowa.Sql(@"insert into filie values (2, 'WSC', 'Wschód'); insert into magazyny (nr_magazynu, filia_id, nazwa) values (3, 2, 'Wschód');
-                insert into lokalizacje (nr_magazynu, nazwa, status) values (3, 'W01', 'F');
+                insert into lokalizacje (nr_magazynu, nazwa, status) values (3, 'W01', 'F'), (3, 'W02', null);
                 insert into remanent_czesciowy (lok_id, art_id, stan) values (5, 1, 1);
                 insert into remanent_czesciowy_skan (lok_id, art_id, ilosc) values (5, 1, 2);");
             var widok = new List<string>();

@@ -223,6 +223,23 @@ namespace RemanentRynek.Tests
                 Zaznacz(okno, 0);
                 using (new Dialogi(f => { Dialogi.Kontrolka<NumericUpDown>(f, "edIlosc").Value = 4; f.DialogResult = DialogResult.Cancel; }))
                     Prywatne.Klik(okno, "btEdytuj_Click");
+                // A difference that makes the count negative, confirmed with Enter: a warning, and the window stays open.
+                Zaznacz(okno, 1);
+                DialogResult poEnter = DialogResult.None;
+                using (var d = new Dialogi(f => f.BeginInvoke((Action)(() =>
+                {
+                    f.ActiveControl = Dialogi.Kontrolka<NumericUpDown>(f, "edRoznica");
+                    Dialogi.Kontrolka<NumericUpDown>(f, "edRoznica").Value = -6;
+                    Prywatne.Wywolaj(f, "edRoznica_KeyDown", null, new KeyEventArgs(Keys.Return));
+                    poEnter = f.DialogResult;
+                    f.DialogResult = DialogResult.Cancel;
+                })), Dialogi.Wynik(DialogResult.OK)))
+                {
+                    Prywatne.Klik(okno, "btEdytuj_Click");
+                    Assert.Contains(new CLKomunikaty().ZwrocTekst(553), d.Teksty[1]);
+                    Assert.Equal(2, d.Teksty.Count);
+                }
+                Assert.Equal(DialogResult.None, poEnter);
                 Assert.Equal(0, Stan(1));
                 Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from historia_zmian"));
                 Assert.Equal(0L, BazaTestowa.Wartosc("select count(*) from remanent_migawka where blokada_uzyt_id is not null or data_zmiany is not null"));

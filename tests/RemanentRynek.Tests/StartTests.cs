@@ -213,6 +213,22 @@ namespace RemanentRynek.Tests
                     Prywatne.Klik(okno, "btFiltr_Click");
                 Assert.Equal(200, lista.Items.Count);
 
+                // jan has counted nothing: an empty list. Switched off, his filter is not applied with
+                // the next one.
+                using (new Dialogi(f =>
+                {
+                    Dialogi.Kontrolka<CheckBox>(f, "cbUzytkownik").Checked = true;
+                    Dialogi.Kontrolka<ComboBox>(f, "edUzytkownik").SelectedValue = 2;
+                    Dialogi.Kliknij(f, Dialogi.Kontrolka<Button>(f, "btZastosuj"));
+                }))
+                    Prywatne.Klik(okno, "btFiltr_Click");
+                Assert.Equal(0, lista.Items.Count);
+                using (new Dialogi(f => Dialogi.Kliknij(f, Dialogi.Kontrolka<Button>(f, "btWylaczFiltr"))))
+                    Prywatne.Klik(okno, "btFiltr_Click");
+                using (new Dialogi(f => Dialogi.Kliknij(f, Dialogi.Kontrolka<Button>(f, "btZastosuj"))))
+                    Prywatne.Klik(okno, "btFiltr_Click");
+                Assert.Equal(200, lista.Items.Count);
+
                 lista.SetItemSelected(lista.Items[5], true, true, true);
                 int rs_id = ((CLArtRem)lista.Items[5].Tag).rs_id;
                 BazaTestowa.Sql("update remanent_migawka set stan_stwierdzony = 99, blokada_uzyt_id = 1 where rs_id = @p0", rs_id);

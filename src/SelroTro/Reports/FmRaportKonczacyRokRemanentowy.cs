@@ -65,9 +65,14 @@ namespace SelroTro.Reports
 		        FmProgressMaly fmProgress = new FmProgressMaly();
                 fmProgress.Pokaz();
 		        
-		        GenerateReport();
-		        
-		        fmProgress.Zamknij();
+		        try
+		        {
+		            GenerateReport();
+		        }
+		        finally
+		        {
+		            fmProgress.Zamknij();
+		        }
 		    }
 		}
 		
