@@ -534,7 +534,7 @@ namespace SelroTro.RemanentRynek
                 {
                     tdoc = SelroTro.Dokumenty.FmDokumenty.TrybDokumentow.EdycjaDokumentow;
                 }
-                bool zablokujDok = true;
+                bool zablokujDok = false;
                 bool zmianaPodgladu = false;
                 if (tdoc == SelroTro.Dokumenty.FmDokumenty.TrybDokumentow.EdycjaDokumentow)
                 {
@@ -550,8 +550,7 @@ namespace SelroTro.RemanentRynek
                 SelroTro.Dokumenty.FmPozycje form = new SelroTro.Dokumenty.FmPozycje(dok, tdoc, zmianaPodgladu, false, true, false);
                 form.ShowDialog();
 
-                // Release only what this call locked; read-only opening leaves zablokujDok true,
-                // so release is called then as well.
+                // Release only what this call locked; a read-only opening locked nothing.
                 if (zablokujDok)
                 {
                     obsDok.ZwolnijDokumentDoEdycji(dok.DokId, dok.Rodzaj, false, 0);
@@ -600,7 +599,7 @@ namespace SelroTro.RemanentRynek
         private void tvArtykul_SelectedItemsChanged(object sender, EventArgs e)
         {
             //ustawia ostatnia wpisane indeksy (jesli zostaną)
-            if (tvArtykul.SortColumns.Length > 0)
+            if (tvArtykul.SortColumns.Length > 0 && tvArtykul.SelectedItems.Count > 0)
             {
                 ContainerListViewItem item = tvArtykul.SelectedItems[0];
 
@@ -860,9 +859,9 @@ namespace SelroTro.RemanentRynek
                 {
                     wiersz += zazNaglowek + ";";
                 }
-                // Cuts the trailing ';'; with no column chosen the empty row makes Substring
-                // throw.
-                wiersz = wiersz.Substring(0, wiersz.Length - 1);
+                // Cuts the trailing ';'; with no column chosen the row stays empty.
+                if (wiersz != "")
+                    wiersz = wiersz.Substring(0, wiersz.Length - 1);
                 csv.WriteLine(wiersz);
                 wiersz = "";
                 //dodanie wierszy
@@ -934,20 +933,22 @@ namespace SelroTro.RemanentRynek
                         {
                             wiersz += art.uzyt + ";";
                         }
-                        // Each row drops its last ';'; a row needs at least one column chosen.
-                        wiersz = wiersz.Substring(0, wiersz.Length - 1);
+                        // Each row drops its last ';'; with no column chosen it stays empty.
+                        if (wiersz != "")
+                            wiersz = wiersz.Substring(0, wiersz.Length - 1);
                         csv.WriteLine(wiersz);
                         wiersz = "";
                     }
                 }
                 else
                 {
+                    string filtrEksportu = "";
                     DateTime dataWykonania = DateTime.MinValue;
                     if (fmFiltrMig.filtr != "")
                     {
                         if (Teksty.Pytanie("Czy wyeksportować tylko zafiltrowany zakres?") == DialogResult.Yes)
                         {
-                            fmFiltrMig.filtr.ToString();
+                            filtrEksportu = fmFiltrMig.filtr.ToString();
                             dataWykonania = fmFiltrMig.data_dodania;
                         }
                     }
@@ -956,8 +957,8 @@ namespace SelroTro.RemanentRynek
 
 
 
-                    // Always passes the current filter and date, whatever was answered above.
-                    DataTable dataTable = obsRem.ZaladujSnapshotEksport(fmFiltrMig.filtr, fmFiltrMig.data_dodania, true, ZwrocTryb());
+                    // The filter and date only when the answer above was Yes.
+                    DataTable dataTable = obsRem.ZaladujSnapshotEksport(filtrEksportu, dataWykonania, true, ZwrocTryb());
 
 
                     foreach (DataRow dr in dataTable.Rows)
@@ -1022,7 +1023,8 @@ namespace SelroTro.RemanentRynek
                             wiersz += dr["nazwisko_imie"].ToString() + ";";
                         }
 
-                        wiersz = wiersz.Substring(0, wiersz.Length - 1);
+                        if (wiersz != "")
+                            wiersz = wiersz.Substring(0, wiersz.Length - 1);
                         csv.WriteLine(wiersz);
 
                         wiersz = "";

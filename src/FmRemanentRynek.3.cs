@@ -610,7 +610,8 @@ namespace SelroTro.RemanentRynek
 					num2++;
 				}
 				tvArtykul.EndUpdate();
-				tvArtykul.LastVisibleItem.ZaznaczItem();
+				// An empty result has no last row to select.
+				tvArtykul.LastVisibleItem?.ZaznaczItem();
 				tvArtykul.MoveSelectionBottom();
 				if (tvArtykul.Items.Count < 4 * rozmiar_strony)
 				{

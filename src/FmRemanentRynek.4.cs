@@ -595,9 +595,9 @@ namespace SelroTro.RemanentRynek
 
             if (bledy.Length != 0)
             {
-                // The error file sits next to the imported file, for example "lista.csv" becomes
-                // "lista_bledy.csv".
-                string str_bledy = nazwaPliku.Replace(".csv", "_bledy.csv");
+                // The error file sits next to the imported file, for example "lista.csv" (or
+                // "lista.CSV") becomes "lista_bledy.csv".
+                string str_bledy = System.Text.RegularExpressions.Regex.Replace(nazwaPliku, @"\.csv", "_bledy.csv", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 StreamWriter sw = new StreamWriter(str_bledy, false, System.Text.Encoding.Default);
                 foreach (string linia in bledy)
@@ -633,6 +633,7 @@ namespace SelroTro.RemanentRynek
             // An empty file is rejected with the same message as a wrong header.
             if (sr.EndOfStream)
             {
+                sr.Close();
                 Teksty.Uwaga("Dokument powinien zawierać dane w kolejności: PREFIKS;INDEKS;RÓŻNICA");
                 return null;
             }
@@ -644,6 +645,7 @@ namespace SelroTro.RemanentRynek
             if (!(line.ToUpper().Contains("PREFIKS;INDEKS;RÓŻNICA")
                 || line.ToUpper().Contains("PREFIKS;INDEKS;ROZNICA")))
             {
+                sr.Close();
                 Teksty.Uwaga("Dokument powinien zawierać dane w kolejności: PREFIKS;INDEKS;RÓŻNICA");
                 return null;
             }
@@ -699,7 +701,7 @@ namespace SelroTro.RemanentRynek
             // different location.
             if (lok != art.Magazyny[nr_magazynu].Lokalizacja)
             {
-                artrem.lokalizacja = art.Magazyny[nr_magazynu].Lokalizacja;
+                artrem.lokalizacja = lok;
                 ZWRemanent remanent = new ZWRemanent();
                 remanent.AktualizujLokalizacje(nr_magazynu, CLUzytkownik.Uzytkownik.Uzyt_id, lok, artrem.rs_id, artrem.art_id);
                 Odswiez();
@@ -942,9 +944,9 @@ namespace SelroTro.RemanentRynek
                 if (container != null)
                 {
 
-                    string item_filtr = container.SubItems[tvArtykul.SortColumns[0].Index].Text;
+                    string item_filtr = container.SubItems[tvArtykulCz.SortColumns[0].Index].Text;
 
-                    if (tvArtykul.SortColumns.Length > 1)  // dla przypadku sortowania po indeksie jako gl. czesc sortowania
+                    if (tvArtykulCz.SortColumns.Length > 1)  // dla przypadku sortowania po indeksie jako gl. czesc sortowania
                     {
                         item_filtr = container.SubItems[4].Text;
                     }

@@ -157,10 +157,10 @@ namespace SelroTro.RemanentRynek
             tvArtykulKomis.Columns[1].SortDataType = SortDataType.STRING;
             tvArtykulKomis.Columns[2].SortDataType = SortDataType.STRING;
             tvArtykulKomis.Columns[3].SortDataType = SortDataType.STRING;
-            tvArtykulKomis.Columns[4].SortDataType = SortDataType.INT;
+            tvArtykulKomis.Columns[4].SortDataType = SortDataType.STRING;
             tvArtykulKomis.Columns[5].SortDataType = SortDataType.INT;
             tvArtykulKomis.Columns[6].SortDataType = SortDataType.INT;
-            tvArtykulKomis.Columns[7].SortDataType = SortDataType.STRING;
+            tvArtykulKomis.Columns[7].SortDataType = SortDataType.INT;
         }
 
         private void GenerowanieZakladkiRemamentKomis(bool? remanentKomisu, ContainerListViewItem lvi, ContainerListViewItem lvidok, ObiektyDanych.CLDokumentBase objdok)

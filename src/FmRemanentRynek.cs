@@ -290,7 +290,7 @@ namespace SelroTro.RemanentRynek
             anFiltrujMig = new SelroTro.ObiektyDanych.CLAkcja("anFiltrujMig", null, null, btFiltr, Teksty.ZwrocTekst(1914),
                 Teksty.ZwrocTekst(1914), "");
 
-            anOdswiez = new SelroTro.ObiektyDanych.CLAkcja("anOdswiez", null, null, btOdswiez, Teksty.ZwrocTekst(1914),
+            anOdswiez = new SelroTro.ObiektyDanych.CLAkcja("anOdswiez", null, null, btOdswiez, Teksty.ZwrocTekst(1444),
                 Teksty.ZwrocTekst(1444), "");
 
             anImportPlusMin = new SelroTro.ObiektyDanych.CLAkcja("anImportPlusMin", null, null, btImportPlusMinus, Teksty.ZwrocTekst(1964),
@@ -386,7 +386,7 @@ namespace SelroTro.RemanentRynek
             tvArtykulCz.Columns[1].SortDataType = SortDataType.Int;
             tvArtykulCz.Columns[2].SortDataType = SortDataType.Int;
             tvArtykulCz.Columns[3].SortDataType = SortDataType.Int;
-            tvArtykulCz.Columns[4].SortDataType = SortDataType.Float;
+            tvArtykulCz.Columns[4].SortDataType = SortDataType.String;
             tvArtykulCz.Columns[5].SortDataType = SortDataType.Float;
             tvArtykulCz.Columns[6].SortDataType = SortDataType.Float;
             tvArtykulCz.Columns[7].SortDataType = SortDataType.Int;
@@ -396,8 +396,7 @@ namespace SelroTro.RemanentRynek
         }
         /// <summary>
         /// Same as the partial-count table but without the location stock and difference columns.
-        /// As a result the sort types at indexes 4 and 5 refer to different columns than in
-        /// tvArtykulCz.
+        /// As a result the sort type at index 5 refers to a different column than in tvArtykulCz.
         /// </summary>
         private void CreateTableForPartialInventoryPlus()
         {
@@ -413,7 +412,7 @@ namespace SelroTro.RemanentRynek
             tvArtykulCzPlus.Columns[1].SortDataType = SortDataType.Int;
             tvArtykulCzPlus.Columns[2].SortDataType = SortDataType.Int;
             tvArtykulCzPlus.Columns[3].SortDataType = SortDataType.Int;
-            tvArtykulCzPlus.Columns[4].SortDataType = SortDataType.Float;
+            tvArtykulCzPlus.Columns[4].SortDataType = SortDataType.String;
             tvArtykulCzPlus.Columns[5].SortDataType = SortDataType.Int;
         }
         #endregion
@@ -445,9 +444,9 @@ namespace SelroTro.RemanentRynek
             tvArtykul.Columns[1].SortDataType = SortDataType.Int;
             tvArtykul.Columns[2].SortDataType = SortDataType.Int;
             tvArtykul.Columns[3].SortDataType = SortDataType.Int;
-            // Column 5 (name) is given an Int sort type while column 4 has none. Sort types are
-            // tied to column indexes, so inserting a column shifts every assignment below.
-            tvArtykul.Columns[5].SortDataType = SortDataType.Int;
+            // Column 5 (name) sorts as text and column 4 has no sort type. Sort types are tied to
+            // column indexes, so inserting a column shifts every assignment below.
+            tvArtykul.Columns[5].SortDataType = SortDataType.String;
             tvArtykul.Columns[6].SortDataType = SortDataType.Float;
             tvArtykul.Columns[8].SortDataType = SortDataType.Float;
             tvArtykul.Columns[10].SortDataType = SortDataType.Float;

@@ -122,6 +122,9 @@ namespace RemanentRynek.Tests
         {
             using (var okno = Otworz())
             {
+                // The first tab's list sorted by its date column, which the partial list does not have.
+                var lista = Prywatne.Pole<ContainerListView>(okno, "tvArtykul");
+                Prywatne.Wywolaj(okno, "tvArtykul_ColumnClick", null, new ContainerListViewEventArgs(lista.Columns[12]));
                 Zaznacz(okno, "tvArtykulCz", "R01", "100");
                 string[] skany = null;
                 object blokada = null;

@@ -274,6 +274,15 @@ namespace RemanentRynek.Tests
                     Prywatne.Klik(okno, "btImportPlusMinus_Click");
                     Assert.Contains("PREFIKS;INDEKS;RÓŻNICA", d.Teksty[2]);
                 }
+
+                // An upper-case extension: the errors go beside the file, which stays as it was.
+                string duzy = Path.Combine(Path.GetTempPath(), "MINR_DUZE.CSV"), duzyBledy = Path.Combine(Path.GetTempPath(), "MINR_DUZE_bledy.csv");
+                File.Delete(duzyBledy);
+                File.WriteAllText(duzy, "PREFIKS;INDEKS;RÓŻNICA\nXX;999;1\n", System.Text.Encoding.Default);
+                using (new Dialogi(Dialogi.Wynik(DialogResult.Yes), Dialogi.Plik(duzy), magazyn, Dialogi.Wynik(DialogResult.OK)))
+                    Prywatne.Klik(okno, "btImportPlusMinus_Click");
+                Assert.Equal(new[] { "XX;999;1" }, File.ReadAllLines(duzyBledy));
+                Assert.Equal("PREFIKS;INDEKS;RÓŻNICA", File.ReadAllLines(duzy, System.Text.Encoding.Default)[0]);
                 okno.Close();
             }
         }

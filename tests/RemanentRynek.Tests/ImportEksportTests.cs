@@ -102,14 +102,16 @@ namespace RemanentRynek.Tests
         public void EksportZBazyIZListyRoznic()
         {
             BazaTestowa.Sql("update remanent_migawka set uzyt_id = 1 where indeks_rem = '555'");
-            Action<Form> kolumny = f =>
+            Func<string[], Action<Form>> wybierz = wybrane => f =>
             {
                 CheckedListBox lista = Dialogi.Kontrolka<CheckedListBox>(f, "clbKolumny");
                 for (int i = 0; i < lista.Items.Count; i++)
-                    lista.SetItemChecked(i, new[] { "PREFIKS", "INDEKS", "STAN CALK - LZ", "UZYTKOWNIK" }.Contains(lista.Items[i]));
+                    lista.SetItemChecked(i, wybrane.Contains(lista.Items[i]));
                 ((Button)f.AcceptButton).PerformClick();
             };
+            Action<Form> kolumny = wybierz(new[] { "PREFIKS", "INDEKS", "STAN CALK - LZ", "UZYTKOWNIK" });
             string plik = Path.Combine(katalog, "eksport.csv"), plik2 = Path.Combine(katalog, "roznice.csv");
+            string plik3 = Path.Combine(katalog, "bez_filtra.csv"), plik4 = Path.Combine(katalog, "bez_kolumn.csv");
             using (FmRemanentRynek okno = Okno())
             {
                 using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plik)))
@@ -117,8 +119,24 @@ namespace RemanentRynek.Tests
                 Prywatne.Pole<Label>(okno, "lbRoznice").Visible = true;
                 using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plik2)))
                     Prywatne.Klik(okno, "btEksport_Click");
+                Prywatne.Pole<Label>(okno, "lbRoznice").Visible = false;
+
+                // A snapshot filter is set, but No to exporting only its range; then no column chosen.
+                using (new Dialogi(f =>
+                {
+                    Dialogi.Kontrolka<CheckBox>(f, "cbPrefiks").Checked = true;
+                    Dialogi.Kontrolka<TextBox>(f, "edPrefiks").Text = "CD";
+                    Dialogi.Kliknij(f, Dialogi.Kontrolka<Button>(f, "btZastosuj"));
+                }))
+                    Prywatne.Klik(okno, "btFiltr_Click");
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plik3), Dialogi.Wynik(DialogResult.No)))
+                    Prywatne.Klik(okno, "btEksport_Click");
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), wybierz(new string[0]), Dialogi.Plik(plik4), Dialogi.Wynik(DialogResult.No)))
+                    Prywatne.Klik(okno, "btEksport_Click");
                 okno.Close();
             }
+            Assert.Equal(File.ReadAllLines(plik), File.ReadAllLines(plik3));
+            Assert.Equal(new[] { "", "", "" }, File.ReadAllLines(plik4));
             // From the database only the rows with book stock - LZ above zero (not CD 7); from the list all its rows.
             string[] linie = File.ReadAllLines(plik, Encoding.Default);
             Assert.Equal("PREFIKS;INDEKS;STAN CALK - LZ;UZYTKOWNIK", linie[0]);

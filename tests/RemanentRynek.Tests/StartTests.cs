@@ -213,8 +213,8 @@ namespace RemanentRynek.Tests
                     Prywatne.Klik(okno, "btFiltr_Click");
                 Assert.Equal(200, lista.Items.Count);
 
-                // jan has counted nothing: an empty list. Switched off, his filter is not applied with
-                // the next one.
+                // jan has counted nothing: an empty list, where End finds no last row. Switched off, his
+                // filter is not applied with the next one.
                 using (new Dialogi(f =>
                 {
                     Dialogi.Kontrolka<CheckBox>(f, "cbUzytkownik").Checked = true;
@@ -223,6 +223,7 @@ namespace RemanentRynek.Tests
                 }))
                     Prywatne.Klik(okno, "btFiltr_Click");
                 Assert.Equal(0, lista.Items.Count);
+                Prywatne.Wywolaj(okno, "tvArtykul_ZmianaStrony", null, new StronaEventArgs(Keys.End));
                 using (new Dialogi(f => Dialogi.Kliknij(f, Dialogi.Kontrolka<Button>(f, "btWylaczFiltr"))))
                     Prywatne.Klik(okno, "btFiltr_Click");
                 using (new Dialogi(f => Dialogi.Kliknij(f, Dialogi.Kontrolka<Button>(f, "btZastosuj"))))
