@@ -110,8 +110,8 @@ namespace SelroTro.RemanentRynek
 		/// </summary>
 		private void btNowyDokRem_Click(object sender, EventArgs e)
 		{
-			ZWRemanent zWRemanent = new ZWRemanent();
-			if (zWRemanent.SprawdzCzyJestMigawka())
+			ZWRemanent obsRem = new ZWRemanent();
+			if (obsRem.SprawdzCzyJestMigawka())
 			{
 				Teksty.Uwaga(2126);
 				return;
@@ -120,29 +120,29 @@ namespace SelroTro.RemanentRynek
 			{
 				return;
 			}
-			CLDokumentBase cLDokumentBase = null;
+			CLDokumentBase dok = null;
 			if (rbNadwR.Checked)
 			{
 				string rodzaj = "N";
-				int num = zWRemanent.UtworzPustyDokRem(rodzaj, 0, CLUzytkownik.Uzytkownik.Uzyt_id);
+				int dok_id = obsRem.UtworzPustyDokRem(rodzaj, 0, CLUzytkownik.Uzytkownik.Uzyt_id);
 				// 0 from UtworzPzKRem's sibling UtworzPustyDokRem means no document was created.
-				if (num == 0)
+				if (dok_id == 0)
 				{
 					Teksty.Blad(702);
 					return;
 				}
-				cLDokumentBase = CLDokumentSp.ZwrocDokumentSp(num);
+				dok = CLDokumentSp.ZwrocDokumentSp(dok_id);
 			}
 			else
 			{
-				cLDokumentBase = new CLDokumentMag(CLOgolne.AktualnieWybranaFilia);
-				cLDokumentBase.DokId = 0;
-				cLDokumentBase.Rodzaj = "Y";
-				cLDokumentBase.Status = "Z";
-				cLDokumentBase.KontrId = 0;
-				cLDokumentBase.NrWaluty = CLOgolne.WalutaDomyslna;
+				dok = new CLDokumentMag(CLOgolne.AktualnieWybranaFilia);
+				dok.DokId = 0;
+				dok.Rodzaj = "Y";
+				dok.Status = "Z";
+				dok.KontrId = 0;
+				dok.NrWaluty = CLOgolne.WalutaDomyslna;
 			}
-			FmPozycje fmPozycje = new FmPozycje(cLDokumentBase, FmDokumenty.TrybDokumentow.REMANENT, false, false, true, false);
+			FmPozycje fmPozycje = new FmPozycje(dok, FmDokumenty.TrybDokumentow.REMANENT, false, false, true, false);
 			fmPozycje.ShowDialog();
 			OdswiezDok();
 		}
@@ -158,40 +158,40 @@ namespace SelroTro.RemanentRynek
 		/// </summary>
 		private void btUsun_Click(object sender, EventArgs e)
 		{
-			ContainerListViewItem containerListViewItem = tvDokumenty.SelectedItems[0];
-			CLDokumentBase cLDokumentBase = (CLDokumentBase)containerListViewItem.Tag;
-			ZWSprzedaz zWSprzedaz = new ZWSprzedaz();
-			ZWDokument zWDokument = new ZWDokument();
+			ContainerListViewItem itemDok = tvDokumenty.SelectedItems[0];
+			CLDokumentBase dok = (CLDokumentBase)itemDok.Tag;
+			ZWSprzedaz obsSprzedaz = new ZWSprzedaz();
+			ZWDokument obsDok = new ZWDokument();
 			if (rbNadwR.Checked)
 			{
-				if (!zWDokument.SkasujProformePlus(cLDokumentBase.DokId, CLUzytkownik.Uzytkownik.Uzyt_id))
+				if (!obsDok.SkasujProformePlus(dok.DokId, CLUzytkownik.Uzytkownik.Uzyt_id))
 				{
 					Teksty.Blad(623);
 					return;
 				}
 			}
-			else if (!zWSprzedaz.SkasujMinusR(cLDokumentBase.DokId, CLUzytkownik.Uzytkownik.Uzyt_id))
+			else if (!obsSprzedaz.SkasujMinusR(dok.DokId, CLUzytkownik.Uzytkownik.Uzyt_id))
 			{
 				Teksty.Blad(623);
 				return;
 			}
 			// Rodzaj "N" decides which loader reads the document back, matching how surplus
 			// documents are created.
-			if (cLDokumentBase.Rodzaj == "N")
+			if (dok.Rodzaj == "N")
 			{
-				cLDokumentBase = CLDokumentSp.ZwrocDokumentSp(cLDokumentBase.DokId);
+				dok = CLDokumentSp.ZwrocDokumentSp(dok.DokId);
 			}
 			else
 			{
-				cLDokumentBase = CLDokumentMag.ZwrocDokumentMag(cLDokumentBase.DokId);
+				dok = CLDokumentMag.ZwrocDokumentMag(dok.DokId);
 			}
-			if (!(cLDokumentBase is null))
+			if (!(dok is null))
 			{
-				ZbudujWierszDok(cLDokumentBase, containerListViewItem);
+				ZbudujWierszDok(dok, itemDok);
 			}
 			else
 			{
-				tvDokumenty.Items.Remove(containerListViewItem);
+				tvDokumenty.Items.Remove(itemDok);
 			}
 		}
 
@@ -211,71 +211,70 @@ namespace SelroTro.RemanentRynek
 				return;
 			}
 			StreamReader streamReader = new StreamReader(openFileDialog.FileName);
-			string[] array = streamReader.ReadLine().Split(';');
-			int num = -1;
-			int num2 = -1;
-			int num3 = -1;
-			int num4 = -1;
-			for (int i = 0; i < array.Length; i++)
+			string[] pola = streamReader.ReadLine().Split(';');
+			int kolStan = -1;
+			int kolUwagi = -1;
+			int kolPrefiks = -1;
+			int kolIndeks = -1;
+			for (int i = 0; i < pola.Length; i++)
 			{
-				if (array[i].ToUpper() == "STAN STWIERDZONY")
+				if (pola[i].ToUpper() == "STAN STWIERDZONY")
 				{
-					num = i;
+					kolStan = i;
 				}
-				if (array[i].ToUpper() == "UWAGI")
+				if (pola[i].ToUpper() == "UWAGI")
 				{
-					num2 = i;
+					kolUwagi = i;
 				}
-				if (array[i].ToUpper() == "PREFIKS")
+				if (pola[i].ToUpper() == "PREFIKS")
 				{
-					num3 = i;
+					kolPrefiks = i;
 				}
-				if (array[i].ToUpper() == "INDEKS")
+				if (pola[i].ToUpper() == "INDEKS")
 				{
-					num4 = i;
+					kolIndeks = i;
 				}
 			}
-			if (num == -1 || num3 == -1 || num4 == -1)
+			if (kolStan == -1 || kolPrefiks == -1 || kolIndeks == -1)
 			{
 				Teksty.Uwaga(Teksty.ZwrocTekst(931) + "PREFIKS;INDEKS;STAN STWIERDZONY;[UWAGI]");
 				streamReader.Close();
 				return;
 			}
-			List<string> list = new List<string>();
+			List<string> linie = new List<string>();
 			while (!streamReader.EndOfStream)
 			{
 				// Quotes are stripped before splitting, so a quoted field that contains ';' is
 				// split into two fields.
-				array = streamReader.ReadLine().Replace("\"", "").Split(';');
-				array[num].ToDecimal();
-				string text = "";
-				if (num2 > -1)
+				pola = streamReader.ReadLine().Replace("\"", "").Split(';');
+				pola[kolStan].ToDecimal();
+				string uwagi = "";
+				if (kolUwagi > -1)
 				{
-					text = array[num2];
+					uwagi = pola[kolUwagi];
 				}
 				// Each line goes to the server as "prefix|index|quantity|notes". '=' is removed
 				// from the index, so a value written as ="00123" keeps its leading zeros. Example:
 				// P1;="00123";5 becomes "P1|00123|5|".
-				list.Add(array[num3] + "|" + array[num4].Replace("=", "") + "|" + array[num] + "|" + text);
+				linie.Add(pola[kolPrefiks] + "|" + pola[kolIndeks].Replace("=", "") + "|" + pola[kolStan] + "|" + uwagi);
 			}
 			streamReader.Close();
 			// The selected warehouse is read only after the file is parsed. A header-only file
 			// returns before anything is sent.
 			int sm_id = (int)cbMagazyn.SelectedValue;
-			if (list.Count <= 0)
+			if (linie.Count <= 0)
 			{
 				return;
 			}
-			string[] array2 = new ZWRemanent().ImportujStany(list.ToArray(), CLUzytkownik.Uzytkownik.Uzyt_id, sm_id);
-			if (array2.Length != 0)
+			string[] bledy = new ZWRemanent().ImportujStany(linie.ToArray(), CLUzytkownik.Uzytkownik.Uzyt_id, sm_id);
+			if (bledy.Length != 0)
 			{
 				// The rejected lines overwrite ImportRemanentBledy.csv in the current working
 				// directory on each import.
 				StreamWriter streamWriter = new StreamWriter("ImportRemanentBledy.csv", append: false);
-				string[] array3 = array2;
-				foreach (string value in array3)
+				foreach (string linia in bledy)
 				{
-					streamWriter.WriteLine(value);
+					streamWriter.WriteLine(linia);
 				}
 				streamWriter.Close();
 				Teksty.Uwaga("Nie wszystkie pozycje zostały zaimportowane.");
@@ -290,13 +289,11 @@ namespace SelroTro.RemanentRynek
 		/// </summary>
 		private void ZamknijRemanent(bool komis, ref FmProgress prog)
 		{
-			_ = DateTime.MinValue;
-			ZWRemanent zWRemanent = new ZWRemanent();
+			ZWRemanent obsRem = new ZWRemanent();
 			prog.Pokaz();
-			List<string> list = new List<string>();
 			prog.ZmienTekst("Uzupełnianie regeneracji.");
 			prog.Krok();
-			if (!zWRemanent.UzupelnijREGNaRemanencie(CLUzytkownik.Uzytkownik.Uzyt_id, list.ToArray()))
+			if (!obsRem.UzupelnijREGNaRemanencie(CLUzytkownik.Uzytkownik.Uzyt_id, new string[0]))
 			{
 				prog.Zamknij();
 				Teksty.Blad(702);
@@ -304,7 +301,7 @@ namespace SelroTro.RemanentRynek
 			}
 			prog.ZmienTekst("Zamykanie dokumentu PlusR.");
 			prog.Krok();
-			if (!zWRemanent.UtworzPzKRem(0, "", CLUzytkownik.Uzytkownik.Uzyt_id))
+			if (!obsRem.UtworzPzKRem(0, "", CLUzytkownik.Uzytkownik.Uzyt_id))
 			{
 				prog.Zamknij();
 				Teksty.Blad(702);
@@ -312,7 +309,7 @@ namespace SelroTro.RemanentRynek
 			}
 			prog.ZmienTekst("Zamykanie dokumentu MinR.");
 			prog.Krok();
-			if (zWRemanent.ZamknijMinusRem(0, CLUzytkownik.Uzytkownik.Uzyt_id, komis) == -1)
+			if (obsRem.ZamknijMinusRem(0, CLUzytkownik.Uzytkownik.Uzyt_id, komis) == -1)
 			{
 				prog.Zamknij();
 				Teksty.Blad(702);
@@ -334,16 +331,15 @@ namespace SelroTro.RemanentRynek
 			{
 				return;
 			}
-			ContainerListViewItem containerListViewItem = tvDokumenty.SelectedItems[0];
-			CLDokumentBase cLDokumentBase = (CLDokumentBase)containerListViewItem.Tag;
-			ZWRemanent zWRemanent = new ZWRemanent();
+			ContainerListViewItem itemDok = tvDokumenty.SelectedItems[0];
+			CLDokumentBase dok = (CLDokumentBase)itemDok.Tag;
+			ZWRemanent obsRem = new ZWRemanent();
 			FmProgressMaly fmProgressMaly = new FmProgressMaly();
 			fmProgressMaly.Pokaz();
-			bool? flag = zWRemanent.SprawdzCzyRemanentKomisu(nr_magazynu);
-			bool? flag2 = flag;
-			if (flag2.HasValue)
+			bool? remanentKomisu = obsRem.SprawdzCzyRemanentKomisu(nr_magazynu);
+			if (remanentKomisu.HasValue)
 			{
-				if (flag2.Value)
+				if (remanentKomisu.Value)
 				{
 					fmProgressMaly.Zamknij();
 					Teksty.Informacja(2231);
@@ -352,14 +348,14 @@ namespace SelroTro.RemanentRynek
 				{
 					// Znacznik 16384 marks a partial stocktake document, which is closed through
 					// ClosePartialInventory instead of the standard path.
-					if (cLDokumentBase.Znacznik == 16384)
+					if (dok.Znacznik == 16384)
 					{
 						GenerateParitalInventoryDocumentOnly(new List<UnclosedPartialInventoryDocuments>
 						{
 							new UnclosedPartialInventoryDocuments
 							{
-								DocumentId = cLDokumentBase.DokId,
-								DocumentName = cLDokumentBase.Numer
+								DocumentId = dok.DokId,
+								DocumentName = dok.Numer
 							}
 						});
 					}
@@ -367,14 +363,14 @@ namespace SelroTro.RemanentRynek
 					{
 						// This branch runs only when the check returned false, so the value passed
 						// here is always false.
-						GenerateStandardDocInventory(zWRemanent, cLDokumentBase, ref fmProgressMaly, flag2.Value);
+						GenerateStandardDocInventory(obsRem, dok, ref fmProgressMaly, remanentKomisu.Value);
 					}
 					fmProgressMaly.Zamknij();
 					// The row is reloaded only while the documents tab is shown.
 					if (tabControl1.SelectedTab == pageDok)
 					{
-						cLDokumentBase = (rbNadwR.Checked ? CLDokumentSp.ZwrocDokumentSp(cLDokumentBase.DokId) : CLDokumentMag.ZwrocDokumentMag(cLDokumentBase.DokId));
-						ZbudujWierszDok(cLDokumentBase, containerListViewItem);
+						dok = (rbNadwR.Checked ? CLDokumentSp.ZwrocDokumentSp(dok.DokId) : CLDokumentMag.ZwrocDokumentMag(dok.DokId));
+						ZbudujWierszDok(dok, itemDok);
 					}
 				}
 			}
@@ -394,24 +390,24 @@ namespace SelroTro.RemanentRynek
 			{
 				return;
 			}
-			foreach (UnclosedPartialInventoryDocuments item2 in upid)
+			foreach (UnclosedPartialInventoryDocuments dokument in upid)
 			{
 				ClosePartialInventoryDTO closePartialInventoryDTO = new ClosePartialInventoryDTO
 				{
-					DocumentId = item2.DocumentId,
-					DocumentName = item2.DocumentName,
+					DocumentId = dokument.DocumentId,
+					DocumentName = dokument.DocumentName,
 					UserId = CLUzytkownik.Uzytkownik.Uzyt_id,
 					CommissionInventory = false,
 					BranchId = CLOgolne.AktualnieWybranaFilia,
 					SummaryOption = (int)CLOgolne.SposobPodsumowania
 				};
-				if (item2.DocumentName.StartsWith("Plus"))
+				if (dokument.DocumentName.StartsWith("Plus"))
 				{
 					closePartialInventoryDTO.Station = CLOgolne.NazwaKomputera;
 					closePartialInventoryDTO.DocumentType = GenerateDocumentType.Plus;
 					GenerateDocumentsForPartialInventory(closePartialInventoryDTO);
 				}
-				else if (item2.DocumentName.StartsWith("MinR"))
+				else if (dokument.DocumentName.StartsWith("MinR"))
 				{
 					closePartialInventoryDTO.DocumentType = GenerateDocumentType.Minus;
 					GenerateDocumentsForPartialInventory(closePartialInventoryDTO);
@@ -438,16 +434,15 @@ namespace SelroTro.RemanentRynek
 
 		private void GenerateDocumentsForPartialInventory(ClosePartialInventoryDTO dto)
 		{
-			ZWRemanent zWRemanent = new ZWRemanent();
-			zWRemanent.ClosePartialInventory(dto);
+			new ZWRemanent().ClosePartialInventory(dto);
 		}
 
 		private void btWydruk_Click(object sender, EventArgs e)
 		{
-			ContainerListViewItem containerListViewItem = tvDokumenty.SelectedItems[0];
-			CLDokumentBase cLDokumentBase = (CLDokumentBase)containerListViewItem.Tag;
-			cLDokumentBase.WydrukujDokument(true, false);
-			ZbudujWierszDok(cLDokumentBase, containerListViewItem);
+			ContainerListViewItem itemDok = tvDokumenty.SelectedItems[0];
+			CLDokumentBase dok = (CLDokumentBase)itemDok.Tag;
+			dok.WydrukujDokument(true, false);
+			ZbudujWierszDok(dok, itemDok);
 		}
 
 		/// <summary>
@@ -547,11 +542,11 @@ namespace SelroTro.RemanentRynek
 			{
 				return;
 			}
-			ZWRemanent zWRemanent = new ZWRemanent();
-			string[] array = null;
+			ZWRemanent obsRem = new ZWRemanent();
+			string[] wiersze = null;
 			int tryb = ZwrocTryb();
 			bool nieNiezerowe = cbTylkoNiezerowe.Checked;
-			string text = ZwrocPosortowanaKolumne();
+			string sortKolumna = ZwrocPosortowanaKolumne();
 			// Sort column 2 maps to key column 4, so the boundary value is read from sub-item 4
 			// when paging.
 			int index = tvArtykul.SortColumns[0].Index;
@@ -561,17 +556,16 @@ namespace SelroTro.RemanentRynek
 			}
 			if (strona == ZapytanieStrona.STRONA_FIRST)
 			{
-				array = zWRemanent.ZaladujSnapshot(text, "", 0, rozmiar_strony * 4, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var progData);
-				if (array.Length != 0)
+				wiersze = obsRem.ZaladujSnapshot(sortKolumna, "", 0, rozmiar_strony * 4, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var stanyRez);
+				if (wiersze.Length != 0)
 				{
 					tvArtykul.BeginUpdate();
 					tvArtykul.Items.Clear();
-					int num = 0;
-					string[] array2 = array;
-					foreach (string src in array2)
+					int i = 0;
+					foreach (string wiersz in wiersze)
 					{
-						DodajArtykulDoListy(new CLArtRem(src, progData[num]), null, false, true);
-						num++;
+						DodajArtykulDoListy(new CLArtRem(wiersz, stanyRez[i]), null, false, true);
+						i++;
 					}
 					tvArtykul.EndUpdate();
 					tvArtykul.SetItemSelected(tvArtykul.FirstVisibleItem, true, true, true);
@@ -599,15 +593,14 @@ namespace SelroTro.RemanentRynek
 			}
 			if (strona == ZapytanieStrona.STRONA_LAST)
 			{
-				array = zWRemanent.ZaladujSnapshot(text, "", 0, rozmiar_strony * 4, nr_magazynu, true, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, false, filtr, out var progData2);
+				wiersze = obsRem.ZaladujSnapshot(sortKolumna, "", 0, rozmiar_strony * 4, nr_magazynu, true, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, false, filtr, out var stanyRez);
 				tvArtykul.BeginUpdate();
 				tvArtykul.Items.Clear();
-				int num2 = 0;
-				string[] array3 = array;
-				foreach (string src2 in array3)
+				int i = 0;
+				foreach (string wiersz in wiersze)
 				{
-					DodajArtykulDoListy(new CLArtRem(src2, progData2[num2]), null, false, false);
-					num2++;
+					DodajArtykulDoListy(new CLArtRem(wiersz, stanyRez[i]), null, false, false);
+					i++;
 				}
 				tvArtykul.EndUpdate();
 				// An empty result has no last row to select.
@@ -628,38 +621,37 @@ namespace SelroTro.RemanentRynek
 			if (strona == ZapytanieStrona.STRONA_DOWN)
 			{
 				ContainerListViewItem lastVisibleItem = tvArtykul.LastVisibleItem;
-				CLArtRem cLArtRem = tvArtykul.LastVisibleItem.Tag as CLArtRem;
+				CLArtRem artRem = tvArtykul.LastVisibleItem.Tag as CLArtRem;
 				// The next page is requested after the boundary row's sort value, with rs_id as
 				// the tie-breaker. For the date columns 14 and 12 the raw Ticks are sent instead
 				// of the displayed text.
-				string text2 = lastVisibleItem.SubItems[index].Text;
+				string granica = lastVisibleItem.SubItems[index].Text;
 				if (index == 14)
 				{
-					text2 = cLArtRem.data_wpisu.Ticks.ToString();
+					granica = artRem.data_wpisu.Ticks.ToString();
 				}
 				if (index == 12)
 				{
-					text2 = cLArtRem.data_zmiany.Ticks.ToString();
+					granica = artRem.data_zmiany.Ticks.ToString();
 				}
-				array = zWRemanent.ZaladujSnapshot(text, text2, cLArtRem.rs_id, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var progData3);
-				if (array.Length != 0)
+				wiersze = obsRem.ZaladujSnapshot(sortKolumna, granica, artRem.rs_id, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var stanyRez);
+				if (wiersze.Length != 0)
 				{
 					tvArtykul.BeginUpdate();
-					int num3 = 0;
-					string[] array4 = array;
-					foreach (string src3 in array4)
+					int i = 0;
+					foreach (string wiersz in wiersze)
 					{
-						DodajArtykulDoListy(new CLArtRem(src3, progData3[num3]), null, false, true);
-						num3++;
+						DodajArtykulDoListy(new CLArtRem(wiersz, stanyRez[i]), null, false, true);
+						i++;
 					}
 					if (tvArtykul.Items.Count > 4 * rozmiar_strony)
 					{
-						IList<ContainerListViewItem> list = new List<ContainerListViewItem>();
+						IList<ContainerListViewItem> doUsuniecia = new List<ContainerListViewItem>();
 						for (int j = 0; j < tvArtykul.Items.Count - 4 * rozmiar_strony; j++)
 						{
-							list.Add(tvArtykul.Items[j]);
+							doUsuniecia.Add(tvArtykul.Items[j]);
 						}
-						tvArtykul.Items.RemoveRange(list);
+						tvArtykul.Items.RemoveRange(doUsuniecia);
 					}
 					tvArtykul.EndUpdate();
 					czy_ladowac_w_dol = true;
@@ -674,35 +666,34 @@ namespace SelroTro.RemanentRynek
 			if (strona == ZapytanieStrona.STRONA_UP)
 			{
 				ContainerListViewItem firstVisibleItem = tvArtykul.FirstVisibleItem;
-				CLArtRem cLArtRem2 = tvArtykul.FirstVisibleItem.Tag as CLArtRem;
-				string text3 = firstVisibleItem.SubItems[index].Text;
+				CLArtRem artRem = tvArtykul.FirstVisibleItem.Tag as CLArtRem;
+				string granica = firstVisibleItem.SubItems[index].Text;
 				if (index == 14)
 				{
-					text3 = cLArtRem2.data_wpisu.Ticks.ToString();
+					granica = artRem.data_wpisu.Ticks.ToString();
 				}
 				if (index == 12)
 				{
-					text3 = cLArtRem2.data_zmiany.Ticks.ToString();
+					granica = artRem.data_zmiany.Ticks.ToString();
 				}
-				array = zWRemanent.ZaladujSnapshot(text, text3, cLArtRem2.rs_id, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, false, filtr, out var progData4);
-				if (array.Length != 0)
+				wiersze = obsRem.ZaladujSnapshot(sortKolumna, granica, artRem.rs_id, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, false, filtr, out var stanyRez);
+				if (wiersze.Length != 0)
 				{
 					tvArtykul.BeginUpdate();
-					int num4 = 0;
-					string[] array5 = array;
-					foreach (string src4 in array5)
+					int i = 0;
+					foreach (string wiersz in wiersze)
 					{
-						DodajArtykulDoListy(new CLArtRem(src4, progData4[num4]), null, false, false);
-						num4++;
+						DodajArtykulDoListy(new CLArtRem(wiersz, stanyRez[i]), null, false, false);
+						i++;
 					}
 					if (tvArtykul.Items.Count > 4 * rozmiar_strony)
 					{
-						IList<ContainerListViewItem> list2 = new List<ContainerListViewItem>();
+						IList<ContainerListViewItem> doUsuniecia = new List<ContainerListViewItem>();
 						for (int k = 4 * rozmiar_strony; k < tvArtykul.Items.Count; k++)
 						{
-							list2.Add(tvArtykul.Items[k]);
+							doUsuniecia.Add(tvArtykul.Items[k]);
 						}
-						tvArtykul.Items.RemoveRange(list2);
+						tvArtykul.Items.RemoveRange(doUsuniecia);
 					}
 					tvArtykul.EndUpdate();
 					czy_ladowac_w_gore = true;
@@ -715,17 +706,16 @@ namespace SelroTro.RemanentRynek
 			}
 			if (strona == ZapytanieStrona.KLAWISZ)
 			{
-				array = zWRemanent.ZaladujSnapshot(text, "", 0, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var progData5);
-				if (array.Length != 0)
+				wiersze = obsRem.ZaladujSnapshot(sortKolumna, "", 0, rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, filtr, out var stanyRez);
+				if (wiersze.Length != 0)
 				{
 					tvArtykul.BeginUpdate();
 					tvArtykul.Items.Clear();
-					int num5 = 0;
-					string[] array6 = array;
-					foreach (string src5 in array6)
+					int i = 0;
+					foreach (string wiersz in wiersze)
 					{
-						DodajArtykulDoListy(new CLArtRem(src5, progData5[num5]), null, false, true);
-						num5++;
+						DodajArtykulDoListy(new CLArtRem(wiersz, stanyRez[i]), null, false, true);
+						i++;
 					}
 					tvArtykul.EndUpdate();
 					tvArtykul.FirstVisibleItem.ZaznaczItem();
@@ -759,42 +749,40 @@ namespace SelroTro.RemanentRynek
 					{
 						return;
 					}
-					ContainerListViewItem firstVisibleItem2 = tvArtykul.FirstVisibleItem;
-					CLArtRem cLArtRem3 = firstVisibleItem2.Tag as CLArtRem;
-					string text4 = firstVisibleItem2.SubItems[index].Text;
+					ContainerListViewItem firstVisibleItem = tvArtykul.FirstVisibleItem;
+					CLArtRem artRem = firstVisibleItem.Tag as CLArtRem;
+					string granica = firstVisibleItem.SubItems[index].Text;
 					if (index == 14)
 					{
-						text4 = cLArtRem3.data_wpisu.Ticks.ToString();
+						granica = artRem.data_wpisu.Ticks.ToString();
 					}
 					if (index == 12)
 					{
-						text4 = cLArtRem3.data_zmiany.Ticks.ToString();
+						granica = artRem.data_zmiany.Ticks.ToString();
 					}
-					int rs_id = 0;
 					// A selected row is required here. An empty list already returned above.
-					rs_id = (tvArtykul.SelectedItems[0].Tag as CLArtRem).rs_id;
+					int rs_id = (tvArtykul.SelectedItems[0].Tag as CLArtRem).rs_id;
 					int vScrollBarValue = tvArtykul.VScrollBarValue;
-					array = zWRemanent.ZaladujSnapshot(text, text4, cLArtRem3.rs_id, 4 * rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, null, out var progData6);
+					wiersze = obsRem.ZaladujSnapshot(sortKolumna, granica, artRem.rs_id, 4 * rozmiar_strony, nr_magazynu, false, tryb, fmFiltrMig.filtr, fmFiltrMig.data_dodania, nieNiezerowe, true, null, out var stanyRez);
 					tvArtykul.BeginUpdate();
 					tvArtykul.Items.Clear();
-					if (array.Length != 0)
+					if (wiersze.Length != 0)
 					{
-						int num6 = 0;
-						ContainerListViewItem containerListViewItem = null;
-						string[] array7 = array;
-						foreach (string src6 in array7)
+						int i = 0;
+						ContainerListViewItem zaznaczony = null;
+						foreach (string wiersz in wiersze)
 						{
-							CLArtRem cLArtRem4 = new CLArtRem(src6, progData6[num6]);
-							ContainerListViewItem containerListViewItem2 = DodajArtykulDoListy(cLArtRem4, null, false, true);
-							num6++;
-							if (cLArtRem4.rs_id == rs_id)
+							CLArtRem wczytany = new CLArtRem(wiersz, stanyRez[i]);
+							ContainerListViewItem lvi = DodajArtykulDoListy(wczytany, null, false, true);
+							i++;
+							if (wczytany.rs_id == rs_id)
 							{
-								containerListViewItem = containerListViewItem2;
+								zaznaczony = lvi;
 							}
 						}
-						if (containerListViewItem != null)
+						if (zaznaczony != null)
 						{
-							containerListViewItem.ZaznaczItem();
+							zaznaczony.ZaznaczItem();
 							tvArtykul.VScrollBarValue = vScrollBarValue;
 						}
 						else

@@ -279,8 +279,8 @@ namespace SelroTro.RemanentRynek
             List<string> dane = new List<string>();
             foreach (int rs_id in lista.Keys)
             {
-                string[] cm = lista[rs_id].Split('|');
-                dane.Add(rs_id.ToString() + "|" + cm[0] + "|" + cm[1]);
+                string[] pola = lista[rs_id].Split('|');
+                dane.Add(rs_id.ToString() + "|" + pola[0] + "|" + pola[1]);
             }
             return dane.ToArray();
         }
@@ -303,7 +303,6 @@ namespace SelroTro.RemanentRynek
             if (tvArtykul.SelectedItems.Count > 0)
             {
                 zaznaczoneArt = tvArtykul.SelectedItems[0];
-                CLArtRem artykul = (CLArtRem)zaznaczoneArt.Tag;
             }
             if (tvDokumenty.SelectedItems.Count > 0)
             {
@@ -371,14 +370,14 @@ namespace SelroTro.RemanentRynek
                     nr_magazynu = art.NrMagazynu;
                 }
 
-                bool wszystkie_artykuly = false;
+                bool zerowanie = false;
                 bool tylko_roznice = false;
 
                 //przeprowadzenie migawki
-                string[] klucze;
+                string[] listaArtykul;
                 // A single article snapshot passes no filter and no zeroing, so only a "BLAD"
                 // result can stop it here.
-                if (SprawdzDostawyPrzedMigawka("", false, art.Art_id, false, out klucze))
+                if (SprawdzDostawyPrzedMigawka("", false, art.Art_id, false, out listaArtykul))
                 {
                     return;
                 }
@@ -388,7 +387,7 @@ namespace SelroTro.RemanentRynek
                 // differences and zeroing both off.
                 if (obsRem.PrzygotujDaneDoMigawki(nr_magazynu,
                     "",
-                    tylko_roznice, CLUzytkownik.Uzytkownik.Uzyt_id, art.Art_id, wszystkie_artykuly, false).Length > 0)
+                    tylko_roznice, CLUzytkownik.Uzytkownik.Uzyt_id, art.Art_id, zerowanie, false).Length > 0)
                 {
                     fmProgress.Zamknij();
                     Teksty.Blad(904);
@@ -660,14 +659,12 @@ namespace SelroTro.RemanentRynek
             {
                 ZWRemanent obsRem = new ZWRemanent();
 
-                ZWRemanent obj = new ZWRemanent();
-
                 ContainerListViewItem itemArt = tvArtykul.SelectedItems[0];
                 CLArtRem artRem = (CLArtRem)itemArt.Tag;
 
 
                 //sprawdzenie czy nie edytowane przez kogo innego
-                string zablokowal = obj.ZablokujArtykulWMigawce(nr_magazynu, artRem.art_id, CLUzytkownik.Uzytkownik.Uzyt_id);
+                string zablokowal = obsRem.ZablokujArtykulWMigawce(nr_magazynu, artRem.art_id, CLUzytkownik.Uzytkownik.Uzyt_id);
                 if (zablokowal != "")
                 {
                     Teksty.Uwaga(Teksty.ZwrocTekst(1894) + zablokowal);
@@ -675,7 +672,7 @@ namespace SelroTro.RemanentRynek
                 }
                 try
                 {
-                    artRem = new CLArtRem(obj.OdswiezArtykulZMigawki(artRem.rs_id), -100000);
+                    artRem = new CLArtRem(obsRem.OdswiezArtykulZMigawki(artRem.rs_id), -100000);
                     DodajArtykulDoListy(artRem, itemArt);
 
                     // Accepting applies only to rows not yet counted; a row with a change date is
@@ -709,7 +706,7 @@ namespace SelroTro.RemanentRynek
                 {
                     // The inner finally unlocks and redraws on every path once the lock is held,
                     // including the early returns above.
-                    obj.OdblokujArtykulSnapshot(artRem.rs_id);
+                    obsRem.OdblokujArtykulSnapshot(artRem.rs_id);
                     artRem.zablokowany = false;
                     DodajArtykulDoListy(artRem, itemArt);
                 }
@@ -842,8 +839,7 @@ namespace SelroTro.RemanentRynek
             if (form.ShowDialog() == DialogResult.OK)
             {
                 CLExport cle = new CLExport();
-                string sciezka = "";
-                sciezka = cle.Export_SciezkaCSV("", true);
+                string sciezka = cle.Export_SciezkaCSV("", true);
                 if (string.IsNullOrEmpty(sciezka))
                 {
                     return;
@@ -853,8 +849,7 @@ namespace SelroTro.RemanentRynek
                 StreamWriter csv = new StreamWriter(sciezka, false, Encoding.Default);
                 string wiersz = "";
 
-                List<string> kolumnyZaznaczone = new List<string>();
-                kolumnyZaznaczone = form.LKolumnChecked;
+                List<string> kolumnyZaznaczone = form.LKolumnChecked;
                 foreach (string zazNaglowek in kolumnyZaznaczone)
                 {
                     wiersz += zazNaglowek + ";";
@@ -1123,8 +1118,8 @@ namespace SelroTro.RemanentRynek
             UstawPrzyciski();
             // Set again after UstawPrzyciski, so the flags always match the tab; the commission
             // flag is changed only here.
-            this._isPartial = (tabControl1.SelectedTab == this.pageRemCz) ? true : false;
-            this._isCommission = (tabControl1.SelectedTab == this.pageRemKom) ? true : false;
+            this._isPartial = tabControl1.SelectedTab == this.pageRemCz;
+            this._isCommission = tabControl1.SelectedTab == this.pageRemKom;
             btLokalizacje.Visible = this._isPartial || this._isCommission;
         }
         private void WypelnijListeDok()
@@ -1140,16 +1135,16 @@ namespace SelroTro.RemanentRynek
             dfi.ShortDatePattern = "yyyy-MM-dd";
 
             // rbNiedR decides the query kind: "Y" loads warehouse documents, "N" the other kind.
-            string anBz = "N";
+            string rodzaj = "N";
             if (rbNiedR.Checked)
             {
-                anBz = "Y";
+                rodzaj = "Y";
             }
 
             ZWRemanent rm = new ZWRemanent();
             FmProgressMaly fmProgress1 = new FmProgressMaly();
             fmProgress1.Pokaz();
-            string[] lista = rm.ZaladujPlusyMinusy(anBz);
+            string[] lista = rm.ZaladujPlusyMinusy(rodzaj);
             fmProgress1.Zamknij();
 
 
@@ -1160,9 +1155,9 @@ namespace SelroTro.RemanentRynek
             {
                 // Each line must hold at least 11 '|' fields, in order: id, number, linked number,
                 // date ticks, net, VAT, print state, notes, status, edit id, marker.
-                string[] temp = doc.Split(new char[] { '|' });
+                string[] pola = doc.Split(new char[] { '|' });
                 CLDokumentBase dok = null;
-                if (anBz == "N")
+                if (rodzaj == "N")
                 {
                     dok = new CLDokumentSp(CLOgolne.AktualnieWybranaFilia);
                 }
@@ -1171,21 +1166,21 @@ namespace SelroTro.RemanentRynek
                     dok = new CLDokumentMag(CLOgolne.AktualnieWybranaFilia);
                 }
 
-                dok.DokId = int.Parse(temp[0]);
-                dok.Rodzaj = anBz;
-                dok.Numer = temp[1];
-                dok.NrDokPowiazanego = temp[2];
+                dok.DokId = int.Parse(pola[0]);
+                dok.Rodzaj = rodzaj;
+                dok.Numer = pola[1];
+                dok.NrDokPowiazanego = pola[2];
                 // The date comes as DateTime ticks, not as text.
-                dok.DataWystawienia = new DateTime(long.Parse(temp[3]));
+                dok.DataWystawienia = new DateTime(long.Parse(pola[3]));
                 // Commas become dots before parsing, so "12,50" and "12.50" both read as 12.50.
-                dok.Netto = decimal.Parse(temp[4].Replace(',', '.'), nfi);
-                dok.Vat = decimal.Parse(temp[5].Replace(',', '.'), nfi);
-                dok.StanWydrukowania = temp[6];
-                dok.Uwagi = temp[7];
+                dok.Netto = decimal.Parse(pola[4].Replace(',', '.'), nfi);
+                dok.Vat = decimal.Parse(pola[5].Replace(',', '.'), nfi);
+                dok.StanWydrukowania = pola[6];
+                dok.Uwagi = pola[7];
                 dok.Kurs = 1;
-                dok.Status = temp[8];
-                dok.EdycjaId = int.Parse(temp[9]);
-                dok.Znacznik = int.Parse(temp[10]); //zlec prod nr produkcji
+                dok.Status = pola[8];
+                dok.EdycjaId = int.Parse(pola[9]);
+                dok.Znacznik = int.Parse(pola[10]); //zlec prod nr produkcji
 
                 ZbudujWierszDok(dok, null);
 

@@ -74,7 +74,7 @@ namespace SelroTro.RemanentRynek
             // character, and does nothing if the filter is already empty.
             if (e.KeyChar >= 32)
                 edFiltr.Text += e.KeyChar.ToString().ToUpper();
-            if (e.KeyChar == (char)8)
+            if (e.KeyChar == (char)Keys.Back)
                 if (edFiltr.Text != "")
                     edFiltr.Text = edFiltr.Text.Substring(0, edFiltr.Text.Length - 1);
         }
@@ -327,7 +327,7 @@ namespace SelroTro.RemanentRynek
         {
             // Enter (13) submits the scan. Other characters are collected, but ZeskanujPozycje
             // replaces them with edKod.Text.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
                 ZeskanujPozycje(0);
             else
                 kod_kreskowy += e.KeyChar.ToString();
@@ -672,16 +672,16 @@ namespace SelroTro.RemanentRynek
 
             FmProgressMaly fmProgress = new FmProgressMaly();
             fmProgress.Pokaz();
-            int i = remanent.PrzeniesRZNaMinR((int)cbMagazyn.SelectedValue, CLUzytkownik.Uzytkownik.Uzyt_id);
+            int wynik = remanent.PrzeniesRZNaMinR((int)cbMagazyn.SelectedValue, CLUzytkownik.Uzytkownik.Uzyt_id);
             fmProgress.Zamknij();
             
-            if (i == -1)
+            if (wynik == -1)
                 Teksty.Uwaga(2195); //Niepewne przeniesienie
-            if (i == 0)
+            if (wynik == 0)
                 Teksty.Informacja(2196); //Brak niepewnych artykułów, żeby przenieść
-            if (i == -2)
+            if (wynik == -2)
                 Teksty.Blad(700); //Błąd podczas tworzenia nadw/-r
-            if (i == 1)
+            if (wynik == 1)
                 Teksty.Informacja(2197); //Niepewne przeniesienie na -R
         }
 
@@ -727,10 +727,10 @@ namespace SelroTro.RemanentRynek
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append("Niezakończone lokalizacje : ");
-                foreach( var i in unfinishedLoc)
+                foreach( var lokalizacja in unfinishedLoc)
                 {
                     sb.AppendLine();
-                    sb.Append(i);
+                    sb.Append(lokalizacja);
                 }
                 Teksty.Informacja(sb.ToString());
                 return;
@@ -777,12 +777,12 @@ namespace SelroTro.RemanentRynek
             FmProgress fmProgress = new FmProgress("", KROKOW_ZAMKNIECIA_REMANENTU, 1);
 
             InventoryDocumentService inventoryDocumentService = new InventoryDocumentService();
-            var unclomedPartialInventoryDocument = inventoryDocumentService.GetUnclosedDocuments( CLOgolne.AktualnieWybranaFilia);
+            var unclosedPartialInventoryDocuments = inventoryDocumentService.GetUnclosedDocuments( CLOgolne.AktualnieWybranaFilia);
             // If any partial stocktake documents are still open, only those documents are
             // generated and the stocktake stays open. The stock report question is still asked.
-            if (unclomedPartialInventoryDocument.Any())
+            if (unclosedPartialInventoryDocuments.Any())
             {
-                GenerateParitalInventoryDocumentOnly(unclomedPartialInventoryDocument);
+                GenerateParitalInventoryDocumentOnly(unclosedPartialInventoryDocuments);
             }
             else
             {
@@ -887,7 +887,7 @@ namespace SelroTro.RemanentRynek
         private void cbMagazynCz_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The combo box items are KeyValuePair entries with the warehouse number as the key.
-            nr_magazynu = (int) ((KeyValuePair<int, string>)cbMagazynCz.SelectedItem).Key;
+            nr_magazynu = ((KeyValuePair<int, string>)cbMagazynCz.SelectedItem).Key;
             PartialInventoryPage.SelectedWarehouseLocalisation = PartialLocalisationHelpers.GetSelectedWarehouseLocalisations(nr_magazynu);
             SetPage();
             UstawPrzyciski();

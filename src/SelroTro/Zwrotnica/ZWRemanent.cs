@@ -35,10 +35,10 @@ namespace SelroTro.Zwrotnica
         /// boundary row itself when filtr is null (a refresh). With no boundary row (rs_id 0) and
         /// a filtr it starts at the first row whose key starts with that text. Mode 1 is all rows,
         /// 2 only differences, 3 only uncounted. Rows going up come nearest the boundary first.
-        /// progData gets the current reservation of each row's article.
+        /// stanyRez gets the current reservation of each row's article.
         /// </summary>
         public string[] ZaladujSnapshot(string sortKolumna, string wartosc, int rs_id, int ile, int nr_magazynu, bool odKonca, int tryb,
-            string filtrMigawki, DateTime dataDodania, bool tylkoNiezerowe, bool wDol, string filtr, out decimal[] progData)
+            string filtrMigawki, DateTime dataDodania, bool tylkoNiezerowe, bool wDol, string filtr, out decimal[] stanyRez)
         {
             bool data = sortKolumna == "data_wpisu" || sortKolumna == "data_zmiany";
             bool liczba = sortKolumna.StartsWith("stan_") || sortKolumna == "roznica";
@@ -87,11 +87,11 @@ namespace SelroTro.Zwrotnica
 
             DataTable dt = Polaczenie.Tabela(sql, par.ToArray());
             string[] wynik = new string[dt.Rows.Count];
-            progData = new decimal[dt.Rows.Count];
+            stanyRez = new decimal[dt.Rows.Count];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 wynik[i] = LiniaMigawki(dt.Rows[i]);
-                progData[i] = Liczba(dt.Rows[i]["rez_teraz"]).ToDecimal();
+                stanyRez[i] = Liczba(dt.Rows[i]["rez_teraz"]).ToDecimal();
             }
             return wynik;
         }
