@@ -30,12 +30,12 @@ namespace SelroTro.RemanentRynek
 			{
 				lvi = tvDokumenty.Items.Add("");
 			}
-			lvi.SubItems[0].Text = obj.Numer;
-			lvi.SubItems[1].Text = obj.NrDokPowiazanego;
-			lvi.SubItems[2].Text = obj.DataWystawienia.ToString();
-			lvi.SubItems[3].Text = obj.ZwrocWartoscTekstPLN();
-			lvi.SubItems[4].Text = CLOgolne.ZwrocStatusWydrukowany(obj.StanWydrukowania[0], Teksty);
-			lvi.SubItems[5].Text = obj.Uwagi;
+			lvi.SubItems[(int)DokumentyColumnOrder.NUMER_DOK].Text = obj.Numer;
+			lvi.SubItems[(int)DokumentyColumnOrder.NUMER_POWIAZANEGO].Text = obj.NrDokPowiazanego;
+			lvi.SubItems[(int)DokumentyColumnOrder.DATA].Text = obj.DataWystawienia.ToString();
+			lvi.SubItems[(int)DokumentyColumnOrder.WARTOSC].Text = obj.ZwrocWartoscTekstPLN();
+			lvi.SubItems[(int)DokumentyColumnOrder.WYDRUKOWANY].Text = CLOgolne.ZwrocStatusWydrukowany(obj.StanWydrukowania[0], Teksty);
+			lvi.SubItems[(int)DokumentyColumnOrder.UWAGI].Text = obj.Uwagi;
 			// A "Z" document on the list makes the close button visible. Nothing here hides it
 			// again.
 			if (obj.Status == "Z")
@@ -490,7 +490,7 @@ namespace SelroTro.RemanentRynek
 		{
 			if (tvDokumenty.SelectedItems.Count > 0)
 			{
-				Clipboard.SetText(tvDokumenty.SelectedItems[0].SubItems[3].Text.Replace(" ", ""));
+				Clipboard.SetText(tvDokumenty.SelectedItems[0].SubItems[(int)DokumentyColumnOrder.WARTOSC].Text.Replace(" ", ""));
 			}
 		}
 
@@ -550,9 +550,9 @@ namespace SelroTro.RemanentRynek
 			// Sort column 2 maps to key column 4, so the boundary value is read from sub-item 4
 			// when paging.
 			int index = tvArtykul.SortColumns[0].Index;
-			if (index == 2)
+			if (index == (int)ArtykColumnOrder.PREFIKS)
 			{
-				index = 4;
+				index = (int)ArtykColumnOrder.PREFIKS_INDEKS;
 			}
 			if (strona == ZapytanieStrona.STRONA_FIRST)
 			{
@@ -626,11 +626,11 @@ namespace SelroTro.RemanentRynek
 				// the tie-breaker. For the date columns 14 and 12 the raw Ticks are sent instead
 				// of the displayed text.
 				string granica = lastVisibleItem.SubItems[index].Text;
-				if (index == 14)
+				if (index == (int)ArtykColumnOrder.DATA_WPISU)
 				{
 					granica = artRem.data_wpisu.Ticks.ToString();
 				}
-				if (index == 12)
+				if (index == (int)ArtykColumnOrder.DATA_ZMIANY)
 				{
 					granica = artRem.data_zmiany.Ticks.ToString();
 				}
@@ -668,11 +668,11 @@ namespace SelroTro.RemanentRynek
 				ContainerListViewItem firstVisibleItem = tvArtykul.FirstVisibleItem;
 				CLArtRem artRem = tvArtykul.FirstVisibleItem.Tag as CLArtRem;
 				string granica = firstVisibleItem.SubItems[index].Text;
-				if (index == 14)
+				if (index == (int)ArtykColumnOrder.DATA_WPISU)
 				{
 					granica = artRem.data_wpisu.Ticks.ToString();
 				}
-				if (index == 12)
+				if (index == (int)ArtykColumnOrder.DATA_ZMIANY)
 				{
 					granica = artRem.data_zmiany.Ticks.ToString();
 				}
@@ -752,11 +752,11 @@ namespace SelroTro.RemanentRynek
 					ContainerListViewItem firstVisibleItem = tvArtykul.FirstVisibleItem;
 					CLArtRem artRem = firstVisibleItem.Tag as CLArtRem;
 					string granica = firstVisibleItem.SubItems[index].Text;
-					if (index == 14)
+					if (index == (int)ArtykColumnOrder.DATA_WPISU)
 					{
 						granica = artRem.data_wpisu.Ticks.ToString();
 					}
-					if (index == 12)
+					if (index == (int)ArtykColumnOrder.DATA_ZMIANY)
 					{
 						granica = artRem.data_zmiany.Ticks.ToString();
 					}
@@ -849,49 +849,49 @@ namespace SelroTro.RemanentRynek
 			{
 				switch (tvArtykul.SortColumns[0].Index)
 				{
-				case 2:
+				case (int)ArtykColumnOrder.PREFIKS:
 					result = "prefiks_indeks_rem";
 					break;
-				case 3:
+				case (int)ArtykColumnOrder.INDEKS:
 					result = "indeks_rem";
 					break;
-				case 5:
+				case (int)ArtykColumnOrder.NAZWA:
 					result = "nazwa_rem";
 					break;
-				case 0:
+				case (int)ArtykColumnOrder.LOKALIZACJA:
 					result = "strefa_rem";
 					break;
-				case 14:
+				case (int)ArtykColumnOrder.DATA_WPISU:
 					result = "data_wpisu";
 					break;
-				case 12:
+				case (int)ArtykColumnOrder.DATA_ZMIANY:
 					result = "data_zmiany";
 					break;
-				case 13:
+				case (int)ArtykColumnOrder.UZYTKOWNIK:
 					result = "login_rem";
 					break;
-				case 6:
+				case (int)ArtykColumnOrder.STAN_CALKOWITY:
 					result = "stan_calkowity";
 					break;
-				case 10:
+				case (int)ArtykColumnOrder.STAN_STWIERDZONY:
 					result = "stan_stwierdzony";
 					break;
-				case 7:
+				case (int)ArtykColumnOrder.STAN_MINUS_WZ:
 					result = "stan_calkowity - stan_wz";
 					break;
-				case 9:
+				case (int)ArtykColumnOrder.STAN_WZ:
 					result = "stan_wz";
 					break;
-				case 8:
+				case (int)ArtykColumnOrder.STAN_REZ:
 					result = "stan_rezerwacji";
 					break;
-				case 1:
+				case (int)ArtykColumnOrder.REGAL:
 					result = "regal_rem";
 					break;
-				case 11:
+				case (int)ArtykColumnOrder.ROZNICA:
 					result = "roznica";
 					break;
-				case 15:
+				case (int)ArtykColumnOrder.UWAGI:
 					result = "uwagi";
 					break;
 				}

@@ -403,16 +403,16 @@ namespace SelroTro.RemanentRynek
                 {
                     switch (tvArtykul.SortColumns[0].Index)
                     {
-                        case 2:
+                        case (int)ArtykColumnOrder.PREFIKS:
                             indeks = art.PrefiksIndeks;
                             break;
-                        case 3:
+                        case (int)ArtykColumnOrder.INDEKS:
                             indeks = art.Indeks;
                             break;
                         default:
                             {
-                                tvArtykul.Sort(2, SortOrder.Ascending, true);
-                                tvArtykul.Sort(3, SortOrder.Ascending, false);
+                                tvArtykul.Sort((int)ArtykColumnOrder.PREFIKS, SortOrder.Ascending, true);
+                                tvArtykul.Sort((int)ArtykColumnOrder.INDEKS, SortOrder.Ascending, false);
                                 indeks = art.PrefiksIndeks;
 
                             }
@@ -608,7 +608,7 @@ namespace SelroTro.RemanentRynek
                 string text = item.SubItems[tvArtykul.SortColumns[0].Index].Text;
                 if (tvArtykul.SortColumns.Length > 1)
                 {
-                    text = item.SubItems[4].Text;
+                    text = item.SubItems[(int)ArtykColumnOrder.PREFIKS_INDEKS].Text;
                 }
                 string filtr = edFiltr.Text;
                 if (filtr != "")
@@ -1063,11 +1063,11 @@ namespace SelroTro.RemanentRynek
             if (CLOgolne.NettoBrutto)
             {
                 // Column 3 holds the amount, and its header follows the net or gross setting.
-                tvDokumenty.Columns[3].Text = Teksty.ZwrocTekst(189); //brutto
+                tvDokumenty.Columns[(int)DokumentyColumnOrder.WARTOSC].Text = Teksty.ZwrocTekst(189); //brutto
             }
             else
             {
-                tvDokumenty.Columns[3].Text = Teksty.ZwrocTekst(190); //netto
+                tvDokumenty.Columns[(int)DokumentyColumnOrder.WARTOSC].Text = Teksty.ZwrocTekst(190); //netto
             }
         }
 

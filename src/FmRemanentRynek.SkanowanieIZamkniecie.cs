@@ -32,20 +32,20 @@ namespace SelroTro.RemanentRynek
             int kol = e.ColumnHeader.Index;
             // Columns 8, 16 and 17 have no sort key of their own and are sorted the same way as
             // column 2, so these headers give the full-index order.
-            if (kol == 8 || kol == 16 || kol == 17) kol = 2;
-            if (kol == 2) // przypadek szczególny sortowania po pełnym indeksie
+            if (kol == (int)ArtykColumnOrder.STAN_REZ || kol == (int)ArtykColumnOrder.NR_MIGAWKI || kol == (int)ArtykColumnOrder.ZEROWANIE) kol = (int)ArtykColumnOrder.PREFIKS;
+            if (kol == (int)ArtykColumnOrder.PREFIKS) // przypadek szczególny sortowania po pełnym indeksie
             {
                 // Rows are sorted by full index and then by index. ZeskanujPozycje sets the same
                 // order before it looks up a scanned article.
-                tvArtykul.Sort(2, SortOrder.Ascending, true);//sortuje po pełnym indeksie
-                tvArtykul.Sort(3, SortOrder.Ascending, false);//sortuje po indeksie
+                tvArtykul.Sort((int)ArtykColumnOrder.PREFIKS, SortOrder.Ascending, true);//sortuje po pełnym indeksie
+                tvArtykul.Sort((int)ArtykColumnOrder.INDEKS, SortOrder.Ascending, false);//sortuje po indeksie
             }
             else
                 tvArtykul.Sort(kol, SortOrder.Ascending, true);
 
             // The type-ahead filter only works on these columns. ZaladujListeKlawisz finds rows
             // with LocateSorted, which depends on the current sort column.
-            if (kol == 2 || kol == 3 || kol == 5 || kol == 0 || kol == 15 || kol == 13) edFiltr.Enabled = true;
+            if (kol == (int)ArtykColumnOrder.PREFIKS || kol == (int)ArtykColumnOrder.INDEKS || kol == (int)ArtykColumnOrder.NAZWA || kol == (int)ArtykColumnOrder.LOKALIZACJA || kol == (int)ArtykColumnOrder.UWAGI || kol == (int)ArtykColumnOrder.UZYTKOWNIK) edFiltr.Enabled = true;
             else edFiltr.Enabled = false;
 
             // After a re-sort the loaded page no longer matches the new order, so the first page
@@ -181,7 +181,7 @@ namespace SelroTro.RemanentRynek
         private void cmiKopiujIndeks_Click(object sender, EventArgs e)
         {
             // Column 3 holds the article index.
-            Clipboard.SetText(tvArtykul.SelectedItems[0].SubItems[3].Text);
+            Clipboard.SetText(tvArtykul.SelectedItems[0].SubItems[(int)ArtykColumnOrder.INDEKS].Text);
         }
 
 
@@ -284,8 +284,8 @@ namespace SelroTro.RemanentRynek
                 }
 
                 CLArtRem artrem = new CLArtRem(wynik, -100000);
-                tvArtykul.Sort(2, SortOrder.Ascending, true);//sortuje po pełnym indeksie
-                tvArtykul.Sort(3, SortOrder.Ascending, false);//sortuje po indeksie
+                tvArtykul.Sort((int)ArtykColumnOrder.PREFIKS, SortOrder.Ascending, true);//sortuje po pełnym indeksie
+                tvArtykul.Sort((int)ArtykColumnOrder.INDEKS, SortOrder.Ascending, false);//sortuje po indeksie
 
                 // The article row is only updated when it was found among the loaded rows and is
                 // selected.

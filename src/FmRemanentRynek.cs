@@ -333,8 +333,8 @@ namespace SelroTro.RemanentRynek
             tvArtykul.RozmiarStrony = rozmiar_strony;
             // The first call starts a new sort on prefix (column 2). The second adds index (column
             // 3) as a further key, so the list sorts by prefix, then index.
-            tvArtykul.Sort(2, SortOrder.Ascending, true);
-            tvArtykul.Sort(3, SortOrder.Ascending, false);
+            tvArtykul.Sort((int)ArtykColumnOrder.PREFIKS, SortOrder.Ascending, true);
+            tvArtykul.Sort((int)ArtykColumnOrder.INDEKS, SortOrder.Ascending, false);
             anZamknijRem.Visible = false;
 
 
@@ -440,29 +440,29 @@ namespace SelroTro.RemanentRynek
             tvArtykul.Columns.Add(Teksty.ZwrocTekst(770), 250);
             tvArtykul.Columns.Add("Nr migawki", 100);
             tvArtykul.Columns.Add(Teksty.ZwrocTekst(1672), 120, ContentAlignment.MiddleCenter);
-            tvArtykul.Columns[0].SortDataType = SortDataType.Int;
-            tvArtykul.Columns[1].SortDataType = SortDataType.Int;
-            tvArtykul.Columns[2].SortDataType = SortDataType.Int;
-            tvArtykul.Columns[3].SortDataType = SortDataType.Int;
+            tvArtykul.Columns[(int)ArtykColumnOrder.LOKALIZACJA].SortDataType = SortDataType.Int;
+            tvArtykul.Columns[(int)ArtykColumnOrder.REGAL].SortDataType = SortDataType.Int;
+            tvArtykul.Columns[(int)ArtykColumnOrder.PREFIKS].SortDataType = SortDataType.Int;
+            tvArtykul.Columns[(int)ArtykColumnOrder.INDEKS].SortDataType = SortDataType.Int;
             // Column 5 (name) sorts as text and column 4 has no sort type. Sort types are tied to
             // column indexes, so inserting a column shifts every assignment below.
-            tvArtykul.Columns[5].SortDataType = SortDataType.String;
-            tvArtykul.Columns[6].SortDataType = SortDataType.Float;
-            tvArtykul.Columns[8].SortDataType = SortDataType.Float;
-            tvArtykul.Columns[10].SortDataType = SortDataType.Float;
-            tvArtykul.Columns[9].SortDataType = SortDataType.Float;
-            tvArtykul.Columns[7].SortDataType = SortDataType.Float;
-            tvArtykul.Columns[11].SortDataType = SortDataType.Float;
-            tvArtykul.Columns[15].SortDataType = SortDataType.Int;
-            tvArtykul.Columns[13].SortDataType = SortDataType.Int;
-            tvArtykul.Columns[14].SortDataType = SortDataType.Date;
-            tvArtykul.Columns[12].SortDataType = SortDataType.Date;
-            tvArtykul.Columns[16].SortDataType = SortDataType.Decimal;
+            tvArtykul.Columns[(int)ArtykColumnOrder.NAZWA].SortDataType = SortDataType.String;
+            tvArtykul.Columns[(int)ArtykColumnOrder.STAN_CALKOWITY].SortDataType = SortDataType.Float;
+            tvArtykul.Columns[(int)ArtykColumnOrder.STAN_REZ].SortDataType = SortDataType.Float;
+            tvArtykul.Columns[(int)ArtykColumnOrder.STAN_STWIERDZONY].SortDataType = SortDataType.Float;
+            tvArtykul.Columns[(int)ArtykColumnOrder.STAN_WZ].SortDataType = SortDataType.Float;
+            tvArtykul.Columns[(int)ArtykColumnOrder.STAN_MINUS_WZ].SortDataType = SortDataType.Float;
+            tvArtykul.Columns[(int)ArtykColumnOrder.ROZNICA].SortDataType = SortDataType.Float;
+            tvArtykul.Columns[(int)ArtykColumnOrder.UWAGI].SortDataType = SortDataType.Int;
+            tvArtykul.Columns[(int)ArtykColumnOrder.UZYTKOWNIK].SortDataType = SortDataType.Int;
+            tvArtykul.Columns[(int)ArtykColumnOrder.DATA_WPISU].SortDataType = SortDataType.Date;
+            tvArtykul.Columns[(int)ArtykColumnOrder.DATA_ZMIANY].SortDataType = SortDataType.Date;
+            tvArtykul.Columns[(int)ArtykColumnOrder.NR_MIGAWKI].SortDataType = SortDataType.Decimal;
 
             // Snapshot number and shelf columns stay hidden. They still hold data for sorting and
             // for code that reads rows.
-            tvArtykul.Columns[16].Visible = false;
-            tvArtykul.Columns[1].Visible = false;
+            tvArtykul.Columns[(int)ArtykColumnOrder.NR_MIGAWKI].Visible = false;
+            tvArtykul.Columns[(int)ArtykColumnOrder.REGAL].Visible = false;
         }
 
         /// <summary>
@@ -501,47 +501,47 @@ namespace SelroTro.RemanentRynek
             // violet, bold or blue style from an earlier article.
             lvi.ForeColor = tvArtykul.ForeColor;
             lvi.Font = new Font(lvi.Font, FontStyle.Regular);
-            lvi.SubItems[0].Text = obj.lokalizacja;
-            lvi.SubItems[1].Text = obj.regal;
-            lvi.SubItems[2].Text = obj.prefiks;
-            lvi.SubItems[3].Text = obj.indeks;
+            lvi.SubItems[(int)ArtykColumnOrder.LOKALIZACJA].Text = obj.lokalizacja;
+            lvi.SubItems[(int)ArtykColumnOrder.REGAL].Text = obj.regal;
+            lvi.SubItems[(int)ArtykColumnOrder.PREFIKS].Text = obj.prefiks;
+            lvi.SubItems[(int)ArtykColumnOrder.INDEKS].Text = obj.indeks;
             // Prefix and index joined with no separator for the hidden search column. For example,
             // prefix "AB" and index "123" give "AB123".
-            lvi.SubItems[4].Text = obj.prefiks + obj.indeks;
-            lvi.SubItems[5].Text = obj.nazwa;
-            lvi.SubItems[6].Text = obj.stan_calk.ToString();
-            lvi.SubItems[7].Text = obj.StanMinusWz.ToString();
-            lvi.SubItems[8].Text = obj.stan_rez.ToString();
-            lvi.SubItems[9].Text = obj.stan_wz.ToString();
-            lvi.SubItems[10].Text = obj.stan_stwierdzony.ToString();
-            lvi.SubItems[11].Text = obj.Roznica.ToString();
-            lvi.SubItems[15].Text = obj.uwagi;
-            lvi.SubItems[13].Text = obj.uzyt;
+            lvi.SubItems[(int)ArtykColumnOrder.PREFIKS_INDEKS].Text = obj.prefiks + obj.indeks;
+            lvi.SubItems[(int)ArtykColumnOrder.NAZWA].Text = obj.nazwa;
+            lvi.SubItems[(int)ArtykColumnOrder.STAN_CALKOWITY].Text = obj.stan_calk.ToString();
+            lvi.SubItems[(int)ArtykColumnOrder.STAN_MINUS_WZ].Text = obj.StanMinusWz.ToString();
+            lvi.SubItems[(int)ArtykColumnOrder.STAN_REZ].Text = obj.stan_rez.ToString();
+            lvi.SubItems[(int)ArtykColumnOrder.STAN_WZ].Text = obj.stan_wz.ToString();
+            lvi.SubItems[(int)ArtykColumnOrder.STAN_STWIERDZONY].Text = obj.stan_stwierdzony.ToString();
+            lvi.SubItems[(int)ArtykColumnOrder.ROZNICA].Text = obj.Roznica.ToString();
+            lvi.SubItems[(int)ArtykColumnOrder.UWAGI].Text = obj.uwagi;
+            lvi.SubItems[(int)ArtykColumnOrder.UZYTKOWNIK].Text = obj.uzyt;
             // A date equal to DateTime.MinValue means no date, and its cell is left as it was. On
             // a reused row the old text therefore stays in place.
             if (obj.data_wpisu != DateTime.MinValue)
             {
-                lvi.SubItems[14].Text = obj.data_wpisu.ToString();
+                lvi.SubItems[(int)ArtykColumnOrder.DATA_WPISU].Text = obj.data_wpisu.ToString();
             }
             if (obj.data_zmiany != DateTime.MinValue)
             {
-                lvi.SubItems[12].Text = obj.data_zmiany.ToString();
+                lvi.SubItems[(int)ArtykColumnOrder.DATA_ZMIANY].Text = obj.data_zmiany.ToString();
             }
-            lvi.SubItems[7].ForeColor = Color.Red;
+            lvi.SubItems[(int)ArtykColumnOrder.STAN_MINUS_WZ].ForeColor = Color.Red;
             // The counted quantity is compared with the stock minus issues (StanMinusWz), not with
             // total stock. Red marks a difference and green marks a match.
             if (obj.StanMinusWz != obj.stan_stwierdzony)
             {
-                lvi.SubItems[10].ForeColor = Color.Red;
-                lvi.SubItems[11].ForeColor = Color.Red;
+                lvi.SubItems[(int)ArtykColumnOrder.STAN_STWIERDZONY].ForeColor = Color.Red;
+                lvi.SubItems[(int)ArtykColumnOrder.ROZNICA].ForeColor = Color.Red;
             }
             else
             {
-                lvi.SubItems[10].ForeColor = Color.Green;
-                lvi.SubItems[11].ForeColor = Color.Green;
+                lvi.SubItems[(int)ArtykColumnOrder.STAN_STWIERDZONY].ForeColor = Color.Green;
+                lvi.SubItems[(int)ArtykColumnOrder.ROZNICA].ForeColor = Color.Green;
             }
-            lvi.SubItems[16].Text = obj.mig_id.ToString();
-            lvi.SubItems[17].Text = obj.zerowanie.ToString();
+            lvi.SubItems[(int)ArtykColumnOrder.NR_MIGAWKI].Text = obj.mig_id.ToString();
+            lvi.SubItems[(int)ArtykColumnOrder.ZEROWANIE].Text = obj.zerowanie.ToString();
             // Violet bold marks an article that has reservations, a non-zero count and an entry
             // date but no change date.
             if ((obj.stan_rez > 0) && (obj.stan_stwierdzony != 0) &&
