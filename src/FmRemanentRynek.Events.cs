@@ -6,6 +6,7 @@ using SelroTro.Ogolne;
 using SelroTro.Reports;
 using SelroTro.Zwrotnica;
 using SelroTro.RemanentRynek.PartialInventory;
+using SelroTro.RemanentRynek.PartialInventory.Enums;
 using SelroTro.RemanentRynek.PartialInventory.Model;
 using SelroTro.Ogolne.Models.Inventory;
 using System.Collections.Generic;
@@ -49,7 +50,7 @@ namespace SelroTro.RemanentRynek
 				ci = tvArtykulCzPlus.SelectedItems[0];
 
 
-			Clipboard.SetText(ci.SubItems[2].Text);
+			Clipboard.SetText(ci.SubItems[(int)ArticlesColumnsOrder.INDEKS].Text);
 		}
 
 		void cmiOdblokujCz_Click(object sender, EventArgs e)

@@ -1088,7 +1088,7 @@ namespace SelroTro.RemanentRynek
                 partialInventoryPage = new PartialInventoryPage(
                     new PartialInventoryModel() { ArticklesListView = tvArtykulCz,
                         ArticklesPlusListView = tvArtykulCzPlus,
-                        ComBox_OnlyNotZero = cbTylkoNiezeroweCz.Checked, 
+                        OnlyNotZero = cbTylkoNiezeroweCz.Checked, 
                                                 RbDiffrences = rbTylkoRozniceCz, 
                                                 RbUnCountable = rbTylkoNiepoliczoneCz, 
                                             Warehouse_ID = nr_magazynu });

@@ -899,7 +899,7 @@ namespace SelroTro.RemanentRynek
             {
                 ArticklesListView = tvArtykulCz,
                 ArticklesPlusListView = tvArtykulCzPlus,
-                ComBox_OnlyNotZero = cbTylkoNiezeroweCz.Checked,
+                OnlyNotZero = cbTylkoNiezeroweCz.Checked,
                 RbDiffrences = rbTylkoRozniceCz,
                 RbUnCountable = rbTylkoNiepoliczoneCz,
                 Warehouse_ID = nr_magazynu

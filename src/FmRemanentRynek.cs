@@ -4,6 +4,7 @@ using SelroTro.ObiektyDanych;
 using SelroTro.Ogolne;
 using SelroTro.RemanentRynek.CommissionInventory;
 using SelroTro.RemanentRynek.PartialInventory;
+using SelroTro.RemanentRynek.PartialInventory.Enums;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -339,8 +340,8 @@ namespace SelroTro.RemanentRynek
 
 
             tvArtykulCz.RozmiarStrony = rozmiar_strony;
-            tvArtykulCz.Sort(2, SortOrder.Ascending, true);
-            tvArtykulCz.Sort(3, SortOrder.Ascending, false);
+            tvArtykulCz.Sort((int)ArticlesColumnsOrder.INDEKS, SortOrder.Ascending, true);
+            tvArtykulCz.Sort((int)ArticlesColumnsOrder.PREFIKS_INDEKS, SortOrder.Ascending, false);
 
 
             // The order matters: fill warehouses, then set button states, then trim tabs. The
@@ -382,14 +383,14 @@ namespace SelroTro.RemanentRynek
             tvArtykulCz.Columns.Add(Teksty.ZwrocTekst(896), 120, ContentAlignment.MiddleCenter);
             tvArtykulCz.Columns.Add(Teksty.ZwrocTekst(943), 120, ContentAlignment.MiddleCenter);
             tvArtykulCz.Columns.Add(Teksty.ZwrocTekst(133), 240);
-            tvArtykulCz.Columns[0].SortDataType = SortDataType.Int;
-            tvArtykulCz.Columns[1].SortDataType = SortDataType.Int;
-            tvArtykulCz.Columns[2].SortDataType = SortDataType.Int;
-            tvArtykulCz.Columns[3].SortDataType = SortDataType.Int;
-            tvArtykulCz.Columns[4].SortDataType = SortDataType.String;
-            tvArtykulCz.Columns[5].SortDataType = SortDataType.Float;
-            tvArtykulCz.Columns[6].SortDataType = SortDataType.Float;
-            tvArtykulCz.Columns[7].SortDataType = SortDataType.Int;
+            tvArtykulCz.Columns[(int)ArticlesColumnsOrder.LOKALIZACJA].SortDataType = SortDataType.Int;
+            tvArtykulCz.Columns[(int)ArticlesColumnsOrder.PREFIKS].SortDataType = SortDataType.Int;
+            tvArtykulCz.Columns[(int)ArticlesColumnsOrder.INDEKS].SortDataType = SortDataType.Int;
+            tvArtykulCz.Columns[(int)ArticlesColumnsOrder.PREFIKS_INDEKS].SortDataType = SortDataType.Int;
+            tvArtykulCz.Columns[(int)ArticlesColumnsOrder.NAZWA].SortDataType = SortDataType.String;
+            tvArtykulCz.Columns[(int)ArticlesColumnsOrder.STAN_CALKOWITY_LOKALIZACJI].SortDataType = SortDataType.Float;
+            tvArtykulCz.Columns[(int)ArticlesColumnsOrder.STAN_STWIERDZONY].SortDataType = SortDataType.Float;
+            tvArtykulCz.Columns[(int)ArticlesColumnsOrder.ROZNICA].SortDataType = SortDataType.Int;
 
 
 
@@ -408,12 +409,12 @@ namespace SelroTro.RemanentRynek
             tvArtykulCzPlus.Columns.Add(ProfiResource.Nazwa, 220);
             tvArtykulCzPlus.Columns.Add(Teksty.ZwrocTekst(896), 120, ContentAlignment.MiddleCenter);
             tvArtykulCzPlus.Columns.Add(Teksty.ZwrocTekst(133), 240);
-            tvArtykulCzPlus.Columns[0].SortDataType = SortDataType.Int;
-            tvArtykulCzPlus.Columns[1].SortDataType = SortDataType.Int;
-            tvArtykulCzPlus.Columns[2].SortDataType = SortDataType.Int;
-            tvArtykulCzPlus.Columns[3].SortDataType = SortDataType.Int;
-            tvArtykulCzPlus.Columns[4].SortDataType = SortDataType.String;
-            tvArtykulCzPlus.Columns[5].SortDataType = SortDataType.Int;
+            tvArtykulCzPlus.Columns[(int)ArticlesColumnsOrderPlus.LOKALIZACJA].SortDataType = SortDataType.Int;
+            tvArtykulCzPlus.Columns[(int)ArticlesColumnsOrderPlus.PREFIKS].SortDataType = SortDataType.Int;
+            tvArtykulCzPlus.Columns[(int)ArticlesColumnsOrderPlus.INDEKS].SortDataType = SortDataType.Int;
+            tvArtykulCzPlus.Columns[(int)ArticlesColumnsOrderPlus.PREFIKS_INDEKS].SortDataType = SortDataType.Int;
+            tvArtykulCzPlus.Columns[(int)ArticlesColumnsOrderPlus.NAZWA].SortDataType = SortDataType.String;
+            tvArtykulCzPlus.Columns[(int)ArticlesColumnsOrderPlus.STAN_STWIERDZONY].SortDataType = SortDataType.Int;
         }
         #endregion
 

@@ -2,6 +2,7 @@ using SelroTro.Komponenty.TreeList;
 using SelroTro.Ogolne;
 using SelroTro.Ogolne.Models.Inventory;
 using SelroTro.ObiektyDanych;
+using SelroTro.RemanentRynek.PartialInventory.Enums;
 using SelroTro.RemanentRynek.PartialInventory.ExtensionMethod;
 using SelroTro.RemanentRynek.PartialInventory.Model;
 using SelroTro.Zwrotnica;
@@ -26,7 +27,7 @@ namespace SelroTro.RemanentRynek.PartialInventory
         TextBox edFiltr;
 
         private int warehouse_ID;
-        private bool comBox_OnlyNotZero = false;
+        private bool onlyNotZero = false;
 
         private int filtrMode;
         private List<PartialInvetoryUI> partialInvetoryUI;
@@ -40,7 +41,7 @@ namespace SelroTro.RemanentRynek.PartialInventory
 
         public PartialInventoryPage(PartialInventoryModel partialInventoryModel)
         {
-            comBox_OnlyNotZero = partialInventoryModel.ComBox_OnlyNotZero;
+            onlyNotZero = partialInventoryModel.OnlyNotZero;
             articklesListView = partialInventoryModel.ArticklesListView;
             articklesPlusListView = partialInventoryModel.ArticklesPlusListView;
 
@@ -56,13 +57,13 @@ namespace SelroTro.RemanentRynek.PartialInventory
 
         private int ReturnFiltrMode()
         {
-            int filterMode = 1;
+            int filterMode = (int)Mode.All;
             // When both radio buttons are checked, the uncountable one wins, because its check
             // comes second.
             if (rbDiffrences.Checked)
-                filterMode = 2;
+                filterMode = (int)Mode.Diffrences;
             if (rbUnCountable.Checked)
-                filterMode = 3;
+                filterMode = (int)Mode.UnCountable;
 
             return filterMode;
         }
@@ -96,56 +97,56 @@ namespace SelroTro.RemanentRynek.PartialInventory
         /// <summary>
         /// Metoda do dodawania elementy do kontrolki w pierwszej listawie/kontrolce idącej w dół
         /// </summary>
-        /// <param name="fullItems"></param>
+        /// <param name="row"></param>
         /// <param name="lvi"></param>
-        private void AddValueToFirstColumn(PartialInvetoryUI fullItems, ContainerListViewItem lvi)
+        private void AddValueToFirstColumn(PartialInvetoryUI row, ContainerListViewItem lvi)
         {
-            lvi.SubItems[0].Text = fullItems.Location.ToString();
-            lvi.SubItems[1].Text = fullItems.Prefiks;
-            lvi.SubItems[2].Text = fullItems.Index;
-            lvi.SubItems[3].Text = fullItems.PrefiksIndex;
-            lvi.SubItems[4].Text = fullItems.Nazwa;
-            lvi.SubItems[5].Text = fullItems.TotalStateLocation.ToString();
-            lvi.SubItems[6].Text = fullItems.StateDetected.ToString();
-            lvi.SubItems[7].Text = fullItems.Difference.ToString();
-            lvi.SubItems[8].Text = fullItems.User;
-            lvi.Tag = fullItems;
+            lvi.SubItems[(int)ArticlesColumnsOrder.LOKALIZACJA].Text = row.Location.ToString();
+            lvi.SubItems[(int)ArticlesColumnsOrder.PREFIKS].Text = row.Prefiks;
+            lvi.SubItems[(int)ArticlesColumnsOrder.INDEKS].Text = row.Index;
+            lvi.SubItems[(int)ArticlesColumnsOrder.PREFIKS_INDEKS].Text = row.PrefiksIndex;
+            lvi.SubItems[(int)ArticlesColumnsOrder.NAZWA].Text = row.Nazwa;
+            lvi.SubItems[(int)ArticlesColumnsOrder.STAN_CALKOWITY_LOKALIZACJI].Text = row.TotalStateLocation.ToString();
+            lvi.SubItems[(int)ArticlesColumnsOrder.STAN_STWIERDZONY].Text = row.StateDetected.ToString();
+            lvi.SubItems[(int)ArticlesColumnsOrder.ROZNICA].Text = row.Difference.ToString();
+            lvi.SubItems[(int)ArticlesColumnsOrder.UZYTKOWNIK].Text = row.User;
+            lvi.Tag = row;
         }
 
         /// <summary>
         /// Metoda do dodawania elementów do kontrolki w drugiej listawie/kontrolce idącej w górę
         /// </summary>
-        /// <param name="fullItems"></param>
+        /// <param name="row"></param>
         /// <param name="lvi"></param>
-        private void AddValueToPlusColumn(PartialInvetoryUI fullItems, ContainerListViewItem lvi)
+        private void AddValueToPlusColumn(PartialInvetoryUI row, ContainerListViewItem lvi)
         {
 
             // The callers pass only rows of the selected locations; any other row would stay in
             // the list with empty cells and no Tag.
-            if (!SelectedWarehouseLocalisation.Any(a => a == fullItems.LocationID))
+            if (!SelectedWarehouseLocalisation.Any(a => a == row.LocationID))
                 return;
 
-            lvi.SubItems[0].Text = fullItems.Location.ToString();
-            lvi.SubItems[1].Text = fullItems.Prefiks;
-            lvi.SubItems[2].Text = fullItems.Index;
-            lvi.SubItems[3].Text = fullItems.PrefiksIndex;
-            lvi.SubItems[4].Text = fullItems.Nazwa;
-            lvi.SubItems[5].Text = fullItems.StateDetected.ToString();
-            lvi.SubItems[6].Text = fullItems.User;
-            lvi.Tag = fullItems;
+            lvi.SubItems[(int)ArticlesColumnsOrderPlus.LOKALIZACJA].Text = row.Location.ToString();
+            lvi.SubItems[(int)ArticlesColumnsOrderPlus.PREFIKS].Text = row.Prefiks;
+            lvi.SubItems[(int)ArticlesColumnsOrderPlus.INDEKS].Text = row.Index;
+            lvi.SubItems[(int)ArticlesColumnsOrderPlus.PREFIKS_INDEKS].Text = row.PrefiksIndex;
+            lvi.SubItems[(int)ArticlesColumnsOrderPlus.NAZWA].Text = row.Nazwa;
+            lvi.SubItems[(int)ArticlesColumnsOrderPlus.STAN_STWIERDZONY].Text = row.StateDetected.ToString();
+            lvi.SubItems[(int)ArticlesColumnsOrderPlus.UZYTKOWNIK].Text = row.User;
+            lvi.Tag = row;
         }
 
         private void SetColorOfText(ContainerListViewItem lvi, Color color)
         {
             // Only the detected-count and difference cells are coloured: red when the count
             // differs from stock, green when it matches.
-            lvi.SubItems[6].ForeColor = color;
-            lvi.SubItems[7].ForeColor = color;
+            lvi.SubItems[(int)ArticlesColumnsOrder.STAN_STWIERDZONY].ForeColor = color;
+            lvi.SubItems[(int)ArticlesColumnsOrder.ROZNICA].ForeColor = color;
         }
 
-        private void ChangeCellColor(PartialInvetoryUI fullItems, ContainerListViewItem lvi)        
+        private void ChangeCellColor(PartialInvetoryUI row, ContainerListViewItem lvi)        
         {
-            if (fullItems.TotalStateLocation != fullItems.StateDetected)
+            if (row.TotalStateLocation != row.StateDetected)
                 SetColorOfText(lvi, Color.Red);
             else
                 SetColorOfText(lvi, Color.Green);
@@ -173,37 +174,37 @@ namespace SelroTro.RemanentRynek.PartialInventory
             }
         }      
 
-        private ContainerListViewItem AddItemsToListView(ContainerListView lvi)
+        private ContainerListViewItem AddItemsToListView(ContainerListView listView)
         {
-            return lvi.Items.Add("");
+            return listView.Items.Add("");
         }
 
-        private ContainerListViewItem InsertItemsToListView(ContainerListView lvi)
+        private ContainerListViewItem InsertItemsToListView(ContainerListView listView)
         {
-            return lvi.Items.Insert(0, "");
+            return listView.Items.Insert(0, "");
         }
       
-        private ContainerListViewItem AddArticleToList(PartialInvetoryUI fullItems, bool zaznacz, bool add_insert, bool blockItem = false)
+        private ContainerListViewItem AddArticleToList(PartialInvetoryUI row, bool zaznacz, bool add_insert, bool blockItem = false)
         {
             ContainerListViewItem lvi = null, lviPlus = null;
             // A null recorded stock marks a surplus item, which goes to the plus list. All other
             // rows go to the first list.
-            if (fullItems.TotalStateLocation == null)
+            if (row.TotalStateLocation == null)
             {
                 CreateFirstItem(ref lviPlus, add_insert, false);
                 SetCellsFont(ref lviPlus);
-                AddValueToPlusColumn(fullItems, lviPlus);
+                AddValueToPlusColumn(row, lviPlus);
             }
             else
             {
                 CreateFirstItem(ref lvi, add_insert, true);
                 SetCellsFont(ref lvi);
-                AddValueToFirstColumn(fullItems, lvi);
-                ChangeCellColor(fullItems, lvi);              
+                AddValueToFirstColumn(row, lvi);
+                ChangeCellColor(row, lvi);              
             }
             // For a surplus row lvi stays null here, because only lviPlus was created. The colour
             // and selection steps act on lvi and the method returns it.
-            if (fullItems.Block)
+            if (row.Block)
                 lvi.ForeColor = Color.Blue;
             if (zaznacz)
                 articklesListView.SetItemSelected(lvi, true, true, true);
@@ -242,14 +243,14 @@ namespace SelroTro.RemanentRynek.PartialInventory
             // Example: two scans of 3 and 4 give Quantity 7. The user and name fields come from
             // the first scan in each group.
             return scanItems.GroupBy(g => new { ArticleId = g.ArticleId, LocalisationId = g.LocalisationId }).
-                Select(x => new InventoryPartialScan { Quantity = x.Sum(s => s.Quantity), ArticleId = x.FirstOrDefault().ArticleId, UserId = x.FirstOrDefault().UserId, LocalisationId = x.FirstOrDefault().LocalisationId, LocalisationName = x.FirstOrDefault().Name, Prefiks = x.FirstOrDefault().Prefiks, Index = x.FirstOrDefault().Index, NameA = x.FirstOrDefault().NameA, UserName = x.FirstOrDefault().UserName, Date = x.Max(s => s.Date) }).OrderByDescending(x => x.Quantity).ToList();
+                Select(x => new InventoryPartialScan { Quantity = x.Sum(s => s.Quantity), ArticleId = x.FirstOrDefault().ArticleId, UserId = x.FirstOrDefault().UserId, LocalisationId = x.FirstOrDefault().LocalisationId, LocalisationName = x.FirstOrDefault().Name, Prefiks = x.FirstOrDefault().Prefiks, Index = x.FirstOrDefault().Index, ArticleName = x.FirstOrDefault().ArticleName, UserName = x.FirstOrDefault().UserName, Date = x.Max(s => s.Date) }).OrderByDescending(x => x.Quantity).ToList();
         }
 
-        private List<PartialInvetoryUI> MergeAndGroupByList(List<PartialInvetoryUI> scanItems)
+        private List<PartialInvetoryUI> MergeAndGroupByList(List<PartialInvetoryUI> rows)
         {
             // Only the first row of each location and article pair is kept. Difference is
             // recomputed from that row, so any later duplicates are dropped rather than added.
-            return scanItems.GroupBy(g => new { Lokalizacja = g.LocationID, ArticleID = g.ArticleID })
+            return rows.GroupBy(g => new { Lokalizacja = g.LocationID, ArticleID = g.ArticleID })
                       .Select(x => new PartialInvetoryUI
             {
                 StateDetected = x.FirstOrDefault().StateDetected,
@@ -273,14 +274,14 @@ namespace SelroTro.RemanentRynek.PartialInventory
             // Full outer join keyed on article and location: ssp is the grouped scan row and ssi
             // the snapshot row, and either may be null. A scan with no snapshot row gets a null
             // TotalStateLocation and Difference, which later routes it to the surplus list.
-            return scanItems.FullOuterJoinJoin(snapShotItems, ssp => new { ArticleId = ssp.ArticleId, LocalisationId = ssp.LocalisationId }, ssi => new { ArticleId = ssi.ArticleId, LocalisationId = ssi.LocalisationId }, (ssp, ssi) => new PartialInvetoryUI
+            return scanItems.FullOuterJoin(snapShotItems, ssp => new { ArticleId = ssp.ArticleId, LocalisationId = ssp.LocalisationId }, ssi => new { ArticleId = ssi.ArticleId, LocalisationId = ssi.LocalisationId }, (ssp, ssi) => new PartialInvetoryUI
             {
                 Location = ssi == null ? ssp.LocalisationName : ssi.LocalisationName,
                 LocationID = ssi == null ? ssp.LocalisationId : ssi.LocalisationId,
                 Prefiks = ssi == null ? ssp.Prefiks : ssi.PrefRem,
                 Index = ssi == null ? ssp.Index : ssi.IndexRem,
                 PrefiksIndex = ssi == null ? ssp.Prefiks + ssp.Index : ssi.PrefRem + ssi.IndexRem,
-                Nazwa = ssi == null ? ssp.NameA : ssi.NameRem,
+                Nazwa = ssi == null ? ssp.ArticleName : ssi.NameRem,
                 TotalStateLocation = ssi == null ? (decimal?)null : ssi.LocalisationQuantity,
                 StateDetected = ssi == null ? ssp.Quantity : ssp != null ? ssp.Quantity : 0,
                 Difference = ssi == null ? (decimal?)null : ssp == null ? 0 - ssi.LocalisationQuantity : ssp.Quantity - ssi.LocalisationQuantity,
@@ -296,13 +297,13 @@ namespace SelroTro.RemanentRynek.PartialInventory
             // Filter modes: 1 shows all rows, 2 shows rows with a non-zero difference and 3 shows
             // rows whose ChangeDate is still DateTime.MinValue. Rows with a null Difference also
             // pass mode 2, because null != 0 is true.
-            if (filtrMode == 2)
+            if (filtrMode == (int)Mode.Diffrences)
                 partialInvetoryUI = partialInvetoryUI.Where(w => w.Difference != 0).ToList();
-            else if (filtrMode == 3)
+            else if (filtrMode == (int)Mode.UnCountable)
                 partialInvetoryUI = partialInvetoryUI.Where(w => w.ChangeDate == DateTime.MinValue).ToList();
             // This is applied on top of the filter mode. It keeps the non-zero differences, positive
             // and negative; as in mode 2, rows with a null Difference pass too.
-            if (comBox_OnlyNotZero)
+            if (onlyNotZero)
                 partialInvetoryUI = partialInvetoryUI.Where(w => w.Difference != 0).ToList();
         }
 
@@ -333,7 +334,7 @@ namespace SelroTro.RemanentRynek.PartialInventory
             // run. In mode 1 the list is rebuilt from the join without per-pair grouping, but with
             // the not-zero option and the selected locations. Nothing is rebuilt when either the
             // snapshot or the scan set is empty.
-            if (filtrMode == 1)
+            if (filtrMode == (int)Mode.All)
             {
                 // An empty first list skips the reload entirely, including a refresh of the plus
                 // list.
@@ -359,9 +360,9 @@ namespace SelroTro.RemanentRynek.PartialInventory
             SetPage();
         }
 
-        private InventoryPartial BlockItemForEditing(PartialInvetoryUI obj)
+        private InventoryPartial BlockItemForEditing(PartialInvetoryUI row)
         {
-            return _remService.LockSnapShotForEditing(warehouse_ID, obj.ArticleID,obj.LocationID, CLUzytkownik.Uzytkownik.Uzyt_id);
+            return _remService.LockSnapShotForEditing(warehouse_ID, row.ArticleID,row.LocationID, CLUzytkownik.Uzytkownik.Uzyt_id);
         }
 
         private bool OpenInformationWindow(string text)
@@ -380,9 +381,9 @@ namespace SelroTro.RemanentRynek.PartialInventory
             return isNull;
         }
 
-        private InventoryPartial BlokingItem(PartialInvetoryUI obj)
+        private InventoryPartial BlokingItem(PartialInvetoryUI row)
         {
-            return BlockItemForEditing(obj);
+            return BlockItemForEditing(row);
         }
 
         private PartialInvetoryUI CreateTagContainer()
@@ -395,10 +396,10 @@ namespace SelroTro.RemanentRynek.PartialInventory
                 return new PartialInvetoryUI();
         }
         
-        private void ReleaseLock(int art_id, decimal locationID,  PartialInvetoryUI obj)
+        private void ReleaseLock(int art_id, decimal locationID,  PartialInvetoryUI row)
         {
             _remService.ReleaseTheLock(art_id, locationID);
-            obj.Block = false;
+            row.Block = false;
         }
 
         private List<string> CreateExportColumns()
@@ -464,15 +465,15 @@ namespace SelroTro.RemanentRynek.PartialInventory
             }
         }
 
-        private void AddItemsToFile(ContainerListViewItemCollection containerListView, StreamWriter sw, List<string> lColChecked)
+        private void AddItemsToFile(ContainerListViewItemCollection items, StreamWriter sw, List<string> lColChecked)
         {
-            foreach (ContainerListViewItem item in containerListView)
+            foreach (ContainerListViewItem item in items)
             {
                 string line = "";
-                // Items without a PartialInvetoryUI Tag give a null obj; the lists are filled only
+                // Items without a PartialInvetoryUI Tag give a null row; the lists are filled only
                 // with rows that have one.
-                PartialInvetoryUI obj = item.Tag as PartialInvetoryUI;
-                AddItemToExportFile(lColChecked, ref line, obj);
+                PartialInvetoryUI row = item.Tag as PartialInvetoryUI;
+                AddItemToExportFile(lColChecked, ref line, row);
                 // An empty line means no known column was chosen, so nothing is written for that
                 // item.
                 if (line != "")
@@ -483,69 +484,69 @@ namespace SelroTro.RemanentRynek.PartialInventory
             }
         }
 
-        private void AddItemToExportFile(List<string> lColChecked, ref string line, PartialInvetoryUI obj)
+        private void AddItemToExportFile(List<string> lColChecked, ref string line, PartialInvetoryUI row)
         {
             if (lColChecked.Contains("NR MAGAZYNU"))
                 line += warehouse_ID + ";";
             if (lColChecked.Contains("LOKALIZACJA"))
-                line += obj.Location + ";";
+                line += row.Location + ";";
             if (lColChecked.Contains("PREFIKS"))
-                line += obj.Prefiks + ";";
+                line += row.Prefiks + ";";
             // The index is written as the formula ="..." so spreadsheets keep it as text,
             // including leading zeros.
             if (lColChecked.Contains("INDEKS"))
-                line += "=\"" + obj.Index + "\";";
+                line += "=\"" + row.Index + "\";";
             if (lColChecked.Contains("NAZWA"))
-                line += obj.Nazwa + ";";
+                line += row.Nazwa + ";";
             if (lColChecked.Contains("STAN_CALKOWITY_LOKALIZACJI"))
-                line += obj.TotalStateLocation + ";";
+                line += row.TotalStateLocation + ";";
             if (lColChecked.Contains("STAN_STWIERDZONY"))
-                line += obj.StateDetected + ";";
+                line += row.StateDetected + ";";
             if (lColChecked.Contains("ROZNICA"))
-                line += obj.Difference + ";";
+                line += row.Difference + ";";
             if (lColChecked.Contains("UZYTKOWNIK"))
-                line += obj.User + ";";
+                line += row.User + ";";
         }
 
         public void UnLockArticle()
         {
-            PartialInvetoryUI obj = CreateTagContainer();
-            ReleaseLock(obj.ArticleID, obj.LocationID, obj);
+            PartialInvetoryUI row = CreateTagContainer();
+            ReleaseLock(row.ArticleID, row.LocationID, row);
             SetReloadPage();
         }
 
-        public void ShowExcessArticle(PartialInvetoryUI obj)
+        public void ShowExcessArticle(PartialInvetoryUI row)
         {
             try
             {
-                if (obj == null)
+                if (row == null)
                     return;             
 
-                FmSkanDetaleRemCz skanDetale = new FmSkanDetaleRemCz(warehouse_ID, obj);
+                FmSkanDetaleRemCz skanDetale = new FmSkanDetaleRemCz(warehouse_ID, row);
                 skanDetale.ShowDialog();
             }
             finally
             {
-                // The view reloads even when obj is null and the method returns early.
+                // The view reloads even when row is null and the method returns early.
                 SetReloadPage();
             }
         }
 
-        public void ShowDetailsOfScanArticle(PartialInvetoryUI obj)
+        public void ShowDetailsOfScanArticle(PartialInvetoryUI row)
         {
-            InventoryPartial block = BlokingItem(obj);
+            InventoryPartial block = BlokingItem(row);
             if (CheckNullableOfResultOfBlock(block))
                 return;
             try
             {
-                FmSkanDetaleRemCz skanDetale = new FmSkanDetaleRemCz(warehouse_ID, obj);
+                FmSkanDetaleRemCz skanDetale = new FmSkanDetaleRemCz(warehouse_ID, row);
                 skanDetale.ShowDialog();
             }
             finally
             {
                 // The lock is released in finally so the item is unlocked even if the details
                 // dialog throws. The IDs are taken from the lock result, not from the screen row.
-                ReleaseLock(block.ArticleId, block.LocalisationId, obj);
+                ReleaseLock(block.ArticleId, block.LocalisationId, row);
                 SetReloadPage();
             }
         }

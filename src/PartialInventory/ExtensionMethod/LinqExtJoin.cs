@@ -23,7 +23,7 @@ namespace SelroTro.RemanentRynek.PartialInventory.ExtensionMethod
         }
 
         //FULL OUTER JOIN
-        public static IEnumerable<TResult> FullOuterJoinJoin<TSource, TInner, TKey, TResult>(this IEnumerable<TSource> source, IEnumerable<TInner> inner, Func<TSource, TKey> pk, Func<TInner, TKey> fk, Func<TSource, TInner, TResult> result) where TSource : class where TInner : class
+        public static IEnumerable<TResult> FullOuterJoin<TSource, TInner, TKey, TResult>(this IEnumerable<TSource> source, IEnumerable<TInner> inner, Func<TSource, TKey> pk, Func<TInner, TKey> fk, Func<TSource, TInner, TResult> result) where TSource : class where TInner : class
         {
             // Both sides are built in full with ToList before merging, so the inputs are
             // enumerated twice.

@@ -9,7 +9,7 @@ namespace SelroTro.RemanentRynek.PartialInventory.Model
     /// </summary>
     public class PartialInventoryModel
     {
-        public bool ComBox_OnlyNotZero { get; set; }
+        public bool OnlyNotZero { get; set; }
         public ContainerListView ArticklesListView { get; set; }
         public ContainerListView ArticklesPlusListView { get; set; }
 

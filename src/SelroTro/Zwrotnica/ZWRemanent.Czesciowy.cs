@@ -64,7 +64,7 @@ namespace SelroTro.Zwrotnica
                 Name = dr["lokalizacja"].ToString(),
                 Prefiks = dr["prefiks"].ToString(),
                 Index = dr["indeks"].ToString(),
-                NameA = dr["nazwa"].ToString(),
+                ArticleName = dr["nazwa"].ToString(),
                 Quantity = (decimal)dr["ilosc"],
                 UserId = (int)dr["uzyt_id"],
                 UserName = dr["login"].ToString(),

@@ -17,7 +17,7 @@ namespace SelroTro.Ogolne.Models.Inventory
 
         public string Index { get; set; }
 
-        public string NameA { get; set; }
+        public string ArticleName { get; set; }
 
         public decimal Quantity { get; set; }
 
