@@ -55,19 +55,19 @@ namespace SelroTro.RemanentRynek.CommissionInventory
 
                 var lKolChecked = fmWybor.LColumnChecked;
 
-                StreamWriter headerFileStream = CreateHeaderForExport(file, lKolChecked);
+                StreamWriter writer = CreateHeaderForExport(file, lKolChecked);
 
                 // With onlyDifferences only the rows whose difference is not zero are written;
                 // otherwise every row of the list.
                 try
                 {
-                    AddItemsToFile(tvArticles.Items, headerFileStream, lKolChecked, warehouseID, onlyDifferences);
+                    AddItemsToFile(tvArticles.Items, writer, lKolChecked, warehouseID, onlyDifferences);
                 }
                 finally
                 {
                     // Close flushes the buffered writer; without it rows may be lost and the file
                     // stays locked.
-                    headerFileStream.Close();
+                    writer.Close();
                 }
             }
         }
@@ -112,18 +112,18 @@ namespace SelroTro.RemanentRynek.CommissionInventory
             return header;
         }
 
-        private void AddItemsToFile(ContainerListViewItemCollection containerListView, StreamWriter sw, List<string> lColChecked, int nr_magazynu, bool onlyDifferences)
+        private void AddItemsToFile(ContainerListViewItemCollection items, StreamWriter sw, List<string> lColChecked, int warehouseID, bool onlyDifferences)
         {
-            foreach (ContainerListViewItem item in containerListView)
+            foreach (ContainerListViewItem item in items)
             {
                 string line = "";
                 // Each row's Tag must hold a CommissionInventoryItem; any other Tag gives null
                 // here.
-                var obj = (item.Tag as CommissionInventoryItem);
-                if (onlyDifferences && obj.InventoryDifference() == 0)
+                var row = (item.Tag as CommissionInventoryItem);
+                if (onlyDifferences && row.InventoryDifference() == 0)
                     continue;
 
-                AddItemToExportFile(lColChecked, ref line, obj, nr_magazynu);
+                AddItemToExportFile(lColChecked, ref line, row, warehouseID);
 
                 // A row with no chosen column produces no text and is skipped rather than written
                 // as a blank line.
@@ -139,45 +139,45 @@ namespace SelroTro.RemanentRynek.CommissionInventory
         /// Fields follow this fixed order, not the order of the user's picks, and the header must
         /// list picks in the same order to line up.
         /// </summary>
-        private void AddItemToExportFile(List<string> lColChecked, ref string line, CommissionInventoryItem obj, int nr_magazynu)
+        private void AddItemToExportFile(List<string> lColChecked, ref string line, CommissionInventoryItem row, int warehouseID)
         {
-            if (lColChecked.Contains(CommissionInventoryPage.nr_magazynu))
+            if (lColChecked.Contains(nr_magazynu))
             {
-                line += nr_magazynu.ToString() + ";";
+                line += warehouseID.ToString() + ";";
             }
             if (lColChecked.Contains(lokalizacja))
             {
-                line += obj.LocalisationName + ";";
+                line += row.LocalisationName + ";";
             }
             if (lColChecked.Contains(prefiks))
             {
-                line += obj.Prefix + ";";
+                line += row.Prefix + ";";
             }
             if (lColChecked.Contains(index))
             {
                 // Written as ="..." so spreadsheets keep the index as text, preserving leading
                 // zeros.
-                line += "=\"" + obj.Index + "\";";
+                line += "=\"" + row.Index + "\";";
             }
             if (lColChecked.Contains(nazwa))
             {
-                line += obj.ArticleName + ";";
+                line += row.ArticleName + ";";
             }
             if (lColChecked.Contains(stan_calkowity_lokalizacji))
             {
-                line += obj.TotalInventory.ToString() + ";";
+                line += row.TotalInventory.ToString() + ";";
             }
             if (lColChecked.Contains(stan_stwierdzony))
             {
-                line += obj.ConfirmedInventory.ToString() + ";";
+                line += row.ConfirmedInventory.ToString() + ";";
             }
             if (lColChecked.Contains(roznica))
             {
-                line += obj.InventoryDifference().ToString() + ";";
+                line += row.InventoryDifference().ToString() + ";";
             }
             if (lColChecked.Contains(uzytkownik))
             {
-                line += obj.UserName + ";";
+                line += row.UserName + ";";
             }
         }
     }

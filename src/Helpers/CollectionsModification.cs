@@ -10,15 +10,15 @@ namespace SelroTro.RemanentRynek.Helpers
         /// Matches by item Text only; every item whose Text equals any selected item's Text is
         /// removed, duplicates included.
         /// </summary>
-        public static void RemovePositionFromList(ref List<ContainerListViewItem> tempSource, ContainerListViewSelectedItemCollection position)
+        public static void RemovePositionFromList(ref List<ContainerListViewItem> tempSource, ContainerListViewSelectedItemCollection selected)
         {
-            tempSource = tempSource.Where(w => !position.Any(a => a.Text == w.Text)).ToList();
+            tempSource = tempSource.Where(w => !selected.Any(a => a.Text == w.Text)).ToList();
         }
 
-        public static void AddPositionToList(ref List<ContainerListViewItem> tempSource, ContainerListViewSelectedItemCollection position)
+        public static void AddPositionToList(ref List<ContainerListViewItem> tempSource, ContainerListViewSelectedItemCollection selected)
         {
             // Appends without checking Text, so the same position can be added twice here.
-            tempSource.AddRange(position);
+            tempSource.AddRange(selected);
         }
 
         /// <summary>

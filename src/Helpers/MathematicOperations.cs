@@ -24,11 +24,11 @@ namespace SelroTro.RemanentRynek.Helpers
             {
                 if (scanned.TryGetValue(snap.Key, out var value))
                 {
-                    double position = snap.Value - value;
+                    double difference = snap.Value - value;
 
-                    if (position != 0)
+                    if (difference != 0)
                     {
-                        result.Add(snap.Key, position);
+                        result.Add(snap.Key, difference);
                     }
                 }
                 else if (snap.Value != 0)
@@ -40,11 +40,11 @@ namespace SelroTro.RemanentRynek.Helpers
 
             // Articles scanned but not in the snapshot are added with their scanned value as a
             // positive number, not negated.
-            var difference = scanned.Where(w => !snapshot.Any(a => a.Key == w.Key));
+            var scannedOnly = scanned.Where(w => !snapshot.Any(a => a.Key == w.Key));
 
-            if (difference != null && difference.Any())
+            if (scannedOnly != null && scannedOnly.Any())
             {
-                difference.ToList().ForEach(f =>
+                scannedOnly.ToList().ForEach(f =>
                 {
                     result.Add(f.Key, f.Value);
                 });

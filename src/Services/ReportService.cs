@@ -205,15 +205,15 @@ namespace SelroTro.RemanentRynek.Services
         /// </summary>
         private SaveFileDialog SaveDialogOption(string filter)
         {
-            var openFileDialog = new SaveFileDialog
+            var saveFileDialog = new SaveFileDialog
             {
                 Filter = filter,
                 FilterIndex = 2,
                 RestoreDirectory = true,
             };
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                return openFileDialog;
+                return saveFileDialog;
             }
             return null;
         }

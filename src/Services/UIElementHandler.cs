@@ -43,9 +43,9 @@ namespace SelroTro.RemanentRynek.Services
         /// </summary>
         public void SortColumnOption(ContainerListView clv)
         {
-            clv.Columns[0].SortDataType = SortDataType.String;
-            clv.Columns[1].SortDataType = SortDataType.String;
-            clv.Columns[2].SortDataType = SortDataType.String;
+            clv.Columns[(int)ColumnName.Magazyn].SortDataType = SortDataType.String;
+            clv.Columns[(int)ColumnName.Nazwa_lokalizacji].SortDataType = SortDataType.String;
+            clv.Columns[(int)ColumnName.Status_lokalizacji].SortDataType = SortDataType.String;
         }
 
         /// <summary>

@@ -13,24 +13,24 @@ namespace SelroTro.RemanentRynek.Services
     /// </summary>
     public class WarehouseAndBranchHandlerService : IWarehouseAndBranchHandlerService
     {
-        private readonly ZWDostawa _service;
-        private readonly ZWMagazyn _inboundService;
+        private readonly ZWDostawa _branchService;
+        private readonly ZWMagazyn _warehouseService;
 
         public WarehouseAndBranchHandlerService()
         {
-            _service = new ZWDostawa();
-            _inboundService = new ZWMagazyn();
+            _branchService = new ZWDostawa();
+            _warehouseService = new ZWMagazyn();
         }
 
         public List<InventoryVerificationBranch> GetAllBranches() 
         {
-            return _service.GetBranches();
+            return _branchService.GetBranches();
         }
 
         public List<WarehouseSimpleDTO> GetAllActiveWarehouses()
         {
             // Copies the returned sequence into a new list.
-            return _inboundService.ReturnAllActiveWarehouses().ToList();
+            return _warehouseService.ReturnAllActiveWarehouses().ToList();
         }
     }
 }

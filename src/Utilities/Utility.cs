@@ -43,14 +43,12 @@ namespace SelroTro.RemanentRynek.Utilities
 
         private static AdditionalOptions AddOptions(bool cbAddCompanyName, bool cbAddSummary, bool cbReportSource)
         {
-            var AO = new AdditionalOptions
+            return new AdditionalOptions
             {
                 Header = cbAddCompanyName,
                 Summary = cbAddSummary,
                 ReportCompanySource = cbReportSource
             };
-
-            return AO;
         }
 
         /// <summary>
@@ -59,15 +57,15 @@ namespace SelroTro.RemanentRynek.Utilities
         /// </summary>
         private static ReportType RepType(bool rbAveragePrice, bool rbPZPrice)
         {
-            ReportType RT;
+            ReportType reportType;
             if (rbAveragePrice == true)
-                RT = ReportType.ToLastPz;
+                reportType = ReportType.ToLastPz;
             else if (rbPZPrice == true)
-                RT = ReportType.CurrentPz;
+                reportType = ReportType.CurrentPz;
             else
                 throw new Exception("Nie wybrano żadnego typu raportu");
 
-            return RT;
+            return reportType;
         }
 
         /// <summary>
@@ -76,22 +74,22 @@ namespace SelroTro.RemanentRynek.Utilities
         /// </summary>
         public static SavingFormats SavFormats(bool rbCSV, bool rbXLSX, bool rbPDF)
         {
-            SavingFormats SF;
+            SavingFormats format;
             if (rbCSV == true)
-                SF = SavingFormats.Csv;
+                format = SavingFormats.Csv;
             else if (rbXLSX == true)
-                SF = SavingFormats.Xlsx;
+                format = SavingFormats.Xlsx;
             else if (rbPDF == true)
-                SF = SavingFormats.Pdf;
+                format = SavingFormats.Pdf;
             else
                 throw new ArgumentOutOfRangeException("Nie wybrano żadnego formatu zapisu");
 
-            return SF;
+            return format;
         }
 
-        internal static string SetVariableNameIfChecked(bool @checked, string v)
+        internal static string SetVariableNameIfChecked(bool @checked, string name)
         {
-            return !@checked ? string.Empty : v;
+            return !@checked ? string.Empty : name;
         }
 
         /// <summary>
@@ -179,13 +177,13 @@ namespace SelroTro.RemanentRynek.Utilities
 
             foreach (var item in data.Data)
             {
-                SaveHandlerData.Add(new SaveHandler(GetDataFromDB(item, selectedColumns), selectedColumns));
+                SaveHandlerData.Add(new SaveHandler(GetSelectedValues(item, selectedColumns), selectedColumns));
             }
 
             return SaveHandlerData;
         }
 
-        private static IEnumerable<object> GetDataFromDB(KoniecRokuRemanentowego element, List<string> selectedColumns)
+        private static IEnumerable<object> GetSelectedValues(KoniecRokuRemanentowego element, List<string> selectedColumns)
         {
             var output = new List<object>();
 

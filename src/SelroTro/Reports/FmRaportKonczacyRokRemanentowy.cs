@@ -79,12 +79,12 @@ namespace SelroTro.Reports
 		private void GenerateReport()
 		{
 	        // The index and name depend on whether the matching checkbox is ticked.
-	        int chosenWarehouseIndex = Utility.SetChosenWarehouse(cbWarehouse.Checked, Convert.ToString(ddListWarehouse.SelectedItem), _uiService);
-            int chosenBranchIndex = Utility.SetChosenBranch(cbBranch.Checked, Convert.ToString(ddListBranch.SelectedItem) ,_uiService);
+	        int chosenWarehouseId = Utility.SetChosenWarehouse(cbWarehouse.Checked, Convert.ToString(ddListWarehouse.SelectedItem), _uiService);
+            int chosenBranchId = Utility.SetChosenBranch(cbBranch.Checked, Convert.ToString(ddListBranch.SelectedItem) ,_uiService);
             string warehouseName = Utility.SetVariableNameIfChecked(cbWarehouse.Checked, Convert.ToString(ddListWarehouse.SelectedItem));
             string branchName = Utility.SetVariableNameIfChecked(cbBranch.Checked, Convert.ToString(ddListBranch.SelectedItem));
             
-			InputEOIYReportData reportData = Utility.GenerateMainReportDataObject(cbAddCompanyName.Checked, cbAddSummary.Checked, rbAveragePrice.Checked, rbPZPrice.Checked, rbCSV.Checked, rbXLSX.Checked, rbPDF.Checked, _tempSelected, chosenWarehouseIndex, chosenBranchIndex, warehouseName, branchName);
+			InputEOIYReportData reportData = Utility.GenerateMainReportDataObject(cbAddCompanyName.Checked, cbAddSummary.Checked, rbAveragePrice.Checked, rbPZPrice.Checked, rbCSV.Checked, rbXLSX.Checked, rbPDF.Checked, _tempSelected, chosenWarehouseId, chosenBranchId, warehouseName, branchName);
 
 			report = new ReportService(reportData);
 			report.GenerateReport();
@@ -223,7 +223,7 @@ namespace SelroTro.Reports
             UpdateContainer(TreeViewSelectedColumns, _tempSelected, false);
 		}
 
-		private void MoveUpAllItems(ContainerListViewItem it)
+		private void MoveItemUp(ContainerListViewItem it)
 		{
 			// Finds the item by its text, because the view item and the list item are separate
 			// objects. Inserting the item at index-1 pushes the original one slot down, so the old
@@ -233,7 +233,7 @@ namespace SelroTro.Reports
             _tempSelected.RemoveAt(index + 1);
 		}
 
-		private void MoveDoveAllItems(ContainerListViewItem it)
+		private void MoveItemDown(ContainerListViewItem it)
 		{
 			// Inserting at index+2 puts the item after its next neighbour while the original is
 			// still in place. Removing at index then takes out the old copy. Example: at index 1,
@@ -252,7 +252,7 @@ namespace SelroTro.Reports
 			// Lp is a 1-based row number, so Lp-1 is the row's zero-based index. After moving up,
 			// the row sits at index-1.
 			index = TreeViewSelectedColumns.SelectedItems[0].Lp - 1;
-			MoveUpAllItems(it);
+			MoveItemUp(it);
 			RefreshContainer(TreeViewSelectedColumns, _tempSelected);
 			TreeViewSelectedColumns.SetItemSelected(TreeViewSelectedColumns.Items[index - 1], true, true, true);
 		}
@@ -277,7 +277,7 @@ namespace SelroTro.Reports
 			if (it == TreeViewSelectedColumns.LastVisibleItem) return;
 			// Lp is 1-based, so after moving down the row's new zero-based index is Lp itself.
 			index = TreeViewSelectedColumns.SelectedItems[0].Lp;
-			MoveDoveAllItems(it);
+			MoveItemDown(it);
 			RefreshContainer(TreeViewSelectedColumns, _tempSelected);
 			TreeViewSelectedColumns.SetItemSelected(TreeViewSelectedColumns.Items[index], true, true, true);
 		}
