@@ -199,7 +199,7 @@ namespace SelroTro.RemanentRynek
             this.btHistoria.TabIndex = 2;
             this.btHistoria.Text = "button1";
             this.btHistoria.UseVisualStyleBackColor = true;
-            this.btHistoria.Click += new System.EventHandler(this.button1_Click);
+            this.btHistoria.Click += new System.EventHandler(this.btHistoria_Click);
             // 
             // FmEdycjaArtRem
             // 

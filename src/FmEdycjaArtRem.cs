@@ -43,7 +43,7 @@ namespace SelroTro.RemanentRynek
 
             lbIlosc.Text = Teksty.ZwrocTekst(912) + ":"; //Ilosc stwierdzona
             lbUwagi.Text = ProfiResource.Uwagi + ":";
-            lbRoznica.Text = Teksty.ZwrocTekst(943) + ":"; ; //Roznica
+            lbRoznica.Text = Teksty.ZwrocTekst(943) + ":"; //Roznica
             lbStanMinusOpis.Text = Teksty.ZwrocTekst(913) + ":"; //Stan BS - WZ  
             lbStanMinusWz.Text = stan_minus_wz.ToString();
             rs_id = _rs_id;
@@ -124,14 +124,14 @@ namespace SelroTro.RemanentRynek
         {
             // Turns the difference back into a count: with StanMinusWz 12 and difference -3, the
             // count becomes 9. A negative count keeps focus here and leaves edIlosc unchanged.
-            decimal dr = edRoznica.Value + StanMinusWz;
-            if (dr < 0)
+            decimal ilosc = edRoznica.Value + StanMinusWz;
+            if (ilosc < 0)
             {
                 Teksty.Uwaga(553); //"Roznica nie może być mniejsza od 0");
                 this.ActiveControl = edRoznica;
                 return;
             }
-            edIlosc.Value = dr;
+            edIlosc.Value = ilosc;
         }
 
         private void edRoznica_Enter(object sender, EventArgs e)
@@ -175,14 +175,14 @@ namespace SelroTro.RemanentRynek
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btHistoria_Click(object sender, EventArgs e)
         {
             // A zero rs_id is looked up from the article, warehouse and mig_id before opening the
             // history; the found id is kept for later opens.
             if (rs_id == 0)
             {
-                ZWRemanent z = new ZWRemanent();
-                rs_id = z.OdczytajRS_ID(art_id, nr_magazynu, mig_id);
+                ZWRemanent remanent = new ZWRemanent();
+                rs_id = remanent.OdczytajRS_ID(art_id, nr_magazynu, mig_id);
             }
 
             using (FmHistoria fh = new FmHistoria("REMANENT_SNAPSHOT", rs_id,slownik))

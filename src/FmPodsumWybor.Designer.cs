@@ -57,7 +57,7 @@ namespace SelroTro.RemanentRynek
             this.btZamknij.TabIndex = 0;
             this.btZamknij.Text = "button1";
             this.btZamknij.UseVisualStyleBackColor = true;
-            this.btZamknij.Click += new System.EventHandler(this.btAnuluj_Click);
+            this.btZamknij.Click += new System.EventHandler(this.btZamknij_Click);
             // 
             // btEksport
             // 

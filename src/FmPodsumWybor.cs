@@ -61,7 +61,7 @@ namespace SelroTro.RemanentRynek
             lbWartoscNad.Text = wartosci[3];
         }
 
-        private void btAnuluj_Click(object sender, EventArgs e)
+        private void btZamknij_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -88,17 +88,17 @@ namespace SelroTro.RemanentRynek
 
             try
             {
-                ZWRemanent df = new ZWRemanent();
+                ZWRemanent remanent = new ZWRemanent();
                 if (!isCommission)
                 {
                     // rbRoznice.Checked limits the loaded list to items with differences; otherwise
                     // every item is exported.
-                    string[] lista = df.ZaladujArtykulyDoEksportuRemanent(nr_magazynu, rbRoznice.Checked);
+                    string[] lista = remanent.ZaladujArtykulyDoEksportuRemanent(nr_magazynu, rbRoznice.Checked);
                     AddDataToFile(sv, lista);
                 }
                 else
                 {
-                    string[] lista = df.ZaladujArtykulyDoEksportuRemanentKomis(nr_magazynu, rbRoznice.Checked);
+                    string[] lista = remanent.ZaladujArtykulyDoEksportuRemanentKomis(nr_magazynu, rbRoznice.Checked);
                     AddDataToFileCommission(sv, lista);
                 }
             }

@@ -237,20 +237,20 @@ namespace SelroTro.RemanentRynek
             return returnObject;
         }
 
-        private void AddItemToList(CommissionInventoryItem fullItems, ContainerListViewItem lvi)
+        private void AddItemToList(CommissionInventoryItem row, ContainerListViewItem lvi)
         {
-            lvi.SubItems[0].Text = fullItems.LocalisationName;
-            lvi.SubItems[1].Text = fullItems.Prefix;
-            lvi.SubItems[2].Text = fullItems.Index;
-            lvi.SubItems[4].Text = fullItems.ArticleName;
-            lvi.SubItems[5].Text = fullItems.TotalInventory.ToString();
-            lvi.SubItems[6].Text = fullItems.ConfirmedInventory.ToString();
-            lvi.SubItems[7].Text = fullItems.InventoryDifference().ToString();
-            lvi.SubItems[8].Text = fullItems.UserName;
+            lvi.SubItems[0].Text = row.LocalisationName;
+            lvi.SubItems[1].Text = row.Prefix;
+            lvi.SubItems[2].Text = row.Index;
+            lvi.SubItems[4].Text = row.ArticleName;
+            lvi.SubItems[5].Text = row.TotalInventory.ToString();
+            lvi.SubItems[6].Text = row.ConfirmedInventory.ToString();
+            lvi.SubItems[7].Text = row.InventoryDifference().ToString();
+            lvi.SubItems[8].Text = row.UserName;
 
             // Tag keeps the source item so later actions can read the row's data without parsing
             // the cells.
-            lvi.Tag = fullItems;
+            lvi.Tag = row;
 
         }
 

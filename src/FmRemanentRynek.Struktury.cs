@@ -112,7 +112,7 @@ namespace SelroTro.RemanentRynek
             {
                 get
                 {
-                    return this.stan_calk - this.stan_wz; ;
+                    return this.stan_calk - this.stan_wz;
                 }
             }
 

@@ -54,11 +54,11 @@ namespace SelroTro.RemanentRynek
             foreach (string linia in listarz)
             {
                 string[] lin = linia.Split('|');
-                ContainerListViewItem klasa = this.tvRz.Items.Add("");
-                klasa.SubItems[0].Text = lin[0];
-                klasa.SubItems[1].Text = lin[1];
-                klasa.SubItems[2].Text = lin[2];
-                klasa.SubItems[3].Text = lin[3];
+                ContainerListViewItem lvi = this.tvRz.Items.Add("");
+                lvi.SubItems[(int)RezColumnOrder.PREFIKS].Text = lin[0];
+                lvi.SubItems[(int)RezColumnOrder.INDEKS].Text = lin[1];
+                lvi.SubItems[(int)RezColumnOrder.ILOSC].Text = lin[2];
+                lvi.SubItems[(int)RezColumnOrder.NUMER].Text = lin[3];
 
 
                 this.ekspCSV.NowyWiersz();
@@ -70,7 +70,7 @@ namespace SelroTro.RemanentRynek
 
         }
 
-        private void btAnuluj_Click(object sender, EventArgs e)
+        private void btZamknij_Click(object sender, EventArgs e)
         {
            
             this.Close();
@@ -120,7 +120,7 @@ namespace SelroTro.RemanentRynek
             this.btZamknij.TabIndex = 0;
             this.btZamknij.Text = "zamknij";
             this.btZamknij.UseVisualStyleBackColor = true;
-            this.btZamknij.Click += new EventHandler(this.btAnuluj_Click);
+            this.btZamknij.Click += new EventHandler(this.btZamknij_Click);
             // 
             // btEksport
             // 

@@ -18,7 +18,7 @@ namespace SelroTro.RemanentRynek
         private int nr_magazynu;
         private bool skan_usuniety;
         private Dictionary<int, int> lista_ilosc;
-        private FmRemanentRynek.CLArtRem obj;
+        private FmRemanentRynek.CLArtRem artRem;
         private IContainer components;
         private Button btUsun;
         private Button btZamknij;
@@ -33,20 +33,20 @@ namespace SelroTro.RemanentRynek
             UZYTKOWNIK = 2,
         }
         /// <summary>
-        /// _obj is held by reference. A successful deletion lowers its stan_stwierdzony, which the
+        /// _artRem is held by reference. A successful deletion lowers its stan_stwierdzony, which the
         /// caller sees, and ZwrocSkanUsuniety tells the caller whether that happened.
         /// </summary>
-        public FmSkanDetaleRem(int _nr_magazynu, FmRemanentRynek.CLArtRem _obj)
+        public FmSkanDetaleRem(int _nr_magazynu, FmRemanentRynek.CLArtRem _artRem)
         {
             this.InitializeComponent();
 
-            this.obj = _obj;
-            this.art_id = obj.art_id;
+            this.artRem = _artRem;
+            this.art_id = artRem.art_id;
             this.nr_magazynu = _nr_magazynu;
 
             this.Teksty = new CLKomunikaty();
 
-            this.lbArtykul.Text = obj.prefiks + " " + obj.indeks + " " + obj.nazwa;
+            this.lbArtykul.Text = artRem.prefiks + " " + artRem.indeks + " " + artRem.nazwa;
 
             this.Text = this.Teksty.ZwrocTekst(1897);
             this.btZamknij.Text = this.Teksty.ZwrocTekst(109);
@@ -58,12 +58,12 @@ namespace SelroTro.RemanentRynek
         }
 
         /// <summary>
-        /// Reloads the scans for obj.rs_id and rebuilds lista_ilosc, which maps each scan id to its
+        /// Reloads the scans for artRem.rs_id and rebuilds lista_ilosc, which maps each scan id to its
         /// quantity. A repeated rskan_id keeps the last quantity.
         /// </summary>
         private void Odswiez()
         {
-            DataTable dt = new ZWRemanent().ZaladujListeZeskanowanych(obj.rs_id);
+            DataTable dt = new ZWRemanent().ZaladujListeZeskanowanych(artRem.rs_id);
             this.lista_ilosc = new Dictionary<int, int>();
             this.tvSkan.BeginUpdate();
             this.tvSkan.Items.Clear();
@@ -73,11 +73,11 @@ namespace SelroTro.RemanentRynek
                 int ilosc = drow["ilosc"].ToInt();
                 suma += ilosc;
 
-                ContainerListViewItem klasa = this.tvSkan.Items.Add("");
-                klasa.SubItems[0].Text = drow["data"].ToString();
-                klasa.SubItems[2].Text = drow["nazwisko_imie"].ToString();
-                klasa.SubItems[1].Text = ilosc.ToString();
-                klasa.Id = drow["rskan_id"].ToInt();
+                ContainerListViewItem lvi = this.tvSkan.Items.Add("");
+                lvi.SubItems[(int)ColumnOrder.DATA].Text = drow["data"].ToString();
+                lvi.SubItems[(int)ColumnOrder.UZYTKOWNIK].Text = drow["nazwisko_imie"].ToString();
+                lvi.SubItems[(int)ColumnOrder.ILOSC].Text = ilosc.ToString();
+                lvi.Id = drow["rskan_id"].ToInt();
 
                 this.lista_ilosc[drow["rskan_id"].ToInt()] = ilosc;
 
@@ -87,7 +87,7 @@ namespace SelroTro.RemanentRynek
             // The sum of whole-number scan quantities is compared with the counted quantity, so a
             // fractional counted quantity never matches. On a mismatch deletion is disabled, and
             // nothing here enables it again or resets the colour while the form is open.
-            if ((Decimal)suma != this.obj.stan_stwierdzony)
+            if (suma != this.artRem.stan_stwierdzony)
             {
                 this.lbIlosc.Text += " (nie zgadza się z ilością w migawce)";
                 this.lbIlosc.ForeColor = Color.Red;
@@ -110,19 +110,19 @@ namespace SelroTro.RemanentRynek
         private void btUsun_Click(object sender, EventArgs e)
         {
             if (this.tvSkan.SelectedItems.Count == 0) return;
-            ContainerListViewItem klasa = this.tvSkan.SelectedItems[0];
+            ContainerListViewItem lvi = this.tvSkan.SelectedItems[0];
             // Sends the counted quantity minus the selected scan's quantity. Counted 12 with a
             // scan of 5 sends 7.
-            if (!new ZWRemanent().UsunPozycjeSkanRemanent(klasa.Id, obj.art_id, this.nr_magazynu,
-                        obj.stan_stwierdzony - this.lista_ilosc[klasa.Id],  CLUzytkownik.Uzytkownik.Uzyt_id))
+            if (!new ZWRemanent().UsunPozycjeSkanRemanent(lvi.Id, artRem.art_id, this.nr_magazynu,
+                        artRem.stan_stwierdzony - this.lista_ilosc[lvi.Id],  CLUzytkownik.Uzytkownik.Uzyt_id))
             {
                 this.Teksty.Blad(1849);
                 return;
             }
 
-            // Local state changes only after the database call succeeds, so a failure leaves obj
+            // Local state changes only after the database call succeeds, so a failure leaves artRem
             // and the list unchanged.
-            this.obj.stan_stwierdzony -= this.lista_ilosc[klasa.Id];
+            this.artRem.stan_stwierdzony -= this.lista_ilosc[lvi.Id];
             this.skan_usuniety = true;
            
             // The refresh compares the new sum with the lowered counted quantity.
@@ -131,11 +131,6 @@ namespace SelroTro.RemanentRynek
         public bool ZwrocSkanUsuniety()
         {
             return skan_usuniety;
-        }
-
-        private void btZamknij_Click_1(object sender, EventArgs e)
-        {
-            Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -178,7 +173,7 @@ namespace SelroTro.RemanentRynek
             this.btZamknij.TabIndex = 6;
             this.btZamknij.Text = "Zamknij";
             this.btZamknij.UseVisualStyleBackColor = true;
-            this.btZamknij.Click += new EventHandler(this.btZamknij_Click_1);
+            this.btZamknij.Click += new EventHandler(this.btZamknij_Click);
             // 
             // panel1
             // 

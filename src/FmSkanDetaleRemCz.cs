@@ -21,12 +21,12 @@ namespace SelroTro.RemanentRynek
         private Label lbIlosc;
         private Label lbArtykul;
 
-        public FmSkanDetaleRemCz(int nr_magazynu, PartialInvetoryUI obj)
+        public FmSkanDetaleRemCz(int nr_magazynu, PartialInvetoryUI pozycja)
         {
             InitializeComponent();
             Teksty = new CLKomunikaty();
 
-            lbArtykul.Text = obj.Location + ": " + obj.Prefiks + " " + obj.Index + " " + obj.Nazwa;
+            lbArtykul.Text = pozycja.Location + ": " + pozycja.Prefiks + " " + pozycja.Index + " " + pozycja.Nazwa;
             Text = Teksty.ZwrocTekst(1897);
             btZamknij.Text = Teksty.ZwrocTekst(109);
 
@@ -34,16 +34,16 @@ namespace SelroTro.RemanentRynek
             tvSkan.Columns.Add(Teksty.ZwrocTekst(234), 100, ContentAlignment.MiddleCenter).SortDataType = SortDataType.Dec;
             tvSkan.Columns.Add(Teksty.ZwrocTekst(133), 150, ContentAlignment.MiddleCenter).SortDataType = SortDataType.Str;
 
-            DataTable dt = new ZWRemanent().ZaladujListeZeskanowanychCz(nr_magazynu, obj.ArticleID, (int)obj.LocationID);
+            DataTable dt = new ZWRemanent().ZaladujListeZeskanowanychCz(nr_magazynu, pozycja.ArticleID, (int)pozycja.LocationID);
             decimal suma = 0;
             tvSkan.BeginUpdate();
             foreach (DataRow drow in dt.Rows)
             {
                 suma += (decimal)drow["ilosc"];
-                ContainerListViewItem klasa = tvSkan.Items.Add("");
-                klasa.SubItems[0].Text = drow["data"].ToString();
-                klasa.SubItems[1].Text = drow["ilosc"].ToString();
-                klasa.SubItems[2].Text = drow["nazwisko_imie"].ToString();
+                ContainerListViewItem lvi = tvSkan.Items.Add("");
+                lvi.SubItems[0].Text = drow["data"].ToString();
+                lvi.SubItems[1].Text = drow["ilosc"].ToString();
+                lvi.SubItems[2].Text = drow["nazwisko_imie"].ToString();
             }
             tvSkan.EndUpdate();
             lbIlosc.Text = "Ilość zeskanowana: " + suma;

@@ -57,7 +57,7 @@ namespace SelroTro.RemanentRynek
         private System.Windows.Forms.RadioButton rbNiePoliczone;
         private System.Windows.Forms.RadioButton rbZakonczone;
         private System.Windows.Forms.RadioButton rbWtoku;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btZamknijZakonczone;
 
         public FmStatusLokalizacji(int nrMagazynu, bool commission = false)
         {
@@ -69,14 +69,14 @@ namespace SelroTro.RemanentRynek
             _nrMagazynu = nrMagazynu;
             _commission = commission;
 
-            // Commission mode hides button1 and removes the context menu, so scans and snapshots
+            // Commission mode hides btZamknijZakonczone and removes the context menu, so scans and snapshots
             // can only be cleared in normal mode.
             if (_commission == false)
             {
                 //Ładujemy dane do kontrolki
                 LoadDataToTree(tvLocalisation, _remService.GetWarehouseLocalisationsStatuses(_nrMagazynu));
 
-                button1.Visible = true;
+                btZamknijZakonczone.Visible = true;
             }
             else
             {
@@ -84,7 +84,7 @@ namespace SelroTro.RemanentRynek
                 LoadDataToTree(tvLocalisation, _remService.GetWarehouseCommissionLocalisationsStatuses(_nrMagazynu));
 
                 //Usuwamy przycisk do usuwania lokalizacji zamknietych.
-                button1.Visible = false;
+                btZamknijZakonczone.Visible = false;
 
                 //Wyłączamy context menu
                 tvLocalisation.ItemContextMenu = null;
@@ -153,7 +153,7 @@ namespace SelroTro.RemanentRynek
                 _uiElementHandler.AddDataToContainer(clv, InventoryList);
         }
 
-        private void btFilter_TextChanged(object sender, EventArgs e)
+        private void tbFilter_TextChanged(object sender, EventArgs e)
         {
 
             if (sender == null)
@@ -267,7 +267,6 @@ namespace SelroTro.RemanentRynek
 
         private List<DataSet> DaneDoEksportu()
         {
-            List<DataSet> lDataSets = new List<DataSet>();
             DataTable dt = new DataTable();
 
             foreach (ContainerListViewColumnHeader column in tvLocalisation.Columns)
@@ -320,7 +319,7 @@ namespace SelroTro.RemanentRynek
             LoadDataToTree(tvLocalisation, InventoryList);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btZamknijZakonczone_Click(object sender, EventArgs e)
         {
             // Asks for confirmation first. The button is hidden in commission mode.
             if (MessageBox.Show("Czy na pewno zamknąć zakończone lokalizacje",CLOgolne.NazwaAplikacji,MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)
@@ -351,7 +350,7 @@ namespace SelroTro.RemanentRynek
             this.rbNiePoliczone = new System.Windows.Forms.RadioButton();
             this.rbZakonczone = new System.Windows.Forms.RadioButton();
             this.rbWtoku = new System.Windows.Forms.RadioButton();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btZamknijZakonczone = new System.Windows.Forms.Button();
             this.tvLocalisation = new ContainerListView();
             this.cmAction.SuspendLayout();
             this.SuspendLayout();
@@ -395,7 +394,7 @@ namespace SelroTro.RemanentRynek
             this.tbFilter.Name = "tbFilter";
             this.tbFilter.Size = new System.Drawing.Size(233, 20);
             this.tbFilter.TabIndex = 7;
-            this.tbFilter.TextChanged += new System.EventHandler(this.btFilter_TextChanged);
+            this.tbFilter.TextChanged += new System.EventHandler(this.tbFilter_TextChanged);
             // 
             // lbFiltr
             // 
@@ -452,16 +451,16 @@ namespace SelroTro.RemanentRynek
             this.rbWtoku.UseVisualStyleBackColor = true;
             this.rbWtoku.CheckedChanged += new System.EventHandler(this.rbWtoku_CheckedChanged);
             // 
-            // button1
+            // btZamknijZakonczone
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(162, 12);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(174, 23);
-            this.button1.TabIndex = 14;
-            this.button1.Text = "Zamknij zakończone lokalizacje";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btZamknijZakonczone.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btZamknijZakonczone.Location = new System.Drawing.Point(162, 12);
+            this.btZamknijZakonczone.Name = "btZamknijZakonczone";
+            this.btZamknijZakonczone.Size = new System.Drawing.Size(174, 23);
+            this.btZamknijZakonczone.TabIndex = 14;
+            this.btZamknijZakonczone.Text = "Zamknij zakończone lokalizacje";
+            this.btZamknijZakonczone.UseVisualStyleBackColor = true;
+            this.btZamknijZakonczone.Click += new System.EventHandler(this.btZamknijZakonczone_Click);
             // 
             // tvLocalisation
             // 
@@ -492,7 +491,7 @@ namespace SelroTro.RemanentRynek
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(348, 511);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btZamknijZakonczone);
             this.Controls.Add(this.rbWtoku);
             this.Controls.Add(this.rbZakonczone);
             this.Controls.Add(this.rbNiePoliczone);

@@ -44,7 +44,7 @@ namespace SelroTro.RemanentRynek
 
             try
             {
-                StreamReader rKolumny = new StreamReader("remkol.dat"); ;
+                StreamReader rKolumny = new StreamReader("remkol.dat");
                 while (!rKolumny.EndOfStream)
                 {
                     lKolumnZapisane.Add(rKolumny.ReadLine());

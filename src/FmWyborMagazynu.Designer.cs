@@ -19,7 +19,7 @@ namespace SelroTro.RemanentRynek
             this.btAnuluj = new System.Windows.Forms.Button();
             this.btWybierz = new System.Windows.Forms.Button();
             this.cbMagazyn = new System.Windows.Forms.ComboBox();
-            this.lbFilia = new System.Windows.Forms.Label();
+            this.lbMagazyn = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -28,7 +28,7 @@ namespace SelroTro.RemanentRynek
             this.panel1.Controls.Add(this.btAnuluj);
             this.panel1.Controls.Add(this.btWybierz);
             this.panel1.Controls.Add(this.cbMagazyn);
-            this.panel1.Controls.Add(this.lbFilia);
+            this.panel1.Controls.Add(this.lbMagazyn);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
@@ -63,14 +63,14 @@ namespace SelroTro.RemanentRynek
             this.cbMagazyn.Size = new System.Drawing.Size(194, 21);
             this.cbMagazyn.TabIndex = 1;
             // 
-            // lbFilia
+            // lbMagazyn
             // 
-            this.lbFilia.AutoSize = true;
-            this.lbFilia.Location = new System.Drawing.Point(13, 14);
-            this.lbFilia.Name = "lbFilia";
-            this.lbFilia.Size = new System.Drawing.Size(91, 13);
-            this.lbFilia.TabIndex = 0;
-            this.lbFilia.Text = "Wyberz magazyn:";
+            this.lbMagazyn.AutoSize = true;
+            this.lbMagazyn.Location = new System.Drawing.Point(13, 14);
+            this.lbMagazyn.Name = "lbMagazyn";
+            this.lbMagazyn.Size = new System.Drawing.Size(91, 13);
+            this.lbMagazyn.TabIndex = 0;
+            this.lbMagazyn.Text = "Wyberz magazyn:";
             // 
             // FmWyborMagazynu
             // 
@@ -89,7 +89,7 @@ namespace SelroTro.RemanentRynek
         }
 
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.Label lbFilia;
+        private System.Windows.Forms.Label lbMagazyn;
         private System.Windows.Forms.ComboBox cbMagazyn;
         private System.Windows.Forms.Button btAnuluj;
         private System.Windows.Forms.Button btWybierz;

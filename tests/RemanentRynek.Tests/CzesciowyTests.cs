@@ -266,7 +266,7 @@ namespace RemanentRynek.Tests
                     using (new Dialogi(Dialogi.Plik(xlsx), Dialogi.Wynik(DialogResult.OK)))
                         Dialogi.Kontrolka<Button>(f, "btnExportExcel").PerformClick();
                     using (new Dialogi(Dialogi.Wynik(DialogResult.Yes)))
-                        Dialogi.Kontrolka<Button>(f, "button1").PerformClick();
+                        Dialogi.Kontrolka<Button>(f, "btZamknijZakonczone").PerformClick();
                 });
                 Assert.Equal(new[] { "R02 W toku", "R02 Oczekuje na skanowanie,R03 Oczekuje na skanowanie", "R02 Oczekuje na skanowanie,R03 Niepoliczona",
                     "R02 Oczekuje na skanowanie", "R01 Zakończona,R04 Zakończona" }, widok);

@@ -170,7 +170,7 @@ namespace RemanentRynek.Tests
                 widok.Add(wiersze());
                 Dialogi.Kontrolka<RadioButton>(f, "rbNiePoliczone").Checked = true;
                 widok.Add(wiersze());
-                przycisk = Dialogi.Kontrolka<Button>(f, "button1").Visible;
+                przycisk = Dialogi.Kontrolka<Button>(f, "btZamknijZakonczone").Visible;
                 menu = lista.ItemContextMenu != null;
                 f.DialogResult = DialogResult.Cancel;
             }))
