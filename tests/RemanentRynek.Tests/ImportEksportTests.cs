@@ -15,7 +15,7 @@ namespace RemanentRynek.Tests
     /// </summary>
     public class ImportEksportTests
     {
-        private readonly string katalog = Path.Combine(Path.GetTempPath(), "rem6");
+        private readonly string katalog = Path.Combine(Path.GetTempPath(), "rem_import_eksport");
 
         public ImportEksportTests()
         {
@@ -110,14 +110,14 @@ namespace RemanentRynek.Tests
                 ((Button)f.AcceptButton).PerformClick();
             };
             Action<Form> kolumny = wybierz(new[] { "PREFIKS", "INDEKS", "STAN CALK - LZ", "UZYTKOWNIK" });
-            string plik = Path.Combine(katalog, "eksport.csv"), plik2 = Path.Combine(katalog, "roznice.csv");
-            string plik3 = Path.Combine(katalog, "bez_filtra.csv"), plik4 = Path.Combine(katalog, "bez_kolumn.csv");
+            string plik = Path.Combine(katalog, "eksport.csv"), plikRoznic = Path.Combine(katalog, "roznice.csv");
+            string plikBezFiltra = Path.Combine(katalog, "bez_filtra.csv"), plikBezKolumn = Path.Combine(katalog, "bez_kolumn.csv");
             using (FmRemanentRynek okno = Okno())
             {
                 using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plik)))
                     Prywatne.Klik(okno, "btEksport_Click");
                 Prywatne.Pole<Label>(okno, "lbRoznice").Visible = true;
-                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plik2)))
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plikRoznic)))
                     Prywatne.Klik(okno, "btEksport_Click");
                 Prywatne.Pole<Label>(okno, "lbRoznice").Visible = false;
 
@@ -129,14 +129,14 @@ namespace RemanentRynek.Tests
                     Dialogi.Kliknij(f, Dialogi.Kontrolka<Button>(f, "btZastosuj"));
                 }))
                     Prywatne.Klik(okno, "btFiltr_Click");
-                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plik3), Dialogi.Wynik(DialogResult.No)))
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), kolumny, Dialogi.Plik(plikBezFiltra), Dialogi.Wynik(DialogResult.No)))
                     Prywatne.Klik(okno, "btEksport_Click");
-                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), wybierz(new string[0]), Dialogi.Plik(plik4), Dialogi.Wynik(DialogResult.No)))
+                using (new Dialogi(Dialogi.Wynik(DialogResult.OK), wybierz(new string[0]), Dialogi.Plik(plikBezKolumn), Dialogi.Wynik(DialogResult.No)))
                     Prywatne.Klik(okno, "btEksport_Click");
                 okno.Close();
             }
-            Assert.Equal(File.ReadAllLines(plik), File.ReadAllLines(plik3));
-            Assert.Equal(new[] { "", "", "" }, File.ReadAllLines(plik4));
+            Assert.Equal(File.ReadAllLines(plik), File.ReadAllLines(plikBezFiltra));
+            Assert.Equal(new[] { "", "", "" }, File.ReadAllLines(plikBezKolumn));
             // From the database only the rows with book stock - LZ above zero (not CD 7); from the list all its rows.
             string[] linie = File.ReadAllLines(plik, Encoding.Default);
             Assert.Equal("PREFIKS;INDEKS;STAN CALK - LZ;UZYTKOWNIK", linie[0]);
@@ -144,7 +144,7 @@ namespace RemanentRynek.Tests
             Assert.StartsWith("AB;=\"00123\";8", linie[1]);
             Assert.StartsWith("AB;=\"555\";4", linie[2]);
             Assert.EndsWith(";Administrator", linie[2]);
-            string[] zListy = File.ReadAllLines(plik2, Encoding.Default);
+            string[] zListy = File.ReadAllLines(plikRoznic, Encoding.Default);
             Assert.Equal(4, zListy.Length);
             Assert.Contains("CD;=\"7\";0;", zListy);
         }

@@ -60,7 +60,6 @@ namespace RemanentRynek.Tests
                 okno.Show();
                 Form edycja = null;
                 decimal roznica = 0;
-                Action<Form> ilosc = f => { };
                 using (var d = new Dialogi(
                     f =>
                     {

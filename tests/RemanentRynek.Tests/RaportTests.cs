@@ -18,7 +18,7 @@ namespace RemanentRynek.Tests
     /// </summary>
     public class RaportTests
     {
-        private readonly string plik = Path.Combine(Path.GetTempPath(), "raport11_" + Guid.NewGuid().ToString("N"));
+        private readonly string plik = Path.Combine(Path.GetTempPath(), "raport_" + Guid.NewGuid().ToString("N"));
 
         public RaportTests()
         {

@@ -120,10 +120,7 @@ namespace RemanentRynek.Tests
             timer.Dispose();
         }
     }
-}
 
-namespace RemanentRynek.Tests
-{
     /// <summary>
     /// Gives the tests the windows' private event handlers and fields, as the program wires them.
     /// </summary>
