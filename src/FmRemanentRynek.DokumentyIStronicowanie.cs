@@ -26,7 +26,7 @@ namespace SelroTro.RemanentRynek
 		/// </summary>
 		private void ZbudujWierszDok(CLDokumentBase obj, ContainerListViewItem lvi)
 		{
-			if (lvi is null)
+			if (lvi == null)
 			{
 				lvi = tvDokumenty.Items.Add("");
 			}
@@ -185,7 +185,7 @@ namespace SelroTro.RemanentRynek
 			{
 				dok = CLDokumentMag.ZwrocDokumentMag(dok.DokId);
 			}
-			if (!(dok is null))
+			if (dok != null)
 			{
 				ZbudujWierszDok(dok, itemDok);
 			}
