@@ -33,8 +33,8 @@ namespace SelroTro.RemanentRynek
             UZYTKOWNIK = 2,
         }
         /// <summary>
-        /// _artRem is held by reference. A successful deletion lowers its stan_stwierdzony, which the
-        /// caller sees, and ZwrocSkanUsuniety tells the caller whether that happened.
+        /// _artRem is held by reference. A successful deletion lowers its stan_stwierdzony, which
+        /// the caller sees, and ZwrocSkanUsuniety tells the caller whether that happened.
         /// </summary>
         public FmSkanDetaleRem(int _nr_magazynu, FmRemanentRynek.CLArtRem _artRem)
         {
@@ -58,8 +58,8 @@ namespace SelroTro.RemanentRynek
         }
 
         /// <summary>
-        /// Reloads the scans for artRem.rs_id and rebuilds lista_ilosc, which maps each scan id to its
-        /// quantity. A repeated rskan_id keeps the last quantity.
+        /// Reloads the scans for artRem.rs_id and rebuilds lista_ilosc, which maps each scan id to
+        /// its quantity. A repeated rskan_id keeps the last quantity.
         /// </summary>
         private void Odswiez()
         {

@@ -69,8 +69,8 @@ namespace SelroTro.RemanentRynek
             _nrMagazynu = nrMagazynu;
             _commission = commission;
 
-            // Commission mode hides btZamknijZakonczone and removes the context menu, so scans and snapshots
-            // can only be cleared in normal mode.
+            // Commission mode hides btZamknijZakonczone and removes the context menu, so scans and
+            // snapshots can only be cleared in normal mode.
             if (_commission == false)
             {
                 //Ładujemy dane do kontrolki
